@@ -254,11 +254,10 @@ namespace CYVEREX.Book.Windows
 
         private void ReadYFBook()
         {
-            string commandline = System.Environment.CommandLine;
-            string[] items = commandline.Split('"');
-            if (items.Length > 3)
+            string[] items = Program.Arguments;
+            if (items.Length > 0)
             {
-                string path = items[3];               
+                string path = items[0];               
                 this.tabMain.SelectedTab = this.tabItemReadBook;
                 this.readChapter1.ReadBook(path);
             }

@@ -6,22 +6,18 @@ namespace CYVEREX.Book.Windows
     /// <summary>
     /// 包括将视图和模型过渡的观察者对象。
     /// </summary>
-    public class UiMessage
+    public partial class UiMessage
     {
-        private UiMessageObjectType _objectType;
-
         public UiMessageObjectType ObjectType
         {
-            get { return _objectType; }
-            set { _objectType = value; }
+            get { return MessageType; }
+            set { MessageType = value; }
         }
-
-        private Object _objectValues;
 
         public Object ObjectValues
         {
-            get { return _objectValues; }
-            set { _objectValues = value; }
+            get { return Object; }
+            set { Object = value; }
         }
     }
 }

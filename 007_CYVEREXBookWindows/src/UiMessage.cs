@@ -6,7 +6,7 @@ namespace CYVEREX.Book.Windows
     /// Message passed from one screen to all registered observers. MessageType tells the receiver
     /// how to cast Object.
     /// </summary>
-    public class UiMessage
+    public partial class UiMessage
     {
         /// <summary>
         /// Null for messages that carry no payload, such as MinSized and LoadTopWeb.

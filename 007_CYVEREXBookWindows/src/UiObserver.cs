@@ -251,6 +251,7 @@ namespace CYVEREX.Book.Windows
                 // written so the next start finds one.
                 CYVEREX.Utilities.ObjectUtils.Save(Configure, ApplicationConfigureFileName);//初始化默认的应用程序配置参数
             }
+            Webs = WebCollection.LoadWebCollection();
             InitUiForWebs();
             LoadBooks();
         }
@@ -286,7 +287,7 @@ namespace CYVEREX.Book.Windows
         /// </summary>
         public static void LoadBooks()
         {
-            // Each book lives in its own subfolder of WorkDirectory, holding a book.bok file.
+            // Each book lives in its own subfolder of WorkDirectory, holding a Book.bok file.
             // Folders without one, or whose file loads as null, are skipped.
             if (!Directory.Exists(WorkDirectory))
                 return;
@@ -294,7 +295,7 @@ namespace CYVEREX.Book.Windows
             string[] userDirectoryList = Directory.GetDirectories(WorkDirectory);
             foreach (string bookDir in userDirectoryList)
             {
-                string filename = bookDir + "\\book.bok";
+                string filename = bookDir + "\\Book.bok";
                 if (File.Exists(filename))
                 {
                     CYVEREX.Book.Entity.Book book = EntityConst.LoadBookFromFile(filename);

@@ -36,7 +36,7 @@ namespace CYVEREX.Book.Windows.Configure
          [Browsable(false)]
         public void Refresh(UiMessage mes)
         {
-            if (mes.MessageType == MesType.WebCollection)
+            if (mes.MessageType == UiMessageObjectType.Webs)
             {
                 // Messages this control sent carry its own ToString(), so they are skipped to
                 // avoid rebuilding the tree after its own edits.
