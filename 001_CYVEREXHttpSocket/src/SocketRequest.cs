@@ -298,7 +298,7 @@ namespace CYVEREX.HttpSocket
             return result;
         }
         /// <summary>
-        /// Each chunk is decoded three ways, as EncoderType, UTF-8 and GB2312, so the charset found
+        /// The body is decoded three ways, as EncoderType, UTF-8 and GB2312, so the charset found
         /// in a meta tag can pick the matching text afterwards without reading the body again.
         /// </summary>
         private string Get()//获取HTML代码 
@@ -329,6 +329,12 @@ namespace CYVEREX.HttpSocket
                     if (size >= ContentLength && ContentLength > 0)//如果接收到的数据达到(Header里的ContentLength记录的大小，则终止接收)
                         break;
                 } while (rev > 0);////当多次接收到的数据为0（说明在接收完最后一个后又执行了一次），也就是没接收到是终止
+                // A multi-byte character can straddle two reads, so the texts are decoded again
+                // from the whole body.
+                byte[] body = ms.ToArray();
+                Text = EncoderType.GetString(body);
+                UTF8Str = Encoding.UTF8.GetString(body);
+                GB2312Str = Gb2312.GetString(body);
                 //                /*这是信息头里的Content-Enocoding属性是gzip压缩形式*/
                 bool gzip = false;
                 if (Headers["Content-Encoding"] != null && Headers["Content-Encoding"].ToLower().Contains("gzip"))
