@@ -500,6 +500,26 @@ namespace CYVEREX.Book.Entity
             set { last_updated_date = value; }
         }
 
+        string _lastUpdate = "";
+        /// <summary>
+        /// 网站上显示的最后更新（原文），能解析为日期时另存到 LastUpdateDate
+        /// </summary>
+        public string LastUpdate
+        {
+            get { return _lastUpdate; }
+            set { _lastUpdate = value; }
+        }
+
+        string _resourceId = "";
+        /// <summary>
+        /// 来源网站上的书籍编号
+        /// </summary>
+        public string ResourceId
+        {
+            get { return _resourceId; }
+            set { _resourceId = value; }
+        }
+
         /// <summary>
         /// 获取本书是否已经下载
         /// </summary>
@@ -739,6 +759,30 @@ namespace CYVEREX.Book.Entity
         {
             get { return _isupdateSource; }
             set { _isupdateSource = value; }
+        }
+        /// <summary>
+        /// 从数据行读取书籍信息，列名即属性名；没有对应属性的列和空值跳过
+        /// </summary>
+        /// <returns>值无法转换时返回 false</returns>
+        public bool FromDataRow(System.Data.DataRow row)
+        {
+            try
+            {
+                foreach (System.Data.DataColumn column in row.Table.Columns)
+                {
+                    System.Reflection.PropertyInfo info = this.GetType().GetProperty(column.ColumnName);
+                    object value = row[column];
+                    if (info != null && value != null && value != DBNull.Value)
+                    {
+                        BookAttributeUtils.SetBookPropertyValue(this, info, value.ToString(), null, "");
+                    }
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
         /// <summary>
         /// 保存在本地的书信息

@@ -10,6 +10,11 @@ namespace CYVEREX.Book.Entity
     public class BookType
     {
         /// <summary>
+        /// 玄幻，与 BookTypeCollection 中“玄幻奇幻”的 TypeId 相同
+        /// </summary>
+        public const int XuanHuan = 10;
+
+        /// <summary>
         /// Only the type name is marked visible; the other attributed properties are hidden.
         /// </summary>
         [BookAttribute(Caption="类型名称",Visable=true)]

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using CYVEREX.Utilities.Common;
 using System.IO;
-using CYVEREX.Utilities.Text;
 
 namespace CYVEREX.Book.Entity
 {

@@ -20,6 +20,14 @@ namespace CYVEREX.Book.Entity
         Girl,//女生
         StopUpdate,//停止小说
         StopUpdateDownload,//不在下载
+        // The names below stand for members above and share their values.
+        CaiJi = MianFei,//采集，网站配置中的“自定义”
+        System = ShouFa,//系统，网站配置中的“首发原创”
+        ForNewBook = ShouFa,//首发
+        Update = MianFei,//更新用的网站
+        UpdateWeb = MianFei,//更新用的网站
+        NovelWeb = MianFei,//用户新加的网站
+        OnLineWeb = 9,//在线阅读的网站，章节不记来源地址
     }
 
 
@@ -43,7 +51,37 @@ namespace CYVEREX.Book.Entity
         /// </summary>
         Img = 2,
         [Book(Caption = "下载错误")]
-        Error=3
+        Error=3,
+        // The names below are used by the spiders for the four states above and share their
+        // values, so the chapter image index stays within 0-3.
+        Root = Online,
+        NotDownload = Online,
+        NoDownload = Online,
+        未下载 = Online,
+        New = Online,
+        Normal = Online,
+        Waiting = Online,
+        iswait = Online,
+        ReadySync = Online,
+        TxtDownload = Txt,
+        Success = Txt,
+        成功 = Txt,
+        DownloadOK = Txt,
+        Complete = Txt,
+        Finsh = Txt,
+        HadDown = Txt,
+        isok = Txt,
+        下载完成 = Txt,
+        No = Txt,//搜狐图书保存了文字章节
+        Yes = Img,//搜狐图书保存了图片章节
+        ImageDownload = Img,
+        ImageOK = Img,
+        图片 = Img,
+        Fail = Error,
+        UnSuccess = Error,
+        失败 = Error,
+        NoData = Error,
+        UnAuth = Error,
     }
 
 
@@ -85,6 +123,18 @@ namespace CYVEREX.Book.Entity
         /// 完成
         /// </summary>
         Completed=5,
+        /// <summary>
+        /// 等待
+        /// </summary>
+        Waiting = Watting,
+        /// <summary>
+        /// 暂停的
+        /// </summary>
+        Normal = Pause,
+        /// <summary>
+        /// 下载错误
+        /// </summary>
+        DownloadError = 6,
     }
 
 
@@ -108,6 +158,13 @@ namespace CYVEREX.Book.Entity
         CanUpdated,
         CanDayHotBrowse,
         CanLibraryBrowse,
+        // Short names for the members above; WebCollection.SelectWebs switches on these values.
+        Search = CanSearch,
+        TopBrowse = CanTopBrowe,
+        Update = CanUpdated,
+        UpdateBook = CanUpdated,
+        DayHot = CanDayHotBrowse,
+        ShouFa = CanLibraryBrowse,//书库浏览首发网站
         
 
 
@@ -190,6 +247,55 @@ namespace CYVEREX.Book.Entity
         /// 当前监视 更新
         /// </summary>
         UupdateCompleteNotChange=8,
+        // The names below are set by the workers and read by the book list (MyReadBook), which
+        // needs UpdateStop, UpdateWait, Downloading, DownloadWait and Normal to differ.
+        /// <summary>
+        /// 连接中，获取目录
+        /// </summary>
+        Connect = Downloading,
+        /// <summary>
+        /// 已进入下载队列
+        /// </summary>
+        InDownload = WaittingForDownload,
+        /// <summary>
+        /// 等待下载
+        /// </summary>
+        DownloadWait = WaittingForDownload,
+        /// <summary>
+        /// 已暂停
+        /// </summary>
+        UpdateStop = DownloadStop,
+        DownPauseAll = DownloadStop,
+        UnSetup = DownloadStop,
+        Stop = DownloadStop,
+        Cancel = DownloadStop,
+        /// <summary>
+        /// 已完成
+        /// </summary>
+        Success = Completed,
+        Succeed = Completed,
+        /// <summary>
+        /// 下载完成，等待下次更新
+        /// </summary>
+        NormalSlp = Normal,
+        /// <summary>
+        /// 下载错误章节过多或没有目录
+        /// </summary>
+        ToChangeChaptersWebError = DownloadError,
+        /// <summary>
+        /// 仍有较多章节未下载
+        /// </summary>
+        ToChangeChaptersWebStill = DownloadCompleteButNotAll,
+        /// <summary>
+        /// 监视更新
+        /// </summary>
+        UpdateWait = UupdateCompleteNotChange,
+        SuccessUpdateBook = UupdateCompleteNotChange,
+        NoBookUpdateFinish = UupdateCompleteNotChange,
+        /// <summary>
+        /// 目录页为空，继续从其他网站获取；1000 以上的状态不结束下载（DownloadChaptersWorker）
+        /// </summary>
+        Continen = 1000,
     }
 
 
@@ -205,6 +311,10 @@ namespace CYVEREX.Book.Entity
            AddToBookUrlLast=1,//将链接字段加载到最后
             EqualsBookUrl=2,
             NoReplace=3,//不用处理
+            BookId=4,
+            HTMLEncodeUTF8=5,
+            Library=6,
+            ReplaceFromCore=7,
     }
 
 
@@ -219,6 +329,8 @@ namespace CYVEREX.Book.Entity
         OrderBy=-200,
         Process=-300,//进度
         Date=-400,//最近时间
+        BookStyle = BookType,//作品分类
+        ShunXu = BookType,//一级分类，书库的标签页
         
     }
 }

@@ -278,7 +278,7 @@ namespace CYVEREX.Book.Entity
             //搜狐图书：http://vip.book.sohu.com/
             web = new Web();
             web.WebId = 30;
-            web.ObjectName = "sohu";
+            web.ObjectName = "sohutushu";
             web.ChnName = "搜狐图书";
             web.Url = "http://vip.book.sohu.com/";
             web.KeyWord = "sohu";

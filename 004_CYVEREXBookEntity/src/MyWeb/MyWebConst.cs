@@ -65,7 +65,7 @@ namespace CYVEREX.Book.Entity.MyWeb
                     // TopUrl is left empty, so this site offers no ranking page of its own; search
                     // appends the keyword to SearchUrl, and chapters and pages are read with the
                     // custom handlers flagged here.
-                    _yfzww = new Web() { WebId = 1, ObjectName = "yfzww", ChnName = "示例小说网", WebName = "yfzww", KeyWord = "yfzww", 
+                    _yfzww = new Web() { WebId = 1, ObjectName = "YfzwwWebBook", ChnName = "示例小说网", WebName = "yfzww", KeyWord = "yfzww", 
                     Type = WebType.ShouFa,Url = "http://www.novel-site.example",TopUrl = "",SearchUrl = "http://www.novel-site.example/s.html?searchkey=",
                     IsCustomSearch = true, IsCustomDownloadChapter = true, IsCustomDownloadPage = true, ChapterListUrlElement = ".//a[@id='btnRead']",
                     ChapterCollectionElement = ".//ul[@id='chapterslist']" };
