@@ -72,7 +72,7 @@ namespace CYVEREX.Book.Windows
             this.myBooks1 = new CYVEREX.Book.Windows.MyBooks();
             this.configure1 = new CYVEREX.Book.Windows.Configure.Configure();
             this.topBrowse1 = new CYVEREX.Book.Windows.TopBrowse();
-            this.readChapter1 = new CYVEREX.Book.Windows.ReadChapter();
+            this.readChapter1 = new CYVEREX.Book.Windows.ReadBookDefault();
             this.libraryBrowse1 = new CYVEREX.Book.Windows.LibraryBrowse();
             this.shuKu1 = new CYVEREX.Book.Windows.ShuKu();
             this.writeBook1 = new CYVEREX.Book.Windows.WriteBook();
@@ -801,7 +801,7 @@ namespace CYVEREX.Book.Windows
         private DevComponents.DotNetBar.SuperTabItem superTabItem2;
         private LibraryBrowse libraryBrowse1;
         private DevComponents.DotNetBar.ButtonItem btnColor;
-        private ReadChapter readChapter1;
+        private ReadBookDefault readChapter1;
         private WriteBook writeBook1;
         private DevComponents.DotNetBar.ButtonItem buttonItem2;
         private DevComponents.DotNetBar.ButtonItem buttonItem3;

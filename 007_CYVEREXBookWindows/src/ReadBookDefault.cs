@@ -25,6 +25,7 @@ namespace CYVEREX.Book.Windows
             // These wheel handlers are attached here, not in the designer.
             picRead.MouseWheel += new MouseEventHandler(picRead_MouseWheel);
             txtRead.MouseWheel += new MouseEventHandler(txtRead_MouseWheel);
+            InitReadView();
         }
         private void panRead_SizeChanged(object sender, EventArgs e)
         {
@@ -307,9 +308,8 @@ namespace CYVEREX.Book.Windows
         }
         public void ShowFull()
         {
-
-
-
+            // Called before the full-screen flag flips: the settings panel hides in full screen.
+            richTxtConfigure1.Visible = UiObserver.Configure.FullScreen;
         }
         /// <summary>
         /// 全屏
@@ -371,9 +371,7 @@ namespace CYVEREX.Book.Windows
         }
         public void LoadSkinConfigure()
         {
-
-
-
+            richTxtConfigure1.LoadSkinConfigure();
         }
         public void DockTreeChaptersPanel()
         {

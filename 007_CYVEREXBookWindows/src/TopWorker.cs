@@ -1,0 +1,83 @@
+using System.ComponentModel;
+using CYVEREX.Spider;
+using CYVEREX.Book.Entity;
+using CYVEREX.Book.WebSpider;
+
+namespace CYVEREX.Book.Windows
+{
+    /// <summary>
+    /// 一凡书库的后台加载：按分类读取书籍分页列表，或按关键字搜索，然后逐本下载封面。
+    /// The public fields are the query of the next Start; one worker is started again for every
+    /// page.
+    /// </summary>
+    public class TopWorker : CYVEREX.Spider.AsyncOperation
+    {
+        public delegate void ReadPageEvent(Page page);
+        public delegate void MatchEventGetImage(CYVEREX.Book.Entity.Book book);
+        /// <summary>
+        /// Raised once per run with the page, or with null when the page could not be read.
+        /// </summary>
+        public event ReadPageEvent ReadPage;
+        /// <summary>
+        /// Raised for each book of the page after its cover download was tried.
+        /// </summary>
+        public event MatchEventGetImage FindImage;
+
+        //true 为搜索，false 为分类浏览
+        public bool search = false;
+        public string kind = "1";
+        public string category = "-1";
+        public string secondcategory = "-1";
+        public string status = "0";
+        public string lastupdate = "0";
+        public string orderbyname = "0";
+        public string key = "";
+        public string searchtype = "0";
+        public int pageindex = 1;
+
+        public TopWorker(ISynchronizeInvoke isi)
+            : base(isi)
+        { }
+
+        protected override void DoWork()
+        {
+            YfzwwWebBook webBook = new YfzwwWebBook();
+            Page page = null;
+            if (search)
+                page = webBook.SearchBooks(searchtype, key, pageindex);
+            else
+                page = webBook.GetPage(kind, category, secondcategory, status, lastupdate, orderbyname, pageindex);
+            OnReadPage(page);
+            // The list is shown first; the covers follow one by one.
+            if (page != null && page.Books != null)
+            {
+                for (int i = 0; i < page.Books.Count && !CancelRequested; i++)
+                {
+                    CYVEREX.Book.Entity.Book book = page.Books[i];
+                    BookDetailParser.GetBookImageObject(book);
+                    OnFindImage(book);
+                }
+            }
+            if (CancelRequested)
+                AcknowledgeCancel();
+            else
+                CompleteOperation();
+        }
+
+        private void OnReadPage(Page page)
+        {
+            lock (this)
+            {
+                FireAsync(ReadPage, new object[] { page });
+            }
+        }
+
+        private void OnFindImage(CYVEREX.Book.Entity.Book book)
+        {
+            lock (this)
+            {
+                FireAsync(FindImage, new object[] { book });
+            }
+        }
+    }
+}
