@@ -89,7 +89,8 @@ namespace YFBook.Tests
 		{
 			Assert.Equal(new[] { "更新", " 2014-09-05 12:30" }, StringUtils.SplitBySymbol("更新： 2014-09-05 12:30"));
 			Assert.Equal(new[] { "第一章", "开始" }, StringUtils.SplitBySpace(" 第一章\u3000 开始 "));
-			Assert.True(StringUtils.IsMuchEquals("新书榜", "排行榜,新书榜"));
+			Assert.True(StringUtils.IsMuchEquals(" 新书榜\u3000", "排行榜,新书榜"));
+			Assert.False(StringUtils.IsMuchEquals("小说排行榜", "排行榜,新书榜"));
 			Assert.False(StringUtils.IsMuchEquals("", ""));
 			Assert.True(StringUtils.IsMachContain("点此查看全部章节", "目录,全部章节"));
 			Assert.True(StringUtils.IsAllNumber("2.0"));

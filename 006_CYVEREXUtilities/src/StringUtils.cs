@@ -317,7 +317,7 @@ namespace CYVEREX.Utilities
         }
 
         /// <summary>
-        /// 文字是否等于逗号分隔的关键字中的一个
+        /// 文字(去掉两端空白)是否等于逗号分隔的关键字中的一个
         /// </summary>
         /// <param name="text">文字</param>
         /// <param name="keyWords">逗号分隔的关键字</param>
@@ -326,7 +326,7 @@ namespace CYVEREX.Utilities
             if (text == null || keyWords == null) return false;
             foreach (string word in keyWords.Split(new char[] { ',', '，' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                if (text == word) return true;
+                if (text.Trim() == word.Trim()) return true;
             }
             return false;
         }
