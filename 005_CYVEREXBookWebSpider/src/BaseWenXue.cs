@@ -20,7 +20,7 @@ namespace CYVEREX.Book.WebSpider
 			string nextPageUrl = "";
 			int topIndex = -1;
 			//已本地缓存为准
-			Page PageNext = this.LoadPage(web, typeName, pageIndex, out topIndex, out nextPageUrl);
+			Page PageNext = this.LoadPage(web, typeName, pageIndex, ref topIndex, ref nextPageUrl);
 			// Clamped only after LoadPage has run, so LoadPage sees the raw index while the fetch
 			// below treats zero or negative as page 1.
 			if(pageIndex < 1) pageIndex = 1;
@@ -40,7 +40,7 @@ namespace CYVEREX.Book.WebSpider
 				Page pg = new Page();
 				pg.Books = new List<CYVEREX.Book.Entity.Book>();
 				HtmlDocument doc = new HtmlDocument();
-				IResponse resp = Factory.CreateObject(HttpSocketType.HttpWebRequest);
+				IResponse resp = CYVEREX.HttpSocket.Factory.CreateObject(HttpSocketType.HttpWebRequest);
 				string html = "";
 				// Page 1 is always fetched from the ranking entry's own URL; later pages use the
 				// next-page link from LoadPage.

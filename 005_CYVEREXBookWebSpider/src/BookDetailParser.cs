@@ -733,7 +733,7 @@ namespace CYVEREX.Book.WebSpider
                 // same depth are grouped together.
                 int absXpath = groupItem.Nodes[i].XPath.Split('/').Length;
 
-                groupItem.Nodes[i].NodeIndex = absXpath;
+                groupItem.Nodes[i].SetNodeIndex(absXpath);
                 bool b = dicItem.ContainsKey(absXpath);
                 if (b)
                 {
@@ -745,7 +745,7 @@ namespace CYVEREX.Book.WebSpider
 
             for (int i = 0; i < groupItem.Nodes.Count; i++)
             {
-                groupItem.Nodes[i].MuchingValue = dicItem[groupItem.Nodes[i].NodeIndex];
+                groupItem.Nodes[i].SetMuchingValue(dicItem[groupItem.Nodes[i].GetNodeIndex()]);
 
             }
 

@@ -253,7 +253,7 @@ namespace CYVEREX.Book.WebSpider
                 // Depth is the number of '/'-separated segments, e.g. "/html/body/div/a" gives 5
                 // because of the empty segment before the first slash.
                 int NodeDeep = resultNodes.Nodes[i].XPath.Split(new char[] { '/' }).Length;
-                resultNodes.Nodes[i].NodeIndex = NodeDeep;
+                resultNodes.Nodes[i].SetNodeIndex(NodeDeep);
                 if (Dic.ContainsKey(NodeDeep))
                     Dic[NodeDeep] = Dic[NodeDeep] + 1;
                 else
@@ -264,7 +264,7 @@ namespace CYVEREX.Book.WebSpider
             {
                     // Each candidate is scored by how many candidates share its depth. Chapter
                     // lists are usually many links at one depth, so they score highest.
-                    resultNodes.Nodes[i].MuchingValue = Dic[ resultNodes.Nodes[i].NodeIndex];
+                    resultNodes.Nodes[i].SetMuchingValue(Dic[ resultNodes.Nodes[i].GetNodeIndex()]);
             }
 
             ListHtmlNodeUtils.HrefsGroupByMuchingValue(resultNodes.Nodes, GroupNodes);

@@ -181,7 +181,7 @@ namespace CYVEREX.Book.WebSpider
                     for (int i = 1; i < nodes.Count; i++)
                     {
                         // Ties keep the earlier node in document order.
-                        if(nodes[i].MuchingValue>goodNode.MuchingValue)goodNode=nodes[i];
+                        if(nodes[i].GetMuchingValue()>goodNode.GetMuchingValue())goodNode=nodes[i];
                     }
                     value = goodNode.InnerText;
                     value = StringUtils.DeleteHtml(value);
@@ -604,7 +604,7 @@ namespace CYVEREX.Book.WebSpider
 
                 if (MatchTextUtils.ChnCount(node.InnerText) > 100)
                 {
-                    node.MuchingValue=count;
+                    node.SetMuchingValue(count);
                    
                         nodes.Add(node);
                     

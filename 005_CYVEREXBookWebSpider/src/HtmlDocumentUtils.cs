@@ -49,7 +49,7 @@ namespace CYVEREX.Book.WebSpider
 
         public static void LoadHtmlFromSocket(this HtmlDocument doc, string url,HttpSocketType httpSocketType)
         {
-            IResponse IR = Factory.CreateObject(httpSocketType);
+            IResponse IR = CYVEREX.HttpSocket.Factory.CreateObject(httpSocketType);
             string sourceCode = IR.Get(url);
             doc.LoadHtml(sourceCode);
             return;

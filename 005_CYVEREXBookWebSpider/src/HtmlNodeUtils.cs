@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using HtmlAgilityPack;
 
 namespace CYVEREX.Book.WebSpider
@@ -403,6 +404,38 @@ namespace CYVEREX.Book.WebSpider
             // Returns the first match in document order, or null when there is none or the type
             // has no case.
             return Node;
+        }
+
+        /// <summary>
+        /// Per-node scores kept beside the nodes, since HtmlNode has no field for them; an entry
+        /// goes away with its node.
+        /// </summary>
+        private static readonly ConditionalWeakTable<HtmlNode, int[]> _nodeValues = new ConditionalWeakTable<HtmlNode, int[]>();
+
+        /// <summary>
+        /// 匹配值 (0 until set)
+        /// </summary>
+        public static int GetMuchingValue(this HtmlNode node)
+        {
+            return _nodeValues.GetOrCreateValue(node)[0];
+        }
+
+        public static void SetMuchingValue(this HtmlNode node, int value)
+        {
+            _nodeValues.GetOrCreateValue(node)[0] = value;
+        }
+
+        /// <summary>
+        /// 节点序号 (0 until set)
+        /// </summary>
+        public static int GetNodeIndex(this HtmlNode node)
+        {
+            return _nodeValues.GetOrCreateValue(node)[1];
+        }
+
+        public static void SetNodeIndex(this HtmlNode node, int value)
+        {
+            _nodeValues.GetOrCreateValue(node)[1] = value;
         }
     }
 }

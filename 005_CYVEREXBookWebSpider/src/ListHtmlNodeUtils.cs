@@ -18,7 +18,7 @@ namespace CYVEREX.Book.WebSpider
                 finded = false;
                 for (int j = 0; j < GroupNodes.Count; j++)
                 {
-                    if (GroupNodes[j].MachtingValue == nodes[i].MuchingValue)
+                    if (GroupNodes[j].MachtingValue == nodes[i].GetMuchingValue())
                     {
                         GroupNodes[j].Count += 1;
                         GroupNodes[j].ChildCount += 1;
@@ -38,7 +38,7 @@ namespace CYVEREX.Book.WebSpider
 
                     gn.Count += 1;
                     gn.NodeName = nodes[i].ParentNode.Name;
-                    gn.MachtingValue = nodes[i].MuchingValue;
+                    gn.MachtingValue = nodes[i].GetMuchingValue();
                     // The group's parent is taken four levels up; every node must have at least
                     // that many ancestors.
                     gn.ParentNode = nodes[i].ParentNode.ParentNode.ParentNode.ParentNode;

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using CYVEREX.Book.Entity;
+using CYVEREX.HttpSocket;
 
 using HtmlAgilityPack;
 using CYVEREX.Utilities;

@@ -5,6 +5,7 @@ using CYVEREX.Book.Entity;
 using CYVEREX.HttpSocket;
 using System;
 using System.IO;
+using System.Drawing;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Text.RegularExpressions;

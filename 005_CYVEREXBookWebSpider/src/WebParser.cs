@@ -205,11 +205,11 @@ namespace CYVEREX.Book.WebSpider
                 bool result = FindForm(forms[i], html);
                 if (result)
                 {
-                    forms[i].MuchingValue = 100;
+                    forms[i].SetMuchingValue(100);
                 }
                 else
                 {
-                    forms[i].MuchingValue = 0;
+                    forms[i].SetMuchingValue(0);
                 }
                 las.Add(forms[i]);
 			}
@@ -217,7 +217,7 @@ namespace CYVEREX.Book.WebSpider
             List<HtmlNode> lastsA = new List<HtmlNode>();
             for (int i = 0; i < las.Count; i++)
             {
-                if(forms[i].MuchingValue == 100)
+                if(forms[i].GetMuchingValue() == 100)
                     lastsA.Insert(0, forms[i]);
                 else
                     lastsA.Add(forms[i]);

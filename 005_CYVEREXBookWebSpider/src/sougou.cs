@@ -40,7 +40,7 @@ namespace CYVEREX.Book.WebSpider
             Page pageBook = new Page();
             pageBook.Books = new List<Book>();
             HtmlDocument htmlDoc = new HtmlDocument();
-            IResponse IR = Factory.CreateObject(default(HttpSocketType));         //创建WebRequest
+            IResponse IR = CYVEREX.HttpSocket.Factory.CreateObject(default(HttpSocketType));         //创建WebRequest
             string sourceCode = IR.Get(web.Tops[typeIndex].Url);
             if (sourceCode.Length <= 0)
                 return null;
