@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 
 namespace CYVEREX.Book.Entity
 {
@@ -56,19 +55,7 @@ namespace CYVEREX.Book.Entity
         /// </summary>
         public bool Save(string fileName)
         {
-            try
-            {
-                string jsonString = CYVEREX.Utilities.ObjectUtils.ToJason(this);
-                // The folder is everything up to the last backslash, as in ChapterCollection.Save.
-                int last = fileName.LastIndexOf('\\');
-                if (last > 0) Directory.CreateDirectory(fileName.Substring(0, last + 1));
-                File.WriteAllText(fileName, jsonString, System.Text.Encoding.Default);
-                return true;
-            }
-            catch
-            {
-                return false;
-            }
+            return CYVEREX.Utilities.ObjectUtils.Save(this, fileName);
         }
     }
 }
