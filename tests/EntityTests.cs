@@ -67,6 +67,21 @@ namespace YFBook.Tests
 		}
 
 		[Fact]
+		public void EveryBuiltInSiteNamesASpiderTheFactoryCreates()
+		{
+			SysConfigure.BookDirectory = NewDirectory();
+			List<Web> webs = new List<Web>(WebCollection.LoadWebCollection());
+			webs.AddRange(WebSysCollection.LoadSysWenXueWebCollection());
+			webs.AddRange(WebSysCollection.LoadSysZongHeWebCollection());
+			webs.AddRange(WebSysUpdateCollection.LoadSysUpdateWebCollection());
+			webs.Add(CYVEREX.Book.Entity.MyWeb.MyWebConst.Yfzww);
+
+			foreach (String name in webs.Select(w => w.ObjectName).Distinct()) {
+				Assert.NotNull(CYVEREX.Book.WebSpider.Factory.GetObject(name));
+			}
+		}
+
+		[Fact]
 		public void UnreadableWebCollectionIsReplacedByTheBuiltInList()
 		{
 			String configure = NewDirectory();
