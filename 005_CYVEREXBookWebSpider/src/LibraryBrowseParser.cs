@@ -192,7 +192,7 @@ namespace CYVEREX.Book.WebSpider
                     ret.Add(-300, "http://all.qidian.com/book/bookStore.aspx?ChannelId=-1&SubCategoryId=-1&Tag=all&Size=-1&Action=-1&OrderId=6&P=all&PageIndex=1&update=-1&Vip=-1&Boutique=-1&SignStatus=-1");
                     ret.Add(-400, "http://all.qidian.com/book/bookStore.aspx?ChannelId=-1&SubCategoryId=-1&Tag=all&Size=-1&Action=-1&OrderId=6&P=all&PageIndex=1&update=-1&Vip=-1&Boutique=-1&SignStatus=-1");
                     return ret;
-                case "sohu":
+                case "sohutushu":
                     ret.Add(-100, "http://vip.book.sohu.com/all/?page=1&qianyue=0&mc=0&sc=0&bs=0&ld=0&fl=0&vip=0&ord=0&tl=0");
                     ret.Add(-200, "http://vip.book.sohu.com/all/?page=1&qianyue=0&mc=0&sc=0&tl=0&bs=0&ld=0&fl=0&vip=0&ord=0");
                     ret.Add(-300, "http://vip.book.sohu.com/all/?page=1&qianyue=0&mc=0&sc=0&tl=0&ld=0&fl=0&vip=0&ord=0&bs=0");
