@@ -101,7 +101,8 @@ namespace CYVEREX.Stubs.WebSite
 
         /// <summary>
         /// The books whose name (or, with searchtype=author, whose author) contains searchkey, one
-        /// table row each: the book link's text is the book name, the next link the latest chapter.
+        /// table row each: the genre, the book link (its text the book name), the latest chapter
+        /// link, author, word count, date and status.
         /// </summary>
         private WebResponseData Search(SiteContext context)
         {
@@ -122,10 +123,11 @@ namespace CYVEREX.Stubs.WebSite
                 body.Append("<p>没有找到相关小说，请更换关键字。</p>\n");
             else
             {
-                body.Append("<table class=\"grid\">\n<tr><th>书名</th><th>最新章节</th><th>作者</th><th>字数</th><th>更新</th><th>状态</th></tr>\n");
+                body.Append("<table class=\"grid\">\n<tr><th>类别</th><th>书名</th><th>最新章节</th><th>作者</th><th>字数</th><th>更新</th><th>状态</th></tr>\n");
                 foreach (StoreBook book in found)
                 {
-                    body.Append("<tr><td class=\"odd\">").Append(Html.Link(context.Url(BookPath(book)), book.BookName)).Append("</td>")
+                    body.Append("<tr><td class=\"even\">").Append(Html.Encode(book.CategoryName)).Append("</td>")
+                        .Append("<td class=\"odd\">").Append(Html.Link(context.Url(BookPath(book)), book.BookName)).Append("</td>")
                         .Append("<td class=\"even\">").Append(Html.Link(context.Url(ChapterPath(book, book.LastChapter)), book.LastChapter.Title)).Append("</td>")
                         .Append("<td class=\"odd\">").Append(Html.Encode(book.AuthorName)).Append("</td>")
                         .Append("<td class=\"even\">").Append(book.WordCount).Append("</td>")

@@ -202,8 +202,8 @@ namespace CYVEREX.Stubs.WebSite
 
         /// <summary>
         /// The four files DownloadFileWorker fetches, each a JSON list of the Web entries of the
-        /// sites this stand-in serves: the site list for WebCollection and SysUpdateCollection,
-        /// the day-hot lists for SysZongHeCollection, and none for SysWenXueCollection.
+        /// sites this stand-in serves: the site list for WebCollection, the free site for
+        /// SysUpdateCollection, the day-hot lists for SysZongHeCollection, none for SysWenXueCollection.
         /// </summary>
         private WebResponseData ConfigureFile(SiteContext context, string name)
         {
@@ -217,6 +217,9 @@ namespace CYVEREX.Stubs.WebSite
                     break;
                 case "SysWenXueCollection.sws":
                     entries = new JArray();
+                    break;
+                case "SysUpdateCollection.sws":
+                    entries = SiteEntries.UpdateSites(context);
                     break;
                 default:
                     entries = SiteEntries.SiteList(context);

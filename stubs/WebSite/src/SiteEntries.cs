@@ -10,6 +10,7 @@ namespace CYVEREX.Stubs.WebSite
     public static class SiteEntries
     {
         public const int NovelSiteWebId = 9001;
+        public const int NovelSiteBWebId = 9002;
 
         /// <summary>
         /// The generic "WebBook" entry of www.novel-a.example: search by UTF-8 name, the book
@@ -61,11 +62,48 @@ namespace CYVEREX.Stubs.WebSite
         }
 
         /// <summary>
-        /// The site list of LoadWeb.ashx (and of WebCollection.sws / SysUpdateCollection.sws).
+        /// The generic "WebBook" entry of www.novel-b.example, a free site of the update kind
+        /// (WebType.Update is MianFei): search by name in Encoding.Default, no element paths.
+        /// </summary>
+        public static JObject NovelSiteB(SiteContext context)
+        {
+            string host = WebSiteServer.NovelSiteBHost;
+            JObject web = new JObject();
+            web["WebId"] = NovelSiteBWebId;
+            web["ObjectName"] = "WebBook";
+            web["ChnName"] = CYVEREX.Stubs.WebSite.NovelSiteB.ChnName;
+            web["WebName"] = "novel-b";
+            web["KeyWord"] = "novel-b";
+            web["Type"] = "MianFei";
+            web["Url"] = context.Url(host, "/");
+            web["SearchUrl"] = context.Url(host, CYVEREX.Stubs.WebSite.NovelSiteB.SearchPath + "?key=SpiderBookNameY");
+            web["ChapterElement"] = "";
+            web["ChapterTxtFileElement"] = "";
+            web["ChapterTxtFileScriptElement"] = "";
+            web["ChapertsReplace"] = new JObject(new JProperty("ReplaceFrom", "NoReplace"), new JProperty("MuchKeyWord", ""), new JProperty("ReplaceKeyWord", ""));
+            web["CanSearch"] = true;
+            web["CanUpdate"] = true;
+            web["CanTopBrowse"] = false;
+            web["CanLibraryBrowse"] = false;
+            web["CanDownloadWeb"] = false;
+            web["CanDayHot"] = false;
+            return web;
+        }
+
+        /// <summary>
+        /// The site list of LoadWeb.ashx and WebCollection.sws: both generic sites.
         /// </summary>
         public static JArray SiteList(SiteContext context)
         {
-            return new JArray(NovelSite(context));
+            return new JArray(NovelSite(context), NovelSiteB(context));
+        }
+
+        /// <summary>
+        /// SysUpdateCollection.sws: the free site.
+        /// </summary>
+        public static JArray UpdateSites(SiteContext context)
+        {
+            return new JArray(NovelSiteB(context));
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 // Stands in for the author's web service (www.book-portal.example, www.novel-site.example) and for
-// the novel sites the program reads (www.novel-a.example and the day-hot lists of xiaoshuo.360.cn
+// the novel sites the program reads (www.novel-a.example, www.novel-b.example and the day-hot lists of xiaoshuo.360.cn
 // and 123.sogou.com). This file is the HTTP server: it listens on 127.0.0.1, reads one request per
 // connection and hands it to the site named by the Host header (or, when the Host is an address,
 // by the first path segment).
@@ -22,13 +22,14 @@ namespace CYVEREX.Stubs.WebSite
         public const string PortalHost = "www.book-portal.example";
         public const string OwnSiteHost = "www.novel-site.example";
         public const string NovelSiteHost = "www.novel-a.example";
+        public const string NovelSiteBHost = "www.novel-b.example";
         public const string Hot360Host = "xiaoshuo.360.cn";
         public const string HotSogouHost = "123.sogou.com";
 
         /// <summary>
         /// The host names the server answers for; start.sh maps each of them to 127.0.0.1.
         /// </summary>
-        public static readonly string[] Hosts = new string[] { PortalHost, OwnSiteHost, NovelSiteHost, Hot360Host, HotSogouHost };
+        public static readonly string[] Hosts = new string[] { PortalHost, OwnSiteHost, NovelSiteHost, NovelSiteBHost, Hot360Host, HotSogouHost };
 
         private readonly Dictionary<string, ISite> _sites = new Dictionary<string, ISite>(StringComparer.OrdinalIgnoreCase);
         private TcpListener _listener;
@@ -43,6 +44,7 @@ namespace CYVEREX.Stubs.WebSite
             _sites[PortalHost] = new PortalSite(Store);
             _sites[OwnSiteHost] = new OwnLibrarySite(Store);
             _sites[NovelSiteHost] = new NovelSite(Store);
+            _sites[NovelSiteBHost] = new NovelSiteB(Store);
             _sites[Hot360Host] = new Hot360Site(Store);
             _sites[HotSogouHost] = new HotSogouSite(Store);
         }
@@ -68,6 +70,8 @@ namespace CYVEREX.Stubs.WebSite
         public void Start()
         {
             _listener = new TcpListener(IPAddress.Loopback, _port);
+            // A restart on the same port must not wait for the old connections' TIME_WAIT.
+            _listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             _listener.Start();
             _port = ((IPEndPoint)_listener.LocalEndpoint).Port;
             _running = true;
