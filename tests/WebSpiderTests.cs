@@ -114,11 +114,20 @@ namespace YFBook.Tests
 
 		public static readonly string ChapterLine = "唐三站在山顶望着远方的云海心中默默想着师父的话";
 
-		public static string ChapterPage()
+		public static readonly string SideLine = "本站推荐热门小说排行榜每日更新欢迎收藏";
+
+		/// <summary>
+		/// The chapter text in lines split by br, or as one block of text; beside it a shorter
+		/// block that is not the chapter.
+		/// </summary>
+		public static string ChapterPage(bool withBreaks)
 		{
-			StringBuilder html = new StringBuilder("<html><head><meta charset=\"utf-8\"><title>第1章 开始</title></head><body><div class=\"nav\"><a href=\"/\">首页</a></div><div id=\"content\">");
+			StringBuilder html = new StringBuilder("<html><head><meta charset=\"utf-8\"><title>第1章 开始</title></head><body><div class=\"nav\"><a href=\"/\">首页</a></div><div class=\"side\">");
+			for (int i = 0; i < 6; i++)
+				html.Append(SideLine);
+			html.Append("</div><div id=\"content\">");
 			for (int i = 0; i < 30; i++)
-				html.Append("　　" + ChapterLine + "<br/><br/>");
+				html.Append("　　" + ChapterLine + (withBreaks ? "<br/><br/>" : ""));
 			return html.Append("</div></body></html>").ToString();
 		}
 	}
@@ -174,10 +183,12 @@ namespace YFBook.Tests
 			Assert.Equal(_dir + "7\\", chapters[0].LocalHostPath);
 		}
 
-		[Fact]
-		public void ChapterParserSavesTheChapterTextUnderItsId()
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void ChapterParserSavesTheChapterTextUnderItsId(bool withBreaks)
 		{
-			_site.Pages["/html/1/1001.html"] = LocalNovelSite.ChapterPage();
+			_site.Pages["/html/1/1001.html"] = LocalNovelSite.ChapterPage(withBreaks);
 			Chapter chapter = new Chapter();
 			chapter.ChapterId = 1;
 			chapter.ChapterName = "第1章 开始";
@@ -189,6 +200,7 @@ namespace YFBook.Tests
 			string text = File.ReadAllText(_dir + "1.txt");
 			Assert.Contains(LocalNovelSite.ChapterLine, text);
 			Assert.DoesNotContain("首页", text);
+			Assert.DoesNotContain(LocalNovelSite.SideLine, text);
 		}
 
 		[Theory]

@@ -412,17 +412,22 @@ namespace CYVEREX.Book.WebSpider
         /// </summary>
         private static readonly ConditionalWeakTable<HtmlNode, int[]> _nodeValues = new ConditionalWeakTable<HtmlNode, int[]>();
 
+        private static int[] NodeValues(HtmlNode node)
+        {
+            return _nodeValues.GetValue(node, key => new int[2]);
+        }
+
         /// <summary>
         /// 匹配值 (0 until set)
         /// </summary>
         public static int GetMuchingValue(this HtmlNode node)
         {
-            return _nodeValues.GetOrCreateValue(node)[0];
+            return NodeValues(node)[0];
         }
 
         public static void SetMuchingValue(this HtmlNode node, int value)
         {
-            _nodeValues.GetOrCreateValue(node)[0] = value;
+            NodeValues(node)[0] = value;
         }
 
         /// <summary>
@@ -430,12 +435,12 @@ namespace CYVEREX.Book.WebSpider
         /// </summary>
         public static int GetNodeIndex(this HtmlNode node)
         {
-            return _nodeValues.GetOrCreateValue(node)[1];
+            return NodeValues(node)[1];
         }
 
         public static void SetNodeIndex(this HtmlNode node, int value)
         {
-            _nodeValues.GetOrCreateValue(node)[1] = value;
+            NodeValues(node)[1] = value;
         }
     }
 }
