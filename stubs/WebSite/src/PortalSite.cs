@@ -274,13 +274,16 @@ namespace CYVEREX.Stubs.WebSite
         }
 
         /// <summary>
-        /// A page of books: RowCount, PageCount, Begin, End, PageIndex and Data (the rows
-        /// YfzwwWebBook.LoadPage reads) and Books, PageUrl, Caption (the Page MyWebParser reads).
+        /// A page of books: RowCount, PageCount, Begin and End (the first and last page numbers,
+        /// for 一凡书库's page buttons), PageIndex and Data (the rows YfzwwWebBook.LoadPage reads),
+        /// and Books, PageUrl, Caption (the Page MyWebParser reads). pageIndex is the page shown,
+        /// counted from firstPage (1 for the library, 0 for the search).
         /// </summary>
-        private static JObject PageJson(SiteContext context, List<StoreBook> books, int pageIndex, int shownIndex, string caption, Func<StoreBook, double> count)
+        private static JObject PageJson(SiteContext context, List<StoreBook> books, int pageIndex, int firstPage, string caption, Func<StoreBook, double> count)
         {
             int pageCount = Html.PageCount(books.Count, PageSize);
-            List<StoreBook> rows = pageIndex >= 1 ? Html.Slice(books, pageIndex, PageSize) : new List<StoreBook>();
+            int number = pageIndex - firstPage + 1;
+            List<StoreBook> rows = number >= 1 ? Html.Slice(books, number, PageSize) : new List<StoreBook>();
             JArray data = new JArray();
             foreach (StoreBook book in rows)
             {
@@ -288,13 +291,12 @@ namespace CYVEREX.Stubs.WebSite
                 row["TopCountCaption"] = caption.Length > 0 ? caption + ":" + count(book) : "";
                 data.Add(row);
             }
-            int begin = rows.Count > 0 ? (pageIndex - 1) * PageSize + 1 : 0;
             JObject json = new JObject();
             json["RowCount"] = books.Count;
             json["PageCount"] = pageCount;
-            json["Begin"] = begin;
-            json["End"] = rows.Count > 0 ? begin + rows.Count - 1 : 0;
-            json["PageIndex"] = shownIndex;
+            json["Begin"] = firstPage;
+            json["End"] = firstPage + pageCount - 1;
+            json["PageIndex"] = pageIndex;
             json["Data"] = data;
             json["Books"] = data;
             json["PageUrl"] = context.Url(context.Request.RawPath.Substring(context.Prefix.Length));
@@ -318,7 +320,7 @@ namespace CYVEREX.Stubs.WebSite
                 Func<StoreBook, double> rank;
                 if (!TopOrders.TryGetValue(orderBy, out rank))
                     return Error();
-                return Json(PageJson(context, Html.OrderBy(_store.Books, rank), pageIndex, pageIndex, TopCaptions[orderBy], rank), Gb2312);
+                return Json(PageJson(context, Html.OrderBy(_store.Books, rank), pageIndex, 1, TopCaptions[orderBy], rank), Gb2312);
             }
 
             IEnumerable<StoreBook> books = _store.Books;
@@ -339,7 +341,7 @@ namespace CYVEREX.Stubs.WebSite
             books = books.Where(b => b.UpdatedDaysAgo <= days);
             Func<StoreBook, double> order;
             List<StoreBook> list = ShuKuOrders.TryGetValue(Field(query, "orderbyname"), out order) ? Html.OrderBy(books, order) : books.ToList();
-            return Json(PageJson(context, list, pageIndex, pageIndex, "", b => 0), Gb2312);
+            return Json(PageJson(context, list, pageIndex, 1, "", b => 0), Gb2312);
         }
 
         /// <summary>
@@ -356,7 +358,7 @@ namespace CYVEREX.Stubs.WebSite
                 searchType == "1" ? b.AuthorName.Contains(key)
                 : searchType == "2" ? b.BookName.Contains(key) || b.AuthorName.Contains(key)
                 : b.BookName.Contains(key));
-            return Json(PageJson(context, found, pageIndex + 1, pageIndex, "", b => 0), Gb2312);
+            return Json(PageJson(context, found, pageIndex, 0, "", b => 0), Gb2312);
         }
 
         /// <summary>
