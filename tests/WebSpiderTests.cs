@@ -203,6 +203,31 @@ namespace YFBook.Tests
 			Assert.DoesNotContain(LocalNovelSite.SideLine, text);
 		}
 
+		[Fact]
+		public void FromSearchChaptersFindsTheBookOnAnotherSiteAndReturnsTheChaptersStillMissing()
+		{
+			_site.Pages["/search.php"] = LocalNovelSite.SearchPage;
+			_site.Pages["/book/1.html"] = "<html><head><meta charset=\"utf-8\"></head><body><h1>斗罗大陆</h1><a href=\"/html/1/\">点击阅读</a></body></html>";
+			_site.Pages["/html/1/"] = LocalNovelSite.ChapterListPage();
+			Web web = _site.WebBookEntry("/search.php");
+			CYVEREX.Book.Entity.Book stored = new CYVEREX.Book.Entity.Book { BookName = "斗罗大陆", BookId = 7, LocalHostPath = _dir, Web = web };
+			stored.BookUrl = _site.Url("/book/1.html");
+			stored.ChaptersUrl = _site.Url("/html/1/");
+			// The stored book knows chapters 1-6 and has downloaded 1-3.
+			ChapterCollection chapters = ChapterListParser.GetChapterCollection(stored);
+			chapters.RemoveRange(6, 3);
+			stored.Chapters = chapters;
+			Directory.CreateDirectory(_dir + "7\\");
+			for (int i = 0; i < 3; i++) File.WriteAllText(chapters[i].LocalHostPath + chapters[i].ChapterId + ".txt", "正文");
+
+			ChapterCollection missing = UpdateBookParser.FromSearchChapters(web, stored);
+
+			Assert.Equal(new[] { "第4章 试炼", "第5章 离别", "第6章 归来", "第7章 决战", "第8章 余波", "第9章 结局" }, missing.ConvertAll(c => c.ChapterName).ToArray());
+			Assert.Equal(new[] { 4, 5, 6, 7, 8, 9 }, missing.ConvertAll(c => c.ChapterId).ToArray());
+			Assert.All(missing, c => Assert.Equal(_dir + "7\\", c.LocalHostPath));
+			Assert.Equal(9, stored.Chapters.Count);
+		}
+
 		[Theory]
 		[InlineData(ChaptersUrlReplaceType.FromBookUrl, "http://www.qidian.com/Book/", "http://read.qidian.com/BookReader/", "http://www.qidian.com/Book/12.aspx", "http://read.qidian.com/BookReader/12.aspx")]
 		[InlineData(ChaptersUrlReplaceType.FromBookUrl, "book/", "showchapter/", "http://www.other.com/info/12.html", "")]
