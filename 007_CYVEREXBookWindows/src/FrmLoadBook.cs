@@ -59,8 +59,9 @@ namespace CYVEREX.Book.Windows
                 if (fileData != null)
                 {
                     // Encoding.Default is the machine's ANSI code page, so the details text
-                    // decodes correctly only when it was written in that same code page.
-                    string info = Encoding.Default.GetString(fileData);
+                    // decodes correctly only when it was written in that same code page. The
+                    // reader skips the byte-order mark Book.Save writes where that is UTF-8.
+                    string info = new StreamReader(new MemoryStream(fileData), Encoding.Default).ReadToEnd();
                     newBook = EntityConst.LoadBookFromString(info);
                 }
                 if (newBook == null)

@@ -12,6 +12,11 @@ namespace CYVEREX.Book.Windows
     public partial class ReadBookDefault
     {
         /// <summary>
+        /// 目录：双击一个章节就打开它
+        /// </summary>
+        private DevComponents.AdvTree.AdvTree treeChapters;
+
+        /// <summary>
         /// Joins the parts the designer leaves apart: the text box fills the reading panel, the
         /// settings panel works on it, and the pager shows the chapter buttons and title.
         /// </summary>
@@ -28,7 +33,16 @@ namespace CYVEREX.Book.Windows
             btnPrevPage.Click += new EventHandler(btnPrevPage_Click);
             btnNextPage.Text = "下一章";
             btnNextPage.Click += new EventHandler(btnNextPage_Click);
+            icPager.SubItems.Add(btnChapters);
             icPager.SubItems.Add(btnFullScreen);
+            btnChapters.Click += new EventHandler(btnChapters_Click);
+            treeChapters = new DevComponents.AdvTree.AdvTree();
+            treeChapters.Dock = DockStyle.Right;
+            treeChapters.Width = 260;
+            treeChapters.Visible = false;
+            treeChapters.ImageList = imgTreeChapter;
+            treeChapters.NodeDoubleClick += new DevComponents.AdvTree.TreeNodeMouseEventHandler(treeChapters_NodeDoubleClick);
+            panelEx1.Controls.Add(treeChapters);
             lblTitle.Font = labelItem1.Font;
             labelItem1.Visible = false;
             itemPanel1.Items.Add(lblTitle);
@@ -74,8 +88,14 @@ namespace CYVEREX.Book.Windows
             if (bookName == null) return;
             int index = UiObserver.LocalBooks.FindIndex(b => b.BookName == bookName);
             if (index < 0) return;
-            // The import wrote the chapter list again, so it is read from disk on next use.
-            UiObserver.LocalBooks[index].Chapters = null;
+            // The import wrote the chapter list again, so it is read from disk. Its paths are
+            // those of the machine that exported the book, while the import unpacked the chapter
+            // files into the book's folder plus its id.
+            CYVEREX.Book.Entity.Book book = UiObserver.LocalBooks[index];
+            book.Chapters = null;
+            for (int i = 0; i < book.Chapters.Count; i++)
+                book.Chapters[i].LocalHostPath = book.LocalHostPath + book.BookId + "\\";
+            book.SaveChapters();
             UiObserver.SendMessageAppendBookToTree(index, this.ToString());
             ReadBook(index);
         }
@@ -89,6 +109,7 @@ namespace CYVEREX.Book.Windows
             _currentChapter = null;
             _isLoadBook = false;
             lblBook.Text = "未加载书籍";
+            treeChapters.Nodes.Clear();
         }
 
         /// <summary>
@@ -100,7 +121,8 @@ namespace CYVEREX.Book.Windows
             if (!unPack.LoadPack(path)) return null;
             byte[] fileData = unPack.UnPackSingleFileByte(1);
             if (fileData == null) return null;
-            CYVEREX.Book.Entity.Book book = EntityConst.LoadBookFromString(Encoding.Default.GetString(fileData));
+            string info = new System.IO.StreamReader(new System.IO.MemoryStream(fileData), Encoding.Default).ReadToEnd();
+            CYVEREX.Book.Entity.Book book = EntityConst.LoadBookFromString(info);
             return book == null ? null : book.BookName;
         }
 
@@ -110,6 +132,7 @@ namespace CYVEREX.Book.Windows
             book.LastReadDate = DateTime.Now;
             book.Save();
             InitBook(book);
+            BindChapters(book);
             if (book.Chapters.Count > 0)
             {
                 LoadChapter(GetReadChapter(book));
@@ -142,7 +165,31 @@ namespace CYVEREX.Book.Windows
             if (!chapter.IsDownload) return;
             timRefers.Enabled = false;
             InitBook(_book);
+            BindChapters(_book);
             LoadChapter(chapter);
+        }
+
+        /// <summary>
+        /// 生成目录; the node image is the chapter's download state, as on the shelf.
+        /// </summary>
+        private void BindChapters(CYVEREX.Book.Entity.Book book)
+        {
+            treeChapters.BeginUpdate();
+            treeChapters.Nodes.Clear();
+            for (int i = 0; i < book.Chapters.Count; i++)
+            {
+                DevComponents.AdvTree.Node node = new DevComponents.AdvTree.Node();
+                node.Text = book.Chapters[i].ChapterName;
+                node.DataKey = book.Chapters[i].ChapterId;
+                node.ImageIndex = (int)book.Chapters[i].ChapterStatus;
+                treeChapters.Nodes.Add(node);
+            }
+            treeChapters.EndUpdate();
+        }
+
+        private void btnChapters_Click(object sender, EventArgs e)
+        {
+            ShowChapters();
         }
 
         private void btnPrevPage_Click(object sender, EventArgs e)

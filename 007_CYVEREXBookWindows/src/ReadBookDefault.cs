@@ -387,7 +387,7 @@ namespace CYVEREX.Book.Windows
 
         private void ShowChapters()
         {
-
+            treeChapters.Visible = !treeChapters.Visible;
         }
     }
 }
