@@ -51,6 +51,8 @@ namespace CYVEREX.Stubs.WebSite
                 return Home(context);
             if (path == SearchPath)
                 return Search(context);
+            if (path == RandomPath)
+                return Random(_store, context, BookPath);
             if ((m = Regex.Match(path, @"^/book/(\d+)\.html$")).Success)
                 return WithBook(m, book => BookPage(context, book));
             if ((m = Regex.Match(path, @"^/html/(\d+)/?$")).Success)
@@ -84,7 +86,29 @@ namespace CYVEREX.Stubs.WebSite
             return "<div class=\"nav\">" + Html.Link(context.Url("/"), "首页") + " " + Html.Link(context.Url(TopPath("allvisit", 1)), "排行")
                 + " " + Html.Link(context.Url(LibraryPath(1)), "书库") + "</div>\n"
                 + "<form action=\"" + Html.Attribute(context.Url(SearchPath)) + "\" method=\"get\"><input type=\"text\" name=\"searchkey\" />"
-                + "<input type=\"hidden\" name=\"searchtype\" value=\"articlename\" /><input type=\"submit\" value=\"搜索\" /></form>\n";
+                + "<input type=\"hidden\" name=\"searchtype\" value=\"articlename\" /><input type=\"submit\" value=\"搜索\" /></form>\n"
+                + RandomForm(context.Url(RandomPath));
+        }
+
+        public const string RandomPath = "/random.php";
+
+        /// <summary>
+        /// A second form, a button only, as the sites' pages had; WebParser takes a form's
+        /// controls from its start tag to the next "&lt;/form&gt;" after it, so a search form is only
+        /// read when another form follows.
+        /// </summary>
+        public static string RandomForm(string action)
+        {
+            return "<form action=\"" + Html.Attribute(action) + "\" method=\"get\"><input type=\"submit\" value=\"随便看看\" /></form>\n";
+        }
+
+        /// <summary>
+        /// The "随便看看" button: a redirect to the book of the day (the day of the year picks it).
+        /// </summary>
+        public static WebResponseData Random(BookStore store, SiteContext context, Func<StoreBook, string> bookPath)
+        {
+            StoreBook book = store.Books[DateTime.Now.DayOfYear % store.Books.Count];
+            return WebResponseData.Redirect(context.Url(bookPath(book)));
         }
 
         private WebResponseData Home(SiteContext context)

@@ -35,6 +35,8 @@ namespace CYVEREX.Stubs.WebSite
                 return Home(context);
             if (path == SearchPath)
                 return Search(context);
+            if (path == NovelSite.RandomPath)
+                return NovelSite.Random(_store, context, BookPath);
             if ((m = Regex.Match(path, @"^/info/(\d+)\.html$")).Success)
                 return WithBook(m, book => BookPage(context, book));
             if ((m = Regex.Match(path, @"^/read/(\d+)/?$")).Success)
@@ -62,7 +64,8 @@ namespace CYVEREX.Stubs.WebSite
         private WebResponseData Home(SiteContext context)
         {
             StringBuilder body = new StringBuilder("<h1>" + ChnName + "</h1>\n");
-            body.Append("<form action=\"").Append(Html.Attribute(context.Url(SearchPath))).Append("\" method=\"get\"><input type=\"text\" name=\"key\" /><input type=\"submit\" value=\"搜索\" /></form>\n<ul>\n");
+            body.Append("<form action=\"").Append(Html.Attribute(context.Url(SearchPath))).Append("\" method=\"get\"><input type=\"text\" name=\"key\" /><input type=\"submit\" value=\"搜索\" /></form>\n");
+            body.Append(NovelSite.RandomForm(context.Url(NovelSite.RandomPath))).Append("<ul>\n");
             foreach (StoreBook book in _store.Books)
                 body.Append("<li>").Append(Html.Link(context.Url(BookPath(book)), book.BookName)).Append("</li>\n");
             body.Append("</ul>\n");

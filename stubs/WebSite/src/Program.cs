@@ -38,6 +38,7 @@ namespace CYVEREX.Stubs.WebSite
                 }
             }
             WebSiteServer server = new WebSiteServer(data, state, port);
+            server.Log = Console.Out;
             server.Start();
             Console.WriteLine("WebSite listening on http://127.0.0.1:" + server.Port + "/");
             Console.Out.Flush();

@@ -52,6 +52,11 @@ namespace CYVEREX.Stubs.WebSite
         public BookStore Store { get; private set; }
 
         /// <summary>
+        /// Where each request is logged ("GET host/path -> status"); null logs nothing.
+        /// </summary>
+        public TextWriter Log { get; set; }
+
+        /// <summary>
         /// The port the server listens on (the free port chosen when 0 was given).
         /// </summary>
         public int Port
@@ -129,7 +134,9 @@ namespace CYVEREX.Stubs.WebSite
                 {
                     response = WebResponseData.Text(500, "server error: " + ex.Message);
                 }
-                Console.WriteLine(request.Method + " " + request.Host + request.RawPath + " -> " + response.Status);
+                TextWriter log = Log;
+                if (log != null)
+                    log.WriteLine(request.Method + " " + request.Host + request.RawPath + " -> " + response.Status);
                 response.Write(stream, request.Method == "HEAD");
             }
             catch (Exception)
