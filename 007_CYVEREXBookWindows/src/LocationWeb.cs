@@ -148,13 +148,13 @@ namespace CYVEREX.Book.Windows
                 button.Text = "阅读";
                 button.Click += new EventHandler(Button_Click);
                 button.Tag = book;
-                button.Description = ((int)(CommandType.Reading)).ToString();
+                button.Description = ((int)(CommandType.ReadBook)).ToString();
                 container.SubItems.Add(button);
                 button = new ButtonItem();
                 button.Text = "加入书架";
                 button.Click += new EventHandler(Button_Click);
                 button.Tag = book;
-                button.Description = ((int)(CommandType.Add)).ToString();
+                button.Description = ((int)(CommandType.AppendBook)).ToString();
                 container.SubItems.Add(button);
                 cell.Layout = DevComponents.AdvTree.eCellPartLayout.Horizontal;
                 cell.HostedItem = container;

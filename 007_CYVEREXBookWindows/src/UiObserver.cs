@@ -564,7 +564,7 @@ namespace CYVEREX.Book.Windows
             if (book.Web != null && book.BookUrl.Length > 0)
             {
                 //使用反射方式和工厂模式创建一个解释书籍的类对象
-                IBookSpider interpret = Factory.GetObject(book.Web.ObjectName);
+                IBookSpider interpret = CYVEREX.Book.WebSpider.Factory.GetObject(book.Web.ObjectName);
                 //由类对象来下载书籍详细信息
                 bool result = interpret.DownloadBookDetail(book);
             }
