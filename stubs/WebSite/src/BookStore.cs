@@ -1,7 +1,7 @@
 // Stands in for the author's web service and the novel sites: the store every answer is computed
 // from. Data/books.json lists the books, Data/Books/<BookId>.txt holds each book's chapters ("## "
-// starts a chapter title, every other non-empty line is a paragraph), Data/Covers/<BookId>.jpg the
-// covers, Data/users.json the accounts, Data/Update the offered version and its files. Registered
+// starts a chapter title, every other non-empty line is a paragraph), Data/Covers the covers
+// (<BookId>.jpg, else the blank blank.jpg), Data/users.json the accounts, Data/Update the offered version and its files. Registered
 // users and written comments are kept in memory and, when a state directory is given, in
 // users.json / comments.json there.
 using System;

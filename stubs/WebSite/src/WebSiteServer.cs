@@ -1,6 +1,6 @@
 // Stands in for the author's web service (www.book-portal.example, www.novel-site.example) and for
-// the novel sites the program reads (www.novel-a.example, www.novel-b.example and the day-hot lists of xiaoshuo.360.cn
-// and 123.sogou.com). This file is the HTTP server: it listens on 127.0.0.1, reads one request per
+// the novel sites the program reads (www.novel-a.example, www.novel-b.example and the day-hot
+// lists of xiaoshuo.360.cn and 123.sogou.com). This file is the HTTP server: it listens on 127.0.0.1, reads one request per
 // connection and hands it to the site named by the Host header (or, when the Host is an address,
 // by the first path segment).
 using System;
