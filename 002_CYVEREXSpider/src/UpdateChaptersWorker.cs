@@ -79,9 +79,7 @@ namespace CYVEREX.Spider
                 _book.ChaptersUrl = _book.BookUrl;
             _book.Chapters = ChapterListParser.GetChapterCollection(_book); //获取章节列表
             _book.SaveChapters();
-            // The count starts at 1, so the result is true when exactly one chapter is still
-            // undownloaded; with 10 chapters, 9 downloaded gives 10.
-            int downloadCount = 1;
+            int downloadCount = 0;
             for (int i = 0; i < _book.Chapters.Count; i++)
             {
                 if (_book.Chapters[i].IsDownload)

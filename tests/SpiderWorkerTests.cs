@@ -1,0 +1,154 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using CYVEREX.Book.Entity;
+using CYVEREX.Spider;
+using CYVEREX.Stubs.WebSite;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace YFBook.Tests
+{
+	/// <summary>
+	/// The web stand-in, started once for the worker tests on a free 127.0.0.1 port.
+	/// </summary>
+	public sealed class SpiderWorkerSite : IDisposable
+	{
+		public readonly WebSiteServer Server;
+
+		public SpiderWorkerSite()
+		{
+			Server = new WebSiteServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), null, 0);
+			Server.Start();
+		}
+
+		/// <summary>
+		/// The site list as the author's service hands it out (novel-a, then novel-b), fresh each call.
+		/// </summary>
+		public WebCollection Webs()
+		{
+			using (WebClient client = new WebClient { Encoding = Encoding.UTF8 }) {
+				string json = client.DownloadString(Server.AddressBase(WebSiteServer.PortalHost) + "/HttpHandle/Update/ConfigureFile/WebCollection.sws");
+				return JsonConvert.DeserializeObject<WebCollection>(json);
+			}
+		}
+
+		public void Dispose()
+		{
+			Server.Stop();
+		}
+	}
+
+	[Collection("SysConfigure.BookDirectory")]
+	public class SpiderWorkerTests : IClassFixture<SpiderWorkerSite>, IDisposable
+	{
+		private readonly SpiderWorkerSite _site;
+		private readonly TargetThread _target = new TargetThread();
+		private readonly string _dir = Path.Combine(Path.GetTempPath(), "yfworker" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+		private readonly ManualResetEvent _ended = new ManualResetEvent(false);
+
+		public SpiderWorkerTests(SpiderWorkerSite site)
+		{
+			_site = site;
+			Directory.CreateDirectory(_dir);
+		}
+
+		public void Dispose()
+		{
+			_target.Dispose();
+			if (Directory.Exists(_dir)) Directory.Delete(_dir, true);
+		}
+
+		/// <summary>
+		/// Book 1 of novel-a (星河剑主, two chapters) as a search result leaves it: only its page is known.
+		/// </summary>
+		private CYVEREX.Book.Entity.Book NovelABook()
+		{
+			Web web = _site.Webs()[0];
+			CYVEREX.Book.Entity.Book book = new CYVEREX.Book.Entity.Book();
+			book.BookId = 1;
+			book.BookName = "星河剑主";
+			book.Web = web;
+			book.BookUrl = web.Url + "book/1.html";
+			book.LocalHostPath = _dir;
+			return book;
+		}
+
+		[Fact]
+		public void GetChapterListWorkerSavesTheChapterListOfTheBook()
+		{
+			CYVEREX.Book.Entity.Book book = NovelABook();
+			GetChapterListWorker worker = new GetChapterListWorker(_target, book, _site.Webs());
+			worker.DownLoadFinish += delegate { _ended.Set(); };
+
+			worker.Start();
+
+			Assert.True(_ended.WaitOne(30000), "the chapter list did not come");
+			Assert.Equal(new[] { "第1章 小镇铁匠", "第2章 铸剑阁" }, book.Chapters.ConvertAll(c => c.ChapterName).ToArray());
+			Assert.True(book.IsDownloadChaptersFile);
+			Assert.Equal(book.Web.Url + "html/1/", book.ChaptersUrl);
+		}
+			[Fact]
+		public void GetChapterWorkerSavesTheChapterTextAndCompletes()
+		{
+			CYVEREX.Book.Entity.Book book = NovelABook();
+			Chapter chapter = new Chapter { ChapterId = 2, ChapterName = "第2章 铸剑阁", ContentUrl = book.Web.Url + "html/1/2.html", LocalHostPath = _dir };
+			GetChapterWorker worker = new GetChapterWorker(_target, book, chapter, book.Web);
+			worker.Completed += delegate { _ended.Set(); };
+
+			worker.Start();
+
+			Assert.True(_ended.WaitOne(30000), "the chapter did not come");
+			Assert.True(chapter.IsDownload);
+			Assert.Contains("铸剑", File.ReadAllText(_dir + "2.txt"));
+			Assert.False(worker.IsRunning);
+		}
+
+		[Fact]
+		public void DownloadBookWorkerDownloadsEveryChapterOfAQueuedBook()
+		{
+			CYVEREX.Book.Entity.Book book = NovelABook();
+			DownloadBookWorker worker = new DownloadBookWorker(_target, book.Web);
+			CYVEREX.Book.Entity.Book done = null;
+			worker.DownloadCompleted += delegate (CYVEREX.Book.Entity.Book b, Chapter c) { done = b; };
+			worker.Completed += delegate { _ended.Set(); };
+
+			worker.AddBook(book);
+
+			try {
+				Assert.True(_ended.WaitOne(60000), "the download did not complete");
+				Thread.Sleep(300);
+				Assert.Same(book, done);
+				Assert.Equal(CurrentStatusType.Success, book.CurrentStatus);
+				Assert.Equal(2, book.ProcessValue);
+				Assert.All(book.Chapters, c => Assert.True(c.IsDownload));
+				Assert.True(File.Exists(_dir + "Book.bok"));
+			} finally {
+				worker.Cancel();
+			}
+		}
+
+		[Fact]
+		public void UpdateChaptersWorkerBringsTheMissingChapterFromAnotherSite()
+		{
+			CYVEREX.Book.Entity.Book book = NovelABook();
+			// Chapter 1 is on disk already; chapter 2 is still missing.
+			Directory.CreateDirectory(_dir + "1");
+			File.WriteAllText(_dir + "1" + Path.DirectorySeparatorChar + "1.txt", "正文");
+			WebCollection others = new WebCollection();
+			others.Add(_site.Webs()[1]);
+			UpdateChaptersWorker worker = new UpdateChaptersWorker(_target, book, others);
+			worker.UpdatedFinish += delegate { _ended.Set(); };
+
+			worker.Start();
+
+			Assert.True(_ended.WaitOne(60000), "the update did not finish");
+			Assert.Equal(2, book.Chapters.Count);
+			Assert.True(book.Chapters[1].IsDownload);
+			Assert.Equal(others[0].ChnName, book.CurrentUpdateWebName);
+			Assert.Equal(CurrentStatusType.Succeed, book.CurrentStatus);
+		}
+	}
+}
