@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CYVEREX.Book.Entity.MyWeb;
+using CYVEREX.Stubs.WebSite;
+
+namespace YFBook.Tests
+{
+	/// <summary>
+	/// A new program folder holding copies of bin/ and an AppDomain based on it: the program keeps its files beside
+	/// the exe (AppDomain BaseDirectory) and its state in statics, so each job runs as in a fresh install.
+	/// Run takes a lambda that captures nothing (it is serialized into the domain) and serializable arguments.
+	/// </summary>
+	public sealed class ProgramDomain : IDisposable
+	{
+		public readonly String Dir;
+		private readonly AppDomain domain;
+
+		public ProgramDomain()
+		{
+			Dir = Path.Combine(Path.GetTempPath(), "yfprog" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(Dir);
+			foreach (String file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory)) {
+				String extension = Path.GetExtension(file);
+				if (extension == ".dll" || extension == ".exe" || extension == ".so" || extension == ".config")
+					File.Copy(file, Path.Combine(Dir, Path.GetFileName(file)));
+			}
+			domain = AppDomain.CreateDomain("YFBook" + Guid.NewGuid().ToString("N"), null, new AppDomainSetup { ApplicationBase = Dir });
+		}
+
+		public object Run(Func<object[], object> body, params object[] args)
+		{
+			Runner runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
+			return runner.Run(body, args);
+		}
+
+		public void Dispose()
+		{
+			AppDomain.Unload(domain);
+			try { Directory.Delete(Dir, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+		}
+
+		public class Runner : MarshalByRefObject
+		{
+			public object Run(Func<object[], object> body, object[] args)
+			{
+				return body(args);
+			}
+		}
+	}
+
+	/// <summary>The web stand-in, started once for a test class on a free 127.0.0.1 port.</summary>
+	public sealed class WebSiteFixture : IDisposable
+	{
+		public readonly WebSiteServer Server;
+
+		public WebSiteFixture()
+		{
+			Server = new WebSiteServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), null, 0);
+			Server.Start();
+		}
+
+		public int Port { get { return Server.Port; } }
+
+		public void Dispose()
+		{
+			Server.Stop();
+		}
+	}
+
+	public static class Ui
+	{
+		/// <summary>Points the program's service addresses (MyWebConst) at the stand-in on this port.</summary>
+		public static void UseWebSite(int port)
+		{
+			foreach (FieldInfo field in typeof(MyWebConst).GetFields(BindingFlags.Public | BindingFlags.Static)) {
+				String url = field.GetValue(null) as String;
+				if (field.FieldType == typeof(String) && url != null && url.StartsWith("http://"))
+					field.SetValue(null, "http://127.0.0.1:" + port + "/" + url.Substring(7));
+			}
+		}
+
+		/// <summary>Pumps the UI thread until the condition holds; false when the time runs out.</summary>
+		public static bool WaitFor(Func<bool> condition, int milliseconds = 20000)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+			while (!condition()) {
+				if (DateTime.Now > end)
+					return false;
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Runs the action; each dialog it opens (a message box or a form shown modally) is handed to answer,
+		/// which closes it (answer returns false to leave a form open). Returns the texts of the message boxes.
+		/// </summary>
+		public static List<String> Answering(Action action, Func<Form, bool> answer)
+		{
+			List<String> texts = new List<String>();
+			HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate {
+				foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) {
+					if (before.Contains(form) || !form.Visible || !form.Modal)
+						continue;
+					FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+					if (text != null)
+						texts.Add((String)text.GetValue(form));
+					if (answer(form))
+						before.Add(form);
+				}
+			};
+			timer.Start();
+			try {
+				action();
+			} finally {
+				timer.Stop();
+				timer.Dispose();
+			}
+			return texts;
+		}
+
+		/// <summary>Answers every dialog with this result.</summary>
+		public static List<String> Answering(Action action, DialogResult result)
+		{
+			return Answering(action, form => { form.DialogResult = result; form.Close(); return true; });
+		}
+
+		public static T Field<T>(object owner, String name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+		}
+
+		public static object Call(object owner, String name, params object[] args)
+		{
+			return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
+		}
+
+		public static T Find<T>(Control parent) where T : Control
+		{
+			foreach (Control control in parent.Controls) {
+				T found = control as T ?? Find<T>(control);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+	}
+}
