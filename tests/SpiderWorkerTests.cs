@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
 using System.Threading;
 using CYVEREX.Book.Entity;
+using CYVEREX.Book.WebSpider;
 using CYVEREX.Spider;
 using CYVEREX.Stubs.WebSite;
 using Newtonsoft.Json;
@@ -149,6 +151,41 @@ namespace YFBook.Tests
 			Assert.True(book.Chapters[1].IsDownload);
 			Assert.Equal(others[0].ChnName, book.CurrentUpdateWebName);
 			Assert.Equal(CurrentStatusType.Succeed, book.CurrentStatus);
+		}
+			[Fact]
+		public void DownloadPageBookDetailWorkerTakesEveryBookOfTheSavedPages()
+		{
+			Web web = _site.Webs()[0];
+			// The first library page, read as a crawl reads it.
+			HtmlAgilityPack.HtmlDocument doc = HtmlDocumentUtils.LoadDocument(web.DownloadStartUrl);
+			web.BindColumnsTopType = TitleParser.GetListTitle(doc);
+			Page saved = PageParser.Download(web, doc, web.DownloadStartUrl);
+			saved.LocalHostPath = web.WebDirectory + "Pages\\";
+			saved.PageIndex = 1;
+			List<Page> reported = new List<Page>();
+			ManualResetEvent waiting = new ManualResetEvent(false);
+			DownloadPageBookDetailWorker worker = new DownloadPageBookDetailWorker(_target, web);
+			worker.SuccessDownLoadBook += delegate (Page p) { lock (reported) reported.Add(p); };
+			worker.WaitDoEvent += delegate { waiting.Set(); };
+			worker.Cancelled += delegate { _ended.Set(); };
+			try {
+				Assert.True(saved.Save());
+
+				worker.Start();
+
+				// Once every book has its details the worker waits for new pages.
+				Assert.True(waiting.WaitOne(60000), "the worker did not come to wait");
+				worker.Cancel();
+				Assert.True(_ended.WaitOne(30000), "the cancel was not acknowledged");
+				Page page = EntityConst.LoadPageFromFile(web.WebDirectory + "Pages\\1" + EntityConst.PageFileName);
+				Assert.Equal(1, page.DownloadPageStatus);
+				Assert.Equal(10, page.DownloadBookDetailCount);
+				Assert.All(page.Books, b => Assert.Equal(1, b.DownloadStatus));
+				lock (reported) Assert.Equal(11, reported.Count);
+			} finally {
+				worker.Cancel();
+				if (Directory.Exists(web.WebDirectory)) Directory.Delete(web.WebDirectory, true);
+			}
 		}
 	}
 }

@@ -143,7 +143,7 @@ namespace CYVEREX.Spider
             foreach (string fileFullName in fileEntries)
             {
                 fileName = fileFullName;
-                files = fileName.Split('\\');
+                files = fileName.Split('\\', '/');
                 fileName = files[files.Length - 1];
                 array = fileName.Split('.');
                 // Only files named as a number plus the page extension are loaded, for example
