@@ -187,5 +187,43 @@ namespace YFBook.Tests
 				if (Directory.Exists(web.WebDirectory)) Directory.Delete(web.WebDirectory, true);
 			}
 		}
+			/// <summary>
+		/// novel-a crawled by the 17k rule: its library pages are addressed as 17k's are (…_N.html),
+		/// two pages of ten books, then "not found".
+		/// </summary>
+		private Web CrawledSite()
+		{
+			Web web = _site.Webs()[0];
+			web.ObjectName = "k17";
+			if (Directory.Exists(web.WebDirectory)) Directory.Delete(web.WebDirectory, true);
+			return web;
+		}
+
+		[Fact]
+		public void DownloadPagesWorkerSavesEveryListPageAndItsPlaceThenStops()
+		{
+			Web web = CrawledSite();
+			List<int> saved = new List<int>();
+			int stoppedAt = 0;
+			DownloadPagesWorker worker = new DownloadPagesWorker(_target, web);
+			worker.SuccessDownLoad += delegate (Page p, int index) { saved.Add(index); };
+			worker.StopDownload += delegate (int index) { stoppedAt = index; };
+			worker.Completed += delegate { _ended.Set(); };
+			try {
+				worker.Start();
+
+				Assert.True(_ended.WaitOne(60000), "the crawl did not stop");
+				Thread.Sleep(300);
+				Assert.Equal(new[] { 1, 2 }, saved.ToArray());
+				// Pages 3 to 13 fail; past ten failures at MaxPageCount the crawl stops.
+				Assert.Equal(14, stoppedAt);
+				Page second = EntityConst.LoadPageFromFile(web.WebDirectory + "Pages\\2" + EntityConst.PageFileName);
+				Assert.Equal(10, second.Books.Count);
+				Assert.Equal("我的窗外有灯", second.Books[0].BookName);
+				Assert.Equal(2, Web.LoadFromFile(web.WebDirectory + "k17.jon").CurrentDownloadPageIndex);
+			} finally {
+				if (Directory.Exists(web.WebDirectory)) Directory.Delete(web.WebDirectory, true);
+			}
+		}
 	}
 }
