@@ -131,7 +131,7 @@ namespace CYVEREX.Book.Windows
                             //是否下载图片章节，转换为文字
                             this._export.AutoDownload = chkNoImage.Checked;
                             //是否下载转换未下载的章节
-                            this._export.AutoDownloadTxt = chkNoImage.Checked;
+                            this._export.AutoDownloadTxt = chkAutoDown.Checked;
                         }
                         else
                         {

@@ -61,7 +61,7 @@ namespace CYVEREX.Book.Windows
             this.exportTxtBook1.Dock = System.Windows.Forms.DockStyle.Right;
             this.exportTxtBook1.Location = new System.Drawing.Point(729, 0);
             this.exportTxtBook1.Name = "exportTxtBook1";
-            this.exportTxtBook1.Size = new System.Drawing.Size(420, 513);
+            this.exportTxtBook1.Size = new System.Drawing.Size(698, 513);
             this.exportTxtBook1.TabIndex = 2;
             this.exportTxtBook1.Visible = false;
             // 
