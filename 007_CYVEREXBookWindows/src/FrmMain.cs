@@ -299,6 +299,8 @@ namespace CYVEREX.Book.Windows
                     Size size = new Size(100, 20);
                     ci.DesiredSize = size;
                     ci.CommandParameter = colors[i].Colors[k].Color;
+                    // SkinCommand keeps the colour in Configure, so the next start restores it.
+                    ci.Command = SkinCommand;
                     ci.Color = colors[i].Colors[k].Color;
                     ci.Tooltip = colors[i].Colors[k].ChnName;
                     ci.Click += new EventHandler(ci_Click);
