@@ -332,7 +332,7 @@ namespace CYVEREX.Spider
         /// </summary>
         protected void GetChapters()
         {
-            _book.CurrentStatus = CurrentStatusType.Normal;
+            _book.CurrentStatus = CurrentStatusType.Downloading;
             _book.FaildChapterCount = 0;
             _book.ProcessValue = 0;
             _book.BookStatus = "获取目录中";
@@ -362,7 +362,7 @@ namespace CYVEREX.Spider
             {
                 Web web = _webs[index];
                 _book.BookStatus = "正在【" + web.ChnName + "】上搜索更新";
-                _book.CurrentStatus = CurrentStatusType.Normal;
+                _book.CurrentStatus = CurrentStatusType.Downloading;
                 OnDownloadBook(_book);
                 ChapterCollection temp = Book.WebSpider.UpdateBookParser.FromSearchChapters(web,_book);
                 if (null != temp && temp.Count > 0)

@@ -432,7 +432,11 @@ namespace CYVEREX.Book.Windows
                         break;
                     case DownloadBookOptionType.Updated:
                         {
-
+                            // The book from the new site takes the place of the old one: its id,
+                            // folder and chapters.
+                            book.BookId = LocalBooks[index].BookId;
+                            book.LocalHostPath = LocalBooks[index].LocalHostPath;
+                            book.Chapters = LocalBooks[index].Chapters;
                         }
                         break;
                     case DownloadBookOptionType.None:

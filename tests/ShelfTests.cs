@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using CYVEREX.Book.Entity;
+using CYVEREX.Book.Windows;
+using DevComponents.AdvTree;
+using DevComponents.DotNetBar;
+using Xunit;
+
+namespace YFBook.Tests
+{
+	/// <summary>Holds the stand-in's chapter answers while shut (the server logs each request before it answers).</summary>
+	public class ChapterGate : TextWriter
+	{
+		private readonly ManualResetEvent _open = new ManualResetEvent(true);
+
+		public override Encoding Encoding { get { return Encoding.UTF8; } }
+
+		public override void WriteLine(String value)
+		{
+			if (Regex.IsMatch(value, @"/html/\d+/\d+\.html "))
+				_open.WaitOne(20000);
+		}
+
+		public void Shut() { _open.Reset(); }
+
+		public void Open() { _open.Set(); }
+	}
+
+	/// <summary>
+	/// 我的书架: adding, downloading, pausing, deleting and filtering books, and the book details, through FrmMain
+	/// as the program starts it, against the web stand-in.
+	/// </summary>
+	public class ShelfTests : IClassFixture<WebSiteFixture>
+	{
+		private readonly WebSiteFixture _site;
+
+		public ShelfTests(WebSiteFixture site)
+		{
+			_site = site;
+		}
+
+		/// <summary>Starts FrmMain as Main does and pumps until its start-up work is done.</summary>
+		internal static FrmMain StartMain(int port)
+		{
+			Ui.UseWebSite(port);
+			FrmMain main = new FrmMain();
+			main.Show();
+			Ui.WaitFor(() => App.AllWebs != null && App.AllWebs.Count > 0, 10000);
+			for (int i = 0; i < 20; i++)
+				Application.DoEvents();
+			return main;
+		}
+
+		/// <summary>找小说 lists the stand-in's search result for the name; 加入书架 is pressed on its first book.</summary>
+		internal static void AddFromSearch(FrmMain main, String name, int site)
+		{
+			Search search = Ui.Find<Search>(main);
+			Web web = App.AllWebs[site];
+			BookCollection books = CYVEREX.Book.WebSpider.SearchParser.Search(web, name);
+			Ui.Call(search, "BindData", books, web);
+			AdvTree tree = Ui.Field<AdvTree>(search, "treeBooks");
+			Node node = tree.Nodes[tree.Nodes.Count - 1].Nodes.Cast<Node>().First(n => ((CYVEREX.Book.Entity.Book)n.Tag).BookName == name);
+			tree.SelectNode(node, eTreeAction.Code);
+			ButtonItem download = (ButtonItem)((ItemContainer)node.Cells[4].HostedItem).SubItems[1];
+			Ui.Call(search, "commandBook_Executed", download, EventArgs.Empty);
+		}
+
+		internal static MyReadBook Shelf(FrmMain main)
+		{
+			return Ui.Find<MyReadBook>(main);
+		}
+
+		/// <summary>Presses a shelf button (its CommandParameter) on the selected book.</summary>
+		internal static void Press(FrmMain main, String parameter)
+		{
+			Ui.Call(Shelf(main), "comandBar_Executed", new ButtonItem { CommandParameter = parameter }, EventArgs.Empty);
+		}
+
+		internal static String ProgressText(Node node)
+		{
+			return ((ItemContainer)node.Cells[3].HostedItem).SubItems["process"].Text;
+		}
+
+		internal static List<CYVEREX.Spider.DownloadChaptersWorker> Workers(FrmMain main)
+		{
+			return Ui.Field<List<CYVEREX.Spider.DownloadChaptersWorker>>(Shelf(main), "_downloadWorkers");
+		}
+
+		internal static AdvTree Tree(FrmMain main)
+		{
+			return Ui.Field<AdvTree>(Shelf(main), "treeMyBook");
+		}
+
+		/// <summary>The shelf has the book and its download has ended.</summary>
+		internal static bool Downloaded(FrmMain main, String name)
+		{
+			CYVEREX.Book.Entity.Book book = UiObserver.LocalBooks.Find(b => b.BookName == name);
+			return book != null && Workers(main).Count == 0 && book.Chapters.Count > 0 && book.Chapters.TrueForAll(c => c.IsDownload);
+		}
+
+		[Theory]
+		[InlineData("btnDownload_Click", 2, "乙丑文库")]
+		[InlineData("btnUpdated_Click", 1, "乙丑文库")]
+		[InlineData("btnNone_Click", 1, "甲子书阁")]
+		public void AddedBookIsOnTheShelfAndASecondOfTheSameNameAsks(String answer, int books, String site)
+		{
+			using (ProgramDomain program = new ProgramDomain()) {
+				String[] seen = (String[])program.Run(args => {
+					FrmMain main = StartMain((int)args[0]);
+					AddFromSearch(main, "星河剑主", 0);
+					Ui.WaitFor(() => Downloaded(main, "星河剑主"));
+					String first = Tree(main).Nodes[0].Cells[1].Text + "|" + Tree(main).Nodes[0].ImageIndex;
+					List<String> asked = new List<String>();
+					Ui.Answering(() => AddFromSearch(main, "星河剑主", 1), form => {
+						asked.Add(form.GetType().Name);
+						Ui.Call(form, (String)args[1], null, EventArgs.Empty);
+						return true;
+					});
+					Ui.WaitFor(() => Workers(main).Count == 0 && UiObserver.LocalBooks.TrueForAll(b => b.Chapters.Count > 0 && b.Chapters.TrueForAll(c => c.IsDownload)));
+					CYVEREX.Book.Entity.Book book = UiObserver.LocalBooks[0];
+					String[] result = { first, String.Join(",", asked), UiObserver.LocalBooks.Count + "/" + Tree(main).Nodes.Count,
+						book.WebName, File.Exists(book.LocalHostPath + book.BookId + "/2.txt").ToString(),
+						Directory.GetDirectories(UiObserver.WorkDirectory).Length.ToString() };
+					main.Dispose();
+					return result;
+				}, _site.Port, answer);
+				Assert.Equal("甲子书阁\r\n玄幻|" + (int)CurrentStatusType.NormalSlp, seen[0]);
+				Assert.Equal("FrmDownloadBook", seen[1]);
+				Assert.Equal(books + "/" + books, seen[2]);
+				Assert.Equal(site, seen[3]);
+				Assert.Equal("True", seen[4]);
+				Assert.Equal(books.ToString(), seen[5]);
+			}
+		}
+
+		private static String Row(Node node)
+		{
+			return ProgressText(node) + "|" + node.ImageIndex + "|" + ((ItemContainer)node.Cells[3].HostedItem).SubItems["lblStatus"].Text;
+		}
+
+		[Fact]
+		public void BooksDownloadPauseStartAgainAndAreDeleted()
+		{
+			ChapterGate gate = new ChapterGate();
+			_site.Server.Log = gate;
+			try {
+				using (ProgramDomain program = new ProgramDomain()) {
+					String[] seen = (String[])program.Run(args => {
+						FrmMain main = StartMain((int)args[0]);
+						ChapterGate chapters = (ChapterGate)args[1];
+						AdvTree tree = Tree(main);
+						chapters.Shut();
+						AddFromSearch(main, "星河剑主", 0);
+						AddFromSearch(main, "万古灵源", 0);
+						Node first = tree.FindNodeByDataKey(1), second = tree.FindNodeByDataKey(2);
+						Ui.WaitFor(() => ProgressText(first).StartsWith("共[2]") && ProgressText(second).StartsWith("共[2]"));
+						List<String> result = new List<String> { Row(first) };
+						tree.SelectNode(first, eTreeAction.Code);
+						result.AddRange(Ui.Answering(() => Press(main, "Delete"), DialogResult.OK));
+						Press(main, "Pause");
+						result.Add(String.Join(",", Workers(main).Select(w => Ui.Call(w, "get_CancelRequested"))));
+						Press(main, "StopAll");
+						result.Add(String.Join(",", Workers(main).Select(w => Ui.Call(w, "get_CancelRequested"))));
+						chapters.Open();
+						Ui.WaitFor(() => Workers(main).Count == 0);
+						result.Add(Row(first));
+						result.Add(Row(second));
+						tree.SelectNode(first, eTreeAction.Code);
+						Press(main, "Start");
+						Ui.WaitFor(() => Workers(main).Count == 0);
+						Press(main, "StartAll");
+						Ui.WaitFor(() => Workers(main).Count == 0);
+						result.Add(Row(first));
+						result.Add(Row(second));
+						CYVEREX.Book.Entity.Book book = UiObserver.LocalBooks.Find(b => b.BookId == 1);
+						result.Add(File.ReadAllText(book.LocalHostPath + "1/2.txt").Contains("铸剑").ToString());
+						tree.SelectNode(first, eTreeAction.Code);
+						result.AddRange(Ui.Answering(() => Press(main, "Delete"), DialogResult.OK));
+						result.Add(Directory.Exists(book.LocalHostPath) + "|" + tree.Nodes.Count + "|" + UiObserver.LocalBooks.Count);
+						main.Dispose();
+						return result.ToArray();
+					}, _site.Port, gate);
+					Assert.Equal(new[] {
+						"共[2]/已下载[0]/失败[0]|1|获取目录中", "删除错误，请先停止下载", "True,False", "True,True",
+						"共[2]/已下载[1]/失败[0]|4|已暂停", "共[2]/已下载[1]/失败[0]|4|已暂停",
+						"共[2]/已下载[2]/失败[0]|0|已完成，下载失败章节数0", "共[2]/已下载[2]/失败[0]|0|已完成，下载失败章节数0",
+						"True", "False|1|1" }, seen);
+				}
+			} finally {
+				_site.Server.Log = null;
+				gate.Open();
+			}
+		}
+	}
+}
