@@ -197,7 +197,7 @@ namespace CYVEREX.Book.Windows
                 if (UiObserver.Configure.SystemColor != Color.Empty)
                 StyleManager.ColorTint = UiObserver.Configure.SystemColor;
 
-            shuKu1.LoadKind();
+            shuKu1.LoadData();
             myBooks1.myReadBook1.InitMyBooks();
             myBooks1.InitMyBooks();
             this.configure1.downloadConfigure1.InitDownloadConfigure();
