@@ -173,10 +173,9 @@ namespace CYVEREX.Book.Windows.Configure
                             sw = new DevComponents.DotNetBar.SwitchButtonItem();
                             sw.OnText = "开启";
                             sw.OffText = "关闭";
-                            // The switch holds the inverse of the flag. SelectAllColumn keeps the
-                            // same pairing by writing the flag to the site and its negation to the
-                            // switch, so both places must change together.
-                            sw.Value = !w.CanSearch;
+                            // The switch shows the flag (开启 when the site may search). Its Click
+                            // comes before the switch turns, so sw_Click writes the negated Value.
+                            sw.Value = w.CanSearch;
                             sw.Click += new EventHandler(this.sw_Click);
                             sw.Tag = "Search";
                             it.SubItems.Add(sw);
@@ -188,7 +187,7 @@ namespace CYVEREX.Book.Windows.Configure
                             sw = new DevComponents.DotNetBar.SwitchButtonItem();
                             sw.OnText = "开启";
                             sw.OffText = "关闭";
-                            sw.Value = !w.CanUpdate;
+                            sw.Value = w.CanUpdate;
                             sw.Click += new EventHandler(this.sw_Click);
                             sw.Tag = "Update";
                             it.SubItems.Add(sw);
@@ -218,7 +217,7 @@ namespace CYVEREX.Book.Windows.Configure
                             sw = new DevComponents.DotNetBar.SwitchButtonItem();
                             sw.OnText = "开启";
                             sw.OffText = "关闭";
-                            sw.Value = !w.CanTopBrowse;
+                            sw.Value = w.CanTopBrowse;
                             sw.Click += new EventHandler(this.sw_Click);
                             sw.Tag = "Top";
                             it.SubItems.Add(sw);
@@ -309,15 +308,14 @@ namespace CYVEREX.Book.Windows.Configure
             switch (swItem.Tag.ToString())
             {
                 case "Search":
-                    // The switch's Value is written to the flag as it is, relying on the same
-                    // inverted pairing set up in InitWeb.
-                    UiObserver.Webs[webIndex].CanSearch = swItem.Value;
+                    // Value still holds the old state here; the switch turns after Click.
+                    UiObserver.Webs[webIndex].CanSearch = !swItem.Value;
                     break;
                 case "Top":
-                    UiObserver.Webs[webIndex].CanTopBrowse = swItem.Value;
+                    UiObserver.Webs[webIndex].CanTopBrowse = !swItem.Value;
                     break;
                 case "Update":
-                    UiObserver.Webs[webIndex].CanUpdate = swItem.Value;
+                    UiObserver.Webs[webIndex].CanUpdate = !swItem.Value;
                     break;
             }
             // Each change is saved and then broadcast under this control's name, which Refresh
@@ -385,17 +383,17 @@ namespace CYVEREX.Book.Windows.Configure
                                 {
                                     case WebCanDoType.Search:
                                         UiObserver.Webs[wid].CanSearch = _canSearch; 
-                                        sw.Value = !_canSearch;
+                                        sw.Value = _canSearch;
 
 
 
                                         break;
                                     case WebCanDoType.TopBrowse:
-                                        sw.Value = !_canTopBrowse;
+                                        sw.Value = _canTopBrowse;
                                         UiObserver.Webs[wid].CanTopBrowse = _canTopBrowse;
                                         break;
                                     case WebCanDoType.Update:
-                                        sw.Value = !_canUpdate;
+                                        sw.Value = _canUpdate;
                                         UiObserver.Webs[wid].CanUpdate = _canUpdate;
                                         break;
                                 }

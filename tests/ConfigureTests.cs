@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using CYVEREX.Book.Entity;
+using CYVEREX.Book.Entity.MyWeb;
+using CYVEREX.Book.Windows;
+using CYVEREX.Book.Windows.Configure;
+using DevComponents.AdvTree;
+using DevComponents.DotNetBar;
+using Xunit;
+
+namespace YFBook.Tests
+{
+	/// <summary>Holds the stand-in's answers to the requests matching a pattern while shut (the server logs a request before it answers).</summary>
+	public class RequestGate : TextWriter
+	{
+		private readonly ManualResetEvent _open = new ManualResetEvent(true);
+		private readonly String _pattern;
+
+		public RequestGate(String pattern)
+		{
+			_pattern = pattern;
+		}
+
+		public override Encoding Encoding { get { return Encoding.UTF8; } }
+
+		public override void WriteLine(String value)
+		{
+			if (Regex.IsMatch(value, _pattern))
+				_open.WaitOne(20000);
+		}
+
+		public void Shut() { _open.Reset(); }
+
+		public void Open() { _open.Set(); }
+	}
+
+	/// <summary>
+	/// 配置中心 (网站配置, 自定义网站, 下载设置) and the ribbon's skins and theme colours, through FrmMain as the program
+	/// starts it, against the web stand-in.
+	/// </summary>
+	public class ConfigureTests : IClassFixture<WebSiteFixture>
+	{
+		private readonly WebSiteFixture _site;
+
+		public ConfigureTests(WebSiteFixture site)
+		{
+			_site = site;
+		}
+
+		private static FrmMain StartMain(int port)
+		{
+			Ui.UseWebSite(port);
+			FrmMain main = new FrmMain();
+			main.Show();
+			for (int i = 0; i < 20; i++)
+				Application.DoEvents();
+			return main;
+		}
+
+		/// <summary>A WebConfigure (or NewWeb) on a form of its own, with the stand-in's two sites in UiObserver.Webs.</summary>
+		private static T Alone<T>(int port) where T : Control, new()
+		{
+			Ui.UseWebSite(port);
+			UiObserver.Webs = App.GetOnlineWeb();
+			Form form = new Form();
+			T control = new T();
+			form.Controls.Add(control);
+			form.Show();
+			if (control is WebConfigure)
+				((WebConfigure)(object)control).InitWeb();
+			return control;
+		}
+
+		private static AdvTree Tree(WebConfigure sites)
+		{
+			return Ui.Field<AdvTree>(sites, "treeWebs");
+		}
+
+		private static Node Row(WebConfigure sites, String name)
+		{
+			return Tree(sites).Nodes.Cast<Node>().First(n => n.Text.Contains(">" + name + "<"));
+		}
+
+		/// <summary>The item in a row's cell: 2 search, 3 update, 4 ranking switch; 5 delete (0) and rescan (1).</summary>
+		private static BaseItem Item(Node row, int cell, int index = 0)
+		{
+			return ((ItemContainer)row.Cells[cell].HostedItem).SubItems[index];
+		}
+
+		private static void Click(BaseItem item)
+		{
+			Ui.Call(item, "PerformItemClick", false);
+		}
+
+		private static String Shown(WebConfigure sites)
+		{
+			return String.Join(",", Tree(sites).Nodes.Cast<Node>().Where(n => n.Visible).Select(n => Regex.Replace(n.Text, "<[^>]*>", "")));
+		}
+
+		private static String RankingTabs(FrmMain main)
+		{
+			SuperTabControl tabs = Ui.Field<SuperTabControl>(Ui.Find<TopBrowse>(main), "tabMain");
+			return String.Join(",", tabs.Tabs.Cast<BaseItem>().Select(t => t.Text));
+		}
+
+		[Fact]
+		public void SiteConfigurationDownloadsTheListSwitchesRescansDeletesAndRestoresTheDefaults()
+		{
+			using (ProgramDomain program = new ProgramDomain()) {
+				String[] seen = (String[])program.Run(args => {
+					FrmMain main = StartMain((int)args[0]);
+					WebConfigure sites = Ui.Find<WebConfigure>(main);
+					List<String> result = new List<String>();
+					Ui.Call(sites, "btnDownConfig_Click", null, EventArgs.Empty);
+					Ui.WaitFor(() => Tree(sites).Nodes.Count == 2);
+					Ui.Call(sites, "btnReloadTop_Click", null, EventArgs.Empty);
+					SwitchButtonItem ranking = (SwitchButtonItem)Item(Row(sites, "甲子书阁"), 4);
+					result.Add(Shown(sites) + "|" + ranking.Value + "|" + RankingTabs(main));
+					// The user turns the ranking of 甲子书阁 off and refreshes 排行大全.
+					Click(ranking);
+					Ui.Call(sites, "btnReloadTop_Click", null, EventArgs.Empty);
+					Web saved = WebCollection.LoadWebCollection().Find(w => w.ChnName == "甲子书阁");
+					result.Add(ranking.Value + "|" + saved.CanTopBrowse + "|" + saved.CanSearch + "|" + RankingTabs(main));
+					// 重新扫描 of 乙丑文库 opens 自定义网站, which scans it: search found, no ranking; the entry stays one.
+					NewWeb scan = Ui.Find<NewWeb>(main);
+					Click(Item(Row(sites, "乙丑文库"), 5, 1));
+					Ui.WaitFor(() => Ui.Field<ButtonItem>(scan, "btnStartScan").Enabled && Ui.Field<LabelItem>(scan, "lblMessage").Text.Contains("扫描结束"));
+					result.Add(Ui.Field<CheckBox>(scan, "chkSearch").CheckState + "|" + Ui.Field<CheckBox>(scan, "chkTop").CheckState + "|"
+						+ UiObserver.Webs.Count + "|" + Ui.Field<SuperTabControl>(Ui.Find<Configure>(main), "tabMain").SelectedTab.Text);
+					Click(Item(Row(sites, "乙丑文库"), 5, 0));
+					result.Add(Shown(sites) + "|" + WebCollection.LoadWebCollection().Count);
+					Ui.Call(sites, "btnDefault_Click", null, EventArgs.Empty);
+					result.Add(UiObserver.Webs[0].ChnName + "|" + (Tree(sites).Nodes.Count == UiObserver.Webs.Count) + "|" + WebCollection.LoadWebCollection().Count);
+					main.Dispose();
+					return result.ToArray();
+				}, _site.Port);
+				Assert.Equal("甲子书阁,乙丑文库|True|一凡排行榜,30天热门,甲子书阁", seen[0]);
+				Assert.Equal("False|False|True|一凡排行榜,30天热门", seen[1]);
+				Assert.Equal("Checked|Unchecked|2|自定义网站", seen[2]);
+				Assert.Equal("甲子书阁|1", seen[3]);
+				Assert.StartsWith("起点|True|", seen[4]);
+				Assert.NotEqual("起点|True|1", seen[4]);
+			}
+		}
+	}
+}
