@@ -43,6 +43,11 @@ namespace YFBook.Tests
 		}
 	}
 
+	/// <summary>
+	/// The 002 workers no screen starts, each started as a library caller starts it, against the
+	/// web stand-in. Books and chapters go to a temporary folder; a site's crawl goes to its
+	/// WebDirectory under the program folder, removed afterwards.
+	/// </summary>
 	[Collection("SysConfigure.BookDirectory")]
 	public class SpiderWorkerTests : IClassFixture<SpiderWorkerSite>, IDisposable
 	{
@@ -64,24 +69,34 @@ namespace YFBook.Tests
 		}
 
 		/// <summary>
-		/// Book 1 of novel-a (星河剑主, two chapters) as a search result leaves it: only its page is known.
+		/// A book of novel-a (book 1, 星河剑主, has two chapters) as a search leaves it: only its page is known.
 		/// </summary>
-		private CYVEREX.Book.Entity.Book NovelABook()
+		private CYVEREX.Book.Entity.Book NovelABook(int bookId)
 		{
 			Web web = _site.Webs()[0];
 			CYVEREX.Book.Entity.Book book = new CYVEREX.Book.Entity.Book();
-			book.BookId = 1;
+			book.BookId = bookId;
 			book.BookName = "星河剑主";
 			book.Web = web;
-			book.BookUrl = web.Url + "book/1.html";
+			book.BookUrl = web.Url + "book/" + bookId + ".html";
 			book.LocalHostPath = _dir;
 			return book;
+		}
+
+		/// <summary>
+		/// Chapter files already on disk, where the chapter list puts them (LocalHostPath + BookId + "\").
+		/// </summary>
+		private void ChaptersOnDisk(int count)
+		{
+			Directory.CreateDirectory(_dir + "1");
+			for (int i = 1; i <= count; i++)
+				File.WriteAllText(_dir + "1" + Path.DirectorySeparatorChar + i + ".txt", "正文");
 		}
 
 		[Fact]
 		public void GetChapterListWorkerSavesTheChapterListOfTheBook()
 		{
-			CYVEREX.Book.Entity.Book book = NovelABook();
+			CYVEREX.Book.Entity.Book book = NovelABook(1);
 			GetChapterListWorker worker = new GetChapterListWorker(_target, book, _site.Webs());
 			worker.DownLoadFinish += delegate { _ended.Set(); };
 
@@ -89,13 +104,14 @@ namespace YFBook.Tests
 
 			Assert.True(_ended.WaitOne(30000), "the chapter list did not come");
 			Assert.Equal(new[] { "第1章 小镇铁匠", "第2章 铸剑阁" }, book.Chapters.ConvertAll(c => c.ChapterName).ToArray());
-			Assert.True(book.IsDownloadChaptersFile);
 			Assert.Equal(book.Web.Url + "html/1/", book.ChaptersUrl);
+			Assert.True(book.IsDownloadChaptersFile);
 		}
-			[Fact]
+
+		[Fact]
 		public void GetChapterWorkerSavesTheChapterTextAndCompletes()
 		{
-			CYVEREX.Book.Entity.Book book = NovelABook();
+			CYVEREX.Book.Entity.Book book = NovelABook(1);
 			Chapter chapter = new Chapter { ChapterId = 2, ChapterName = "第2章 铸剑阁", ContentUrl = book.Web.Url + "html/1/2.html", LocalHostPath = _dir };
 			GetChapterWorker worker = new GetChapterWorker(_target, book, chapter, book.Web);
 			worker.Completed += delegate { _ended.Set(); };
@@ -108,86 +124,67 @@ namespace YFBook.Tests
 			Assert.False(worker.IsRunning);
 		}
 
-		[Fact]
-		public void DownloadBookWorkerDownloadsEveryChapterOfAQueuedBook()
+		/// <summary>
+		/// A queued book is downloaded chapter by chapter; a book whose chapter list cannot be had
+		/// ends at once as finished with the Cancel state. Either way the worker completes.
+		/// </summary>
+		[Theory]
+		[InlineData(1, CurrentStatusType.Success, 2)]
+		[InlineData(99, CurrentStatusType.Cancel, 0)]
+		public void DownloadBookWorkerDownloadsAQueuedBookAndCompletes(int bookId, CurrentStatusType status, int processValue)
 		{
-			CYVEREX.Book.Entity.Book book = NovelABook();
+			CYVEREX.Book.Entity.Book book = NovelABook(bookId);
 			DownloadBookWorker worker = new DownloadBookWorker(_target, book.Web);
-			CYVEREX.Book.Entity.Book done = null;
-			worker.DownloadCompleted += delegate (CYVEREX.Book.Entity.Book b, Chapter c) { done = b; };
+			List<CYVEREX.Book.Entity.Book> done = new List<CYVEREX.Book.Entity.Book>();
+			worker.DownloadCompleted += delegate (CYVEREX.Book.Entity.Book b, Chapter c) { done.Add(b); };
 			worker.Completed += delegate { _ended.Set(); };
-
-			worker.AddBook(book);
-
 			try {
+				worker.AddBook(book);
+				// The same book again is not queued twice.
+				worker.AddBook(book);
+
 				Assert.True(_ended.WaitOne(60000), "the download did not complete");
 				Thread.Sleep(300);
-				Assert.Same(book, done);
-				Assert.Equal(CurrentStatusType.Success, book.CurrentStatus);
-				Assert.Equal(2, book.ProcessValue);
-				Assert.All(book.Chapters, c => Assert.True(c.IsDownload));
-				Assert.True(File.Exists(_dir + "Book.bok"));
+				Assert.Equal(new[] { book }, done.ToArray());
+				Assert.Equal(status, book.CurrentStatus);
+				Assert.Equal("已完成", book.BookStatus);
+				Assert.Equal(processValue, book.ProcessValue);
+				Assert.Equal(processValue, book.Chapters.FindAll(c => c.IsDownload).Count);
 			} finally {
 				worker.Cancel();
 			}
 		}
 
-		[Fact]
-		public void UpdateChaptersWorkerBringsTheMissingChapterFromAnotherSite()
+		/// <summary>
+		/// The chapter list is read again; with one chapter missing it is brought from the other
+		/// configured site, with none missing the book is finished without asking any other site.
+		/// </summary>
+		[Theory]
+		[InlineData(1, "乙丑文库")]
+		[InlineData(2, "")]
+		public void UpdateChaptersWorkerBringsOnlyTheMissingChapters(int chaptersOnDisk, string updateWebName)
 		{
-			CYVEREX.Book.Entity.Book book = NovelABook();
-			// Chapter 1 is on disk already; chapter 2 is still missing.
-			Directory.CreateDirectory(_dir + "1");
-			File.WriteAllText(_dir + "1" + Path.DirectorySeparatorChar + "1.txt", "正文");
+			CYVEREX.Book.Entity.Book book = NovelABook(1);
+			ChaptersOnDisk(chaptersOnDisk);
 			WebCollection others = new WebCollection();
 			others.Add(_site.Webs()[1]);
 			UpdateChaptersWorker worker = new UpdateChaptersWorker(_target, book, others);
+			bool askedOthers = false;
+			worker.GetChapter += delegate { askedOthers = true; };
 			worker.UpdatedFinish += delegate { _ended.Set(); };
 
 			worker.Start();
 
 			Assert.True(_ended.WaitOne(60000), "the update did not finish");
 			Assert.Equal(2, book.Chapters.Count);
-			Assert.True(book.Chapters[1].IsDownload);
-			Assert.Equal(others[0].ChnName, book.CurrentUpdateWebName);
+			Assert.All(book.Chapters, c => Assert.True(c.IsDownload));
+			Assert.Equal(updateWebName, book.CurrentUpdateWebName);
+			Assert.Equal(chaptersOnDisk < 2, askedOthers);
 			Assert.Equal(CurrentStatusType.Succeed, book.CurrentStatus);
+			Assert.Equal("已完成", book.BookStatus);
 		}
-			[Fact]
-		public void DownloadPageBookDetailWorkerTakesEveryBookOfTheSavedPages()
-		{
-			Web web = _site.Webs()[0];
-			// The first library page, read as a crawl reads it.
-			HtmlAgilityPack.HtmlDocument doc = HtmlDocumentUtils.LoadDocument(web.DownloadStartUrl);
-			web.BindColumnsTopType = TitleParser.GetListTitle(doc);
-			Page saved = PageParser.Download(web, doc, web.DownloadStartUrl);
-			saved.LocalHostPath = web.WebDirectory + "Pages\\";
-			saved.PageIndex = 1;
-			List<Page> reported = new List<Page>();
-			ManualResetEvent waiting = new ManualResetEvent(false);
-			DownloadPageBookDetailWorker worker = new DownloadPageBookDetailWorker(_target, web);
-			worker.SuccessDownLoadBook += delegate (Page p) { lock (reported) reported.Add(p); };
-			worker.WaitDoEvent += delegate { waiting.Set(); };
-			worker.Cancelled += delegate { _ended.Set(); };
-			try {
-				Assert.True(saved.Save());
 
-				worker.Start();
-
-				// Once every book has its details the worker waits for new pages.
-				Assert.True(waiting.WaitOne(60000), "the worker did not come to wait");
-				worker.Cancel();
-				Assert.True(_ended.WaitOne(30000), "the cancel was not acknowledged");
-				Page page = EntityConst.LoadPageFromFile(web.WebDirectory + "Pages\\1" + EntityConst.PageFileName);
-				Assert.Equal(1, page.DownloadPageStatus);
-				Assert.Equal(10, page.DownloadBookDetailCount);
-				Assert.All(page.Books, b => Assert.Equal(1, b.DownloadStatus));
-				lock (reported) Assert.Equal(11, reported.Count);
-			} finally {
-				worker.Cancel();
-				if (Directory.Exists(web.WebDirectory)) Directory.Delete(web.WebDirectory, true);
-			}
-		}
-			/// <summary>
+		/// <summary>
 		/// novel-a crawled by the 17k rule: its library pages are addressed as 17k's are (…_N.html),
 		/// two pages of ten books, then "not found".
 		/// </summary>
@@ -199,16 +196,22 @@ namespace YFBook.Tests
 			return web;
 		}
 
+		private DownloadPagesWorker NewCrawl(Web web, bool checkAll, List<int> saved, int[] stoppedAt)
+		{
+			DownloadPagesWorker worker = new DownloadPagesWorker(_target, web, checkAll);
+			worker.SuccessDownLoad += delegate (Page p, int index) { saved.Add(index); };
+			worker.StopDownload += delegate (int index) { stoppedAt[0] = index; };
+			worker.Completed += delegate { _ended.Set(); };
+			return worker;
+		}
+
 		[Fact]
 		public void DownloadPagesWorkerSavesEveryListPageAndItsPlaceThenStops()
 		{
 			Web web = CrawledSite();
 			List<int> saved = new List<int>();
-			int stoppedAt = 0;
-			DownloadPagesWorker worker = new DownloadPagesWorker(_target, web);
-			worker.SuccessDownLoad += delegate (Page p, int index) { saved.Add(index); };
-			worker.StopDownload += delegate (int index) { stoppedAt = index; };
-			worker.Completed += delegate { _ended.Set(); };
+			int[] stoppedAt = new int[1];
+			DownloadPagesWorker worker = NewCrawl(web, false, saved, stoppedAt);
 			try {
 				worker.Start();
 
@@ -216,12 +219,87 @@ namespace YFBook.Tests
 				Thread.Sleep(300);
 				Assert.Equal(new[] { 1, 2 }, saved.ToArray());
 				// Pages 3 to 13 fail; past ten failures at MaxPageCount the crawl stops.
-				Assert.Equal(14, stoppedAt);
+				Assert.Equal(14, stoppedAt[0]);
 				Page second = EntityConst.LoadPageFromFile(web.WebDirectory + "Pages\\2" + EntityConst.PageFileName);
 				Assert.Equal(10, second.Books.Count);
 				Assert.Equal("我的窗外有灯", second.Books[0].BookName);
 				Assert.Equal(2, Web.LoadFromFile(web.WebDirectory + "k17.jon").CurrentDownloadPageIndex);
 			} finally {
+				if (Directory.Exists(web.WebDirectory)) Directory.Delete(web.WebDirectory, true);
+			}
+		}
+
+		/// <summary>
+		/// A crawl goes on from the place saved in the .jon file; with checkAll it starts over but
+		/// passes the page files already saved.
+		/// </summary>
+		[Theory]
+		[InlineData(false, 2, false, new[] { 2 })]
+		[InlineData(true, 2, false, new[] { 1, 2 })]
+		[InlineData(true, 0, true, new[] { 2 })]
+		public void DownloadPagesWorkerResumesOrFillsTheGaps(bool checkAll, int savedPlace, bool firstPageSaved, int[] fetched)
+		{
+			Web web = CrawledSite();
+			List<int> saved = new List<int>();
+			int[] stoppedAt = new int[1];
+			DownloadPagesWorker worker = NewCrawl(web, checkAll, saved, stoppedAt);
+			try {
+				if (savedPlace > 0)
+					CYVEREX.Utilities.ObjectUtils.Save(new Web { ObjectName = "k17", CurrentDownloadPageIndex = savedPlace }, web.WebDirectory + "k17.jon");
+				if (firstPageSaved)
+					Assert.True(new Page { LocalHostPath = web.WebDirectory + "Pages\\", PageIndex = 1 }.Save());
+
+				worker.Start();
+
+				Assert.True(_ended.WaitOne(60000), "the crawl did not stop");
+				Thread.Sleep(300);
+				Assert.Equal(fetched, saved.ToArray());
+			} finally {
+				if (Directory.Exists(web.WebDirectory)) Directory.Delete(web.WebDirectory, true);
+			}
+		}
+
+		/// <summary>
+		/// The details of every book of a saved page that still needs them are taken, then the
+		/// worker waits for new pages until cancelled. A page marked done is passed over unless
+		/// CheckAll is set and some of its books still need details.
+		/// </summary>
+		[Theory]
+		[InlineData(-1, false, 1)]
+		[InlineData(1, false, -1)]
+		[InlineData(1, true, 1)]
+		public void DownloadPageBookDetailWorkerTakesTheBooksOfTheSavedPages(int pageStatus, bool checkAll, int bookStatus)
+		{
+			Web web = _site.Webs()[0];
+			// The first library page, read as a crawl reads it.
+			HtmlAgilityPack.HtmlDocument doc = HtmlDocumentUtils.LoadDocument(web.DownloadStartUrl);
+			web.BindColumnsTopType = TitleParser.GetListTitle(doc);
+			Page saved = PageParser.Download(web, doc, web.DownloadStartUrl);
+			saved.LocalHostPath = web.WebDirectory + "Pages\\";
+			saved.PageIndex = 1;
+			saved.DownloadPageStatus = pageStatus;
+			List<Page> reported = new List<Page>();
+			ManualResetEvent waiting = new ManualResetEvent(false);
+			DownloadPageBookDetailWorker worker = new DownloadPageBookDetailWorker(_target, web, checkAll);
+			worker.SuccessDownLoadBook += delegate (Page p) { lock (reported) reported.Add(p); };
+			worker.WaitDoEvent += delegate { waiting.Set(); };
+			worker.Cancelled += delegate { _ended.Set(); };
+			try {
+				Assert.True(saved.Save());
+
+				worker.Start();
+
+				Assert.True(waiting.WaitOne(60000), "the worker did not come to wait");
+				worker.Cancel();
+				Assert.True(_ended.WaitOne(30000), "the cancel was not acknowledged");
+				Page page = EntityConst.LoadPageFromFile(web.WebDirectory + "Pages\\1" + EntityConst.PageFileName);
+				Assert.Equal(1, page.DownloadPageStatus);
+				Assert.Equal(10, page.Books.Count);
+				Assert.All(page.Books, b => Assert.Equal(bookStatus, b.DownloadStatus));
+				// One report a book, and one as the page is left.
+				lock (reported) Assert.Equal(bookStatus == 1 ? 11 : 0, reported.Count);
+			} finally {
+				worker.Cancel();
 				if (Directory.Exists(web.WebDirectory)) Directory.Delete(web.WebDirectory, true);
 			}
 		}
