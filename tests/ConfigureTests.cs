@@ -149,5 +149,84 @@ namespace YFBook.Tests
 				Assert.NotEqual("起点|True|1", seen[4]);
 			}
 		}
+
+		[Fact]
+		public void NewSiteIsScannedRatedAddedAndSaved()
+		{
+			using (ProgramDomain program = new ProgramDomain()) {
+				String[] seen = (String[])program.Run(args => {
+					FrmMain main = StartMain((int)args[0]);
+					NewWeb add = Ui.Find<NewWeb>(main);
+					int before = UiObserver.Webs.Count;
+					Ui.Field<TextBox>(add, "txtChnName").Text = "甲子书阁";
+					Ui.Field<TextBox>(add, "txtUrl").Text = (String)args[1];
+					Ui.Call(add, "btnStartScan_Click", null, EventArgs.Empty);
+					Ui.WaitFor(() => Ui.Field<ButtonItem>(add, "btnStartScan").Enabled);
+					Web web = UiObserver.Webs[UiObserver.Webs.Count - 1];
+					Web saved = WebCollection.LoadWebCollection().Find(w => w.WebId == web.WebId);
+					String[] result = {
+						Ui.Field<CheckBox>(add, "chkSearch").CheckState + "|" + Ui.Field<CheckBox>(add, "chkTop").CheckState + "|"
+							+ Ui.Field<DevComponents.DotNetBar.Controls.RatingStar>(add, "ratLevel").Rating + "|" + Ui.Field<LabelItem>(add, "lblMessage").Text,
+						(UiObserver.Webs.Count - before) + "|" + web.ChnName + "|" + web.Type + "|" + web.ObjectName + "|" + (saved != null),
+						web.SearchUrl + "|" + web.TopUrl,
+						Shown(Ui.Find<WebConfigure>(main)).Split(',').Last(),
+					};
+					main.Dispose();
+					return result;
+				}, _site.Port, _site.Server.AddressBase("www.novel-a.example"));
+				String site = _site.Server.AddressBase("www.novel-a.example") + "/";
+				Assert.Equal("Checked|Checked|5|排行榜扫描成功！用时:【0毫秒】,扫描结束", Regex.Replace(seen[0], @"\d+毫秒", "0毫秒"));
+				Assert.Equal("1|甲子书阁|" + WebType.NovelWeb + "|WebBook|True", seen[1]);
+				Assert.StartsWith(site + "modules/article/search.php?", seen[2]);
+				Assert.EndsWith("|" + site + "top/allvisit_1.html", seen[2]);
+				Assert.Equal("甲子书阁", seen[3]);
+			}
+		}
+
+		[Theory]
+		[InlineData("", "请输入网站的网址！")]
+		[InlineData("http://a b", "检查输入的网址是否正确！")]
+		public void NewSiteAddressThatIsEmptyOrNoAddressIsRefused(String url, String message)
+		{
+			using (ProgramDomain program = new ProgramDomain()) {
+				String[] seen = (String[])program.Run(args => {
+					NewWeb add = Alone<NewWeb>((int)args[0]);
+					Ui.Field<TextBox>(add, "txtUrl").Text = (String)args[1];
+					List<String> texts = Ui.Answering(() => Ui.Call(add, "btnStartScan_Click", null, EventArgs.Empty), DialogResult.OK);
+					return new[] { String.Join(",", texts), UiObserver.Webs.Count + "|" + Ui.Field<ButtonItem>(add, "btnStartScan").Enabled };
+				}, _site.Port, url);
+				Assert.Equal(new[] { message, "2|True" }, seen);
+			}
+		}
+
+		[Fact]
+		public void StoppedScanEndsAtOnceAndAddsNothingWhenTheSiteAnswersLater()
+		{
+			RequestGate gate = new RequestGate(@"www\.novel-a\.example/ ");
+			_site.Server.Log = gate;
+			try {
+				using (ProgramDomain program = new ProgramDomain()) {
+					String[] seen = (String[])program.Run(args => {
+						RequestGate home = (RequestGate)args[2];
+						NewWeb add = Alone<NewWeb>((int)args[0]);
+						UiObserver.Webs = new WebCollection();
+						Ui.Field<TextBox>(add, "txtUrl").Text = (String)args[1];
+						home.Shut();
+						Ui.Call(add, "btnStartScan_Click", null, EventArgs.Empty);
+						Ui.WaitFor(() => false, 300);
+						Ui.Call(add, "btnStopScan_Click", null, EventArgs.Empty);
+						Ui.WaitFor(() => Ui.Field<LabelItem>(add, "lblMessage").Text == "已停止");
+						String stopped = Ui.Field<LabelItem>(add, "lblMessage").Text + "|" + Ui.Field<ButtonItem>(add, "btnStartScan").Enabled;
+						home.Open();
+						Ui.WaitFor(() => false, 1500);
+						return new[] { stopped, Ui.Field<LabelItem>(add, "lblMessage").Text + "|" + UiObserver.Webs.Count };
+					}, _site.Port, _site.Server.AddressBase("www.novel-a.example"), gate);
+					Assert.Equal(new[] { "已停止|True", "已停止|0" }, seen);
+				}
+			} finally {
+				gate.Open();
+				_site.Server.Log = null;
+			}
+		}
 	}
 }

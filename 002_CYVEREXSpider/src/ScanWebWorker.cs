@@ -135,6 +135,8 @@ namespace CYVEREX.Spider
                 OnFinish(message);
             }
 
+            // The timer thread ends with the scan.
+            _loop = false;
             if (CancelRequested)
             {
                 AcknowledgeCancel();
@@ -143,8 +145,7 @@ namespace CYVEREX.Spider
 
         protected void DoTimer()
         {
-            // Stops only on cancellation; _loop is never cleared in this class, so without a
-            // cancel the thread keeps running after the scan ends.
+            // Stops on cancellation or when DoWork clears _loop at the end of the scan.
             while(!CancelRequested && _loop)
             {
                 if(_newCount)

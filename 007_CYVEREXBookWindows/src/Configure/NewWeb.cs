@@ -232,6 +232,9 @@ namespace CYVEREX.Book.Windows.Configure
 
         private void btnStopScan_Click(object sender, EventArgs e)
         {
+            // The worker finishes its current request; what it finds after the stop is not taken.
+            _scan.Scan -= new ScanWebWorker.MatchEvent(_scan_Scan);
+            _scan.FinishScan -= new ScanWebWorker.MatchEvent(_scan_FinishScan);
             _scan.Cancel();
             _scan = null;
         }
