@@ -43,9 +43,10 @@ namespace CYVEREX.Book.Windows
             // 
             // lnkOpen
             // 
+            this.lnkOpen.AutoEllipsis = true;
             this.lnkOpen.Location = new System.Drawing.Point(10, 108);
             this.lnkOpen.Name = "lnkOpen";
-            this.lnkOpen.Size = new System.Drawing.Size(150, 20);
+            this.lnkOpen.Size = new System.Drawing.Size(280, 20);
             this.lnkOpen.TabIndex = 0;
             this.lnkOpen.TabStop = true;
             this.lnkOpen.Text = "打开导出的文件夹";

@@ -67,12 +67,26 @@ namespace CYVEREX.Book.Windows
             set { lblTitle.Text = value; }
         }
         /// <summary>
-        /// 打开的文件夹
+        /// 导出的位置：文件夹，或导出的文件（后面可带分隔符）
         /// </summary>
         public string Path
         {
             get { return _path; }
-            set { _path = value; }
+            set
+            {
+                _path = value;
+                lnkOpen.Text = "打开导出的文件夹：" + ExportFolder();
+            }
+        }
+
+        /// <summary>
+        /// The folder the export went to: Path itself, or the folder holding the file Path names.
+        /// </summary>
+        private string ExportFolder()
+        {
+            string folder = _path.TrimEnd('\\', '/');
+            if (System.IO.File.Exists(folder)) folder = System.IO.Path.GetDirectoryName(folder);
+            return folder;
         }
         /// <summary>
         /// 消息
@@ -133,11 +147,11 @@ namespace CYVEREX.Book.Windows
         {
             try
             {
-                System.Diagnostics.Process.Start(_path);
+                System.Diagnostics.Process.Start(ExportFolder());
             }
             catch (Exception)
             {
-                MessageBoxEx.Show("无法打开文件夹：" + _path);
+                MessageBoxEx.Show("无法打开文件夹：" + ExportFolder());
             }
         }
 
