@@ -102,7 +102,8 @@ namespace CYVEREX.Book.UpdateClient
 				Process MainProg = new Process();
 				try {
 					MainProg.StartInfo.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
-					MainProg.StartInfo.FileName = "YFBook.exe";
+					// Named with its folder: Mono looks for a bare name in the current directory, and only for a file marked executable.
+					MainProg.StartInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + "YFBook.exe";
 					MainProg.StartInfo.UseShellExecute = false;
 					MainProg.Start();
 					// Both paths end the updater, whether or not the reader started.

@@ -77,7 +77,9 @@ namespace CYVEREX.Book.Windows
                 process.Kill();
             Process pro = new Process();
             pro.StartInfo.WorkingDirectory = System.AppDomain.CurrentDomain.BaseDirectory;
-            pro.StartInfo.FileName = "YFBookUpdateClient.exe";
+            // Named with its folder: Mono looks for a bare name in the current directory, and only for a
+            // file marked executable.
+            pro.StartInfo.FileName = System.AppDomain.CurrentDomain.BaseDirectory + "YFBookUpdateClient.exe";
             pro.StartInfo.UseShellExecute = false;
             pro.Start();
             Environment.Exit(Environment.ExitCode);

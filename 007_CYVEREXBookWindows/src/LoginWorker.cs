@@ -42,9 +42,11 @@ namespace CYVEREX.Book.Windows
         {
             string url = MyWebConst.BaseLoginUrl;
             HttpRequest request = new HttpRequest();
-            // The user is sent as JSON in gb2312, and the reply string (the user as the server
-            // knows it) becomes Message.
-            _message = request.Post(url, ObjectUtils.ToJason(_user), "gb2312", "");
+            // The user is sent as JSON in gb2312. For a login the reply string (the user as the
+            // server knows it) becomes Message; a guest visit is only made known to the server, so
+            // Message stays "error" and the guest is neither saved nor shown as logged in.
+            string reply = request.Post(url, ObjectUtils.ToJason(_user), "gb2312", "");
+            if (_loginType == 1) _message = reply;
             CompleteOperation();
             // The post cannot be interrupted, so a cancel request is only acknowledged after the
             // operation completes.
