@@ -34,6 +34,8 @@ namespace CYVEREX.Stubs.WebSite
         public int Kind { get; set; }
         public int CategoryId { get; set; }
         public string CategoryName { get; set; }
+        /// <summary>The program's BookType (BookTypeCollection) of the genre, as the service files it.</summary>
+        public int BookTypeId { get; set; }
         public int SecondCategoryId { get; set; }
         /// <summary>1 连载中, 2 完本 (the 写作进度 buttons).</summary>
         public int Status { get; set; }

@@ -1,7 +1,10 @@
 // Stands in for the novel sites the program reads: www.novel-a.example, one generic "WebBook" site
-// (search, book page, chapter list, chapters, rankings, library with pagers, covers), laid out the
-// way the generic parsers of 005 read a site (SearchParser, BookDetailParser, ChapterListParser,
-// ChapterParser, TopParser, LibraryBrowseParser/PageParser). Its Web entry is SiteEntries.NovelSite.
+// (search, book page, chapter list, chapters, rankings, library with its filters and pagers,
+// covers), laid out the way the generic parsers of 005 read a site (SearchParser, BookDetailParser,
+// ChapterListParser, ChapterParser, TopParser, LibraryBrowseParser/PageParser). Its Web entry is
+// SiteEntries.NovelSite. The same pages, under another name and with the rankings at
+// toplist.php?sort=, stand for www.mingyuege.com, the built-in entry 明月阁 (WebId 270) of the
+// program's own site list, which sets no element paths.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,11 +31,59 @@ namespace CYVEREX.Stubs.WebSite
             new string[] { "lastupdate", "最近更新榜" },
         };
 
+        /// <summary>
+        /// The library's filter links: url key, link text (read by LibraryBrowseParser through the
+        /// keyword tables of LibraryTopTypeCollection), and the books it keeps.
+        /// </summary>
+        private static readonly List<Tuple<string, string, Func<StoreBook, bool>>> LibraryFilters = new List<Tuple<string, string, Func<StoreBook, bool>>>
+        {
+            Filter("w1", "30万以下", b => b.WordCount < 300000),
+            Filter("w2", "30万-50万", b => b.WordCount >= 300000 && b.WordCount < 500000),
+            Filter("w3", "50万-100万", b => b.WordCount >= 500000 && b.WordCount < 1000000),
+            Filter("w4", "100万-200万", b => b.WordCount >= 1000000 && b.WordCount < 2000000),
+            Filter("w5", "200万以上", b => b.WordCount >= 2000000),
+            Filter("p1", "连载中", b => b.Status != 2),
+            Filter("p2", "已经完本", b => b.Status == 2),
+            Filter("d3", "三日内", b => b.UpdatedDaysAgo <= 3),
+            Filter("d7", "七日内", b => b.UpdatedDaysAgo <= 7),
+            Filter("d15", "半月内", b => b.UpdatedDaysAgo <= 15),
+            Filter("d30", "一月内", b => b.UpdatedDaysAgo <= 30),
+        };
+
+        /// <summary>
+        /// The library's sort links: url key (a ranking's order), link text.
+        /// </summary>
+        private static readonly string[][] LibraryOrders = new string[][]
+        {
+            new string[] { "size", "总字数" },
+            new string[] { "allvisit", "总点击" },
+            new string[] { "monthvisit", "月点击" },
+            new string[] { "goodnum", "总收藏" },
+            new string[] { "allvote", "总推荐" },
+        };
+
+        private static Tuple<string, string, Func<StoreBook, bool>> Filter(string key, string text, Func<StoreBook, bool> keep)
+        {
+            return Tuple.Create(key, text, keep);
+        }
+
         private readonly BookStore _store;
+        private readonly string _chnName;
+        private readonly Func<string, int, string> _topPath;
 
         public NovelSite(BookStore store)
+            : this(store, ChnName, TopPath)
+        {
+        }
+
+        /// <summary>
+        /// The same site under another name, its rankings at topPath(order, page).
+        /// </summary>
+        public NovelSite(BookStore store, string chnName, Func<string, int, string> topPath)
         {
             _store = store;
+            _chnName = chnName;
+            _topPath = topPath;
         }
 
         public static string BookPath(StoreBook book) { return "/book/" + book.BookId + ".html"; }
@@ -40,8 +91,11 @@ namespace CYVEREX.Stubs.WebSite
         public static string ChapterPath(StoreBook book, StoreChapter chapter) { return "/html/" + book.BookId + "/" + chapter.ChapterId + ".html"; }
         public static string CoverPath(StoreBook book) { return "/cover/" + book.BookId + ".jpg"; }
         public static string TopPath(string order, int page) { return "/top/" + order + "_" + page + ".html"; }
-        public static string LibraryPath(int page) { return "/library/all_" + page + ".html"; }
+        public static string LibraryPath(int page) { return LibraryPath("all", page); }
+        public static string LibraryPath(string key, int page) { return "/library/" + key + "_" + page + ".html"; }
         public const string SearchPath = "/modules/article/search.php";
+        public const string ToplistPath = "/modules/article/toplist.php";
+        public static string ToplistUrl(string order, int page) { return ToplistPath + "?sort=" + order + (page > 1 ? "&page=" + page : ""); }
 
         public WebResponseData Handle(SiteContext context)
         {
@@ -70,8 +124,10 @@ namespace CYVEREX.Stubs.WebSite
                 return WithBook(m, book => WebResponseData.File(_store.CoverPath(book.BookId), "image/jpeg"));
             if ((m = Regex.Match(path, @"^/top/([a-z]+)_(\d+)\.html$")).Success)
                 return Ranking(context, m.Groups[1].Value, int.Parse(m.Groups[2].Value));
-            if ((m = Regex.Match(path, @"^/library/all_(\d+)\.html$")).Success)
-                return Library(context, int.Parse(m.Groups[1].Value));
+            if (path == ToplistPath)
+                return Ranking(context, context.Request.QueryValue("sort"), Html.ParseInt(context.Request.QueryValue("page"), 1));
+            if ((m = Regex.Match(path, @"^/library/([a-z0-9]+)_(\d+)\.html$")).Success)
+                return Library(context, m.Groups[1].Value, int.Parse(m.Groups[2].Value));
             return WebResponseData.NotFound();
         }
 
@@ -83,7 +139,7 @@ namespace CYVEREX.Stubs.WebSite
 
         private string Navigation(SiteContext context)
         {
-            return "<div class=\"nav\">" + Html.Link(context.Url("/"), "首页") + " " + Html.Link(context.Url(TopPath("allvisit", 1)), "排行")
+            return "<div class=\"nav\">" + Html.Link(context.Url("/"), "首页") + " " + Html.Link(context.Url(_topPath("allvisit", 1)), "排行")
                 + " " + Html.Link(context.Url(LibraryPath(1)), "书库") + "</div>\n"
                 + "<form action=\"" + Html.Attribute(context.Url(SearchPath)) + "\" method=\"get\"><input type=\"text\" name=\"searchkey\" />"
                 + "<input type=\"hidden\" name=\"searchtype\" value=\"articlename\" /><input type=\"submit\" value=\"搜索\" /></form>\n"
@@ -114,13 +170,13 @@ namespace CYVEREX.Stubs.WebSite
         private WebResponseData Home(SiteContext context)
         {
             StringBuilder body = new StringBuilder();
-            body.Append("<h1>").Append(ChnName).Append("</h1>\n").Append(Navigation(context));
+            body.Append("<h1>").Append(_chnName).Append("</h1>\n").Append(Navigation(context));
             body.Append("<h2>最近更新</h2>\n<ul>\n");
             foreach (StoreBook book in _store.Books.OrderBy(b => b.UpdatedDaysAgo).ThenBy(b => b.BookId))
                 body.Append("<li>").Append(Html.Link(context.Url(BookPath(book)), book.BookName)).Append(" ")
                     .Append(Html.Encode(book.AuthorName)).Append("</li>\n");
             body.Append("</ul>\n");
-            return WebResponseData.Html(Html.Page(ChnName, body.ToString()));
+            return WebResponseData.Html(Html.Page(_chnName, body.ToString()));
         }
 
         /// <summary>
@@ -141,7 +197,7 @@ namespace CYVEREX.Stubs.WebSite
                 : _store.Books.FindAll(b => byAuthor ? b.AuthorName.Contains(key) : b.BookName.Contains(key));
 
             StringBuilder body = new StringBuilder();
-            body.Append("<h1>").Append(ChnName).Append("</h1>\n");
+            body.Append("<h1>").Append(_chnName).Append("</h1>\n");
             body.Append("<div id=\"content\">\n");
             if (found.Count == 0)
                 body.Append("<p>没有找到相关小说，请更换关键字。</p>\n");
@@ -161,7 +217,7 @@ namespace CYVEREX.Stubs.WebSite
                 body.Append("</table>\n");
             }
             body.Append("</div>\n");
-            return WebResponseData.Html(Html.Page("搜索结果 - " + ChnName, body.ToString()));
+            return WebResponseData.Html(Html.Page("搜索结果 - " + _chnName, body.ToString()));
         }
 
         private WebResponseData BookPage(SiteContext context, StoreBook book)
@@ -178,7 +234,7 @@ namespace CYVEREX.Stubs.WebSite
             body.Append("<p>最新章节：").Append(Html.Link(context.Url(ChapterPath(book, book.LastChapter)), book.LastChapter.Title)).Append("</p>\n</div>\n");
             body.Append("<div id=\"intro\">").Append(Html.Encode(book.Introduction)).Append("</div>\n");
             body.Append("<div class=\"btn\"><a id=\"btnRead\" href=\"").Append(Html.Attribute(context.Url(ChaptersPath(book)))).Append("\">点击阅读</a></div>\n");
-            return WebResponseData.Html(Html.Page(book.BookName + " - " + ChnName, body.ToString()));
+            return WebResponseData.Html(Html.Page(book.BookName + " - " + _chnName, body.ToString()));
         }
 
         private WebResponseData ChapterList(SiteContext context, StoreBook book)
@@ -235,24 +291,58 @@ namespace CYVEREX.Stubs.WebSite
             body.Append(Navigation(context));
             body.Append("<div class=\"toplist\">");
             foreach (string[] r in Rankings)
-                body.Append(Html.Link(context.Url(TopPath(r[0], 1)), r[1])).Append(' ');
+                body.Append(Html.Link(context.Url(_topPath(r[0], 1)), r[1])).Append(' ');
             body.Append("</div>\n<h2>").Append(ranking[1]).Append("</h2>\n");
             body.Append(BookTable(context, Html.Slice(books, pageIndex, PageSize)));
-            body.Append(Html.Pager(pageIndex, pageCount, i => context.Url(TopPath(order, i))));
-            return WebResponseData.Html(Html.Page(ranking[1] + " - " + ChnName, body.ToString()));
+            body.Append(Html.Pager(pageIndex, pageCount, i => context.Url(_topPath(order, i))));
+            return WebResponseData.Html(Html.Page(ranking[1] + " - " + _chnName, body.ToString()));
         }
 
-        private WebResponseData Library(SiteContext context, int pageIndex)
+        /// <summary>
+        /// The library: "all" (every book by id), a genre ("c" and its CategoryId), a filter of
+        /// LibraryFilters or a sort of LibraryOrders; above the list, a link for each of them.
+        /// </summary>
+        private WebResponseData Library(SiteContext context, string key, int pageIndex)
         {
             List<StoreBook> books = _store.Books.OrderBy(b => b.BookId).ToList();
+            string caption = "全部小说";
+            Tuple<string, string, Func<StoreBook, bool>> filter = LibraryFilters.FirstOrDefault(f => f.Item1 == key);
+            string[] order = LibraryOrders.FirstOrDefault(o => o[0] == key);
+            StoreBook genre = _store.GenreSamples().FirstOrDefault(b => "c" + b.CategoryId == key);
+            if (filter != null)
+            {
+                books = books.Where(filter.Item3).ToList();
+                caption = filter.Item2;
+            }
+            else if (order != null)
+            {
+                books = Html.OrderBy(books, b => RankingCount(b, order[0]));
+                caption = order[1];
+            }
+            else if (genre != null)
+            {
+                books = books.Where(b => b.CategoryId == genre.CategoryId).ToList();
+                caption = genre.CategoryName;
+            }
+            else if (key != "all")
+                return WebResponseData.NotFound();
             int pageCount = Html.PageCount(books.Count, PageSize);
             if (pageIndex < 1 || pageIndex > pageCount) return WebResponseData.NotFound();
             StringBuilder body = new StringBuilder();
             body.Append(Navigation(context));
-            body.Append("<h2>全部小说</h2>\n");
+            body.Append("<div class=\"filter\">\n<p>分类：");
+            foreach (StoreBook sample in _store.GenreSamples())
+                body.Append(Html.Link(context.Url(LibraryPath("c" + sample.CategoryId, 1)), sample.CategoryName)).Append(' ');
+            body.Append("</p>\n<p>字数/进度/更新：");
+            foreach (Tuple<string, string, Func<StoreBook, bool>> f in LibraryFilters)
+                body.Append(Html.Link(context.Url(LibraryPath(f.Item1, 1)), f.Item2)).Append(' ');
+            body.Append("</p>\n<p>排序：");
+            foreach (string[] o in LibraryOrders)
+                body.Append(Html.Link(context.Url(LibraryPath(o[0], 1)), o[1])).Append(' ');
+            body.Append("</p>\n</div>\n<h2>").Append(caption).Append("</h2>\n");
             body.Append(BookTable(context, Html.Slice(books, pageIndex, PageSize)));
-            body.Append(Html.Pager(pageIndex, pageCount, i => context.Url(LibraryPath(i))));
-            return WebResponseData.Html(Html.Page("书库 - " + ChnName, body.ToString()));
+            body.Append(Html.Pager(pageIndex, pageCount, i => context.Url(LibraryPath(key, i))));
+            return WebResponseData.Html(Html.Page("书库 - " + _chnName, body.ToString()));
         }
 
         /// <summary>

@@ -246,6 +246,7 @@ namespace CYVEREX.Stubs.WebSite
             json["ChaptersUrl"] = context.Url(WebSiteServer.OwnSiteHost, OwnLibrarySite.ChaptersPath(book));
             json["BookImageUrl"] = context.Url(WebSiteServer.OwnSiteHost, OwnLibrarySite.CoverPath(book));
             json["BookTypeName"] = book.CategoryName;
+            json["BookTypeId"] = book.BookTypeId;
             json["Kind"] = book.Kind;
             json["CategoryId"] = book.CategoryId;
             json["CategoryName"] = book.CategoryName;
@@ -305,7 +306,8 @@ namespace CYVEREX.Stubs.WebSite
         }
 
         /// <summary>
-        /// LoadTopPage.ashx: with OrderBy (MyWebConst.GetTops) the store ranked by that count;
+        /// LoadTopPage.ashx: with OrderBy (MyWebConst.GetTops) the store ranked by that count, only
+        /// the genre of BookTypeId when one is given (一凡排行榜's genre tabs), PageIndex from 1;
         /// otherwise the 一凡书库 list filtered by kind (1 文学, 2 男频, 3 女频), category,
         /// secondcategory ("-1" any), status (0 any, 1 连载中, 2 完本), lastupdate (0 any, 1 a
         /// week, 2 a month, 3 a year), sorted by orderbyname (0 the store order), pageindex from 1.
@@ -320,7 +322,9 @@ namespace CYVEREX.Stubs.WebSite
                 Func<StoreBook, double> rank;
                 if (!TopOrders.TryGetValue(orderBy, out rank))
                     return Error();
-                return Json(PageJson(context, Html.OrderBy(_store.Books, rank), pageIndex, 1, TopCaptions[orderBy], rank), Gb2312);
+                int bookTypeId = Html.ParseInt(Field(query, "BookTypeId"), 0);
+                IEnumerable<StoreBook> ranked = _store.Books.Where(b => bookTypeId <= 0 || b.BookTypeId == bookTypeId);
+                return Json(PageJson(context, Html.OrderBy(ranked, rank), pageIndex, 1, TopCaptions[orderBy], rank), Gb2312);
             }
 
             IEnumerable<StoreBook> books = _store.Books;

@@ -1,6 +1,6 @@
 // Stands in for the author's web service (www.book-portal.example, www.novel-site.example) and for
-// the novel sites the program reads (www.novel-a.example, www.novel-b.example and the day-hot
-// lists of xiaoshuo.360.cn and 123.sogou.com). This file is the HTTP server: it listens on 127.0.0.1, reads one request per
+// the novel sites the program reads (www.novel-a.example, www.novel-b.example, www.mingyuege.com
+// of the built-in site list, and the day-hot lists of xiaoshuo.360.cn and 123.sogou.com). This file is the HTTP server: it listens on 127.0.0.1, reads one request per
 // connection and hands it to the site named by the Host header (or, when the Host is an address,
 // by the first path segment).
 using System;
@@ -25,11 +25,13 @@ namespace CYVEREX.Stubs.WebSite
         public const string NovelSiteBHost = "www.novel-b.example";
         public const string Hot360Host = "xiaoshuo.360.cn";
         public const string HotSogouHost = "123.sogou.com";
+        /// <summary>明月阁 (WebId 270) of the program's built-in site list, as configured there.</summary>
+        public const string MingyuegeHost = "www.mingyuege.com";
 
         /// <summary>
         /// The host names the server answers for; start.sh maps each of them to 127.0.0.1.
         /// </summary>
-        public static readonly string[] Hosts = new string[] { PortalHost, OwnSiteHost, NovelSiteHost, NovelSiteBHost, Hot360Host, HotSogouHost };
+        public static readonly string[] Hosts = new string[] { PortalHost, OwnSiteHost, NovelSiteHost, NovelSiteBHost, Hot360Host, HotSogouHost, MingyuegeHost };
 
         private readonly Dictionary<string, ISite> _sites = new Dictionary<string, ISite>(StringComparer.OrdinalIgnoreCase);
         private TcpListener _listener;
@@ -47,6 +49,7 @@ namespace CYVEREX.Stubs.WebSite
             _sites[NovelSiteBHost] = new NovelSiteB(Store);
             _sites[Hot360Host] = new Hot360Site(Store);
             _sites[HotSogouHost] = new HotSogouSite(Store);
+            _sites[MingyuegeHost] = new NovelSite(Store, "明月阁", NovelSite.ToplistUrl);
         }
 
         public BookStore Store { get; private set; }
