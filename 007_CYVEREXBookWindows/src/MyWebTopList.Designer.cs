@@ -285,6 +285,7 @@ namespace CYVEREX.Book.Windows
             // commandBook
             // 
             this.commandBook.Name = "commandBook";
+            this.commandBook.Executed += new System.EventHandler(this.commandBook_Executed);
             // 
             // commangPage
             // 

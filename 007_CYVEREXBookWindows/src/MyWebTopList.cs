@@ -93,6 +93,9 @@ namespace CYVEREX.Book.Windows
             {
                 _topWorker = new TopWorker(this);
                 _topWorker.Completed += new EventHandler(_topWorker_Completed);
+                _topWorker.topPage = page;
+                _topWorker.top = _topList[_currentTopListIndex];
+                _topWorker.ReadPage += new TopWorker.ReadPageEvent(BindData);
 
                 _topWorker.Start();
                 criProcess.IsRunning = true;
@@ -128,6 +131,18 @@ namespace CYVEREX.Book.Windows
             ICommandSource s = sender as ICommandSource;
             _currentTopListIndex = int.Parse(s.CommandParameter.ToString()) ;
             LoadTopPage(_currentTopListIndex);
+        }
+
+        private void commandBook_Executed(object sender, EventArgs e)
+        {
+            ICommandSource s = sender as ICommandSource;
+            if (s.CommandParameter.ToString() == "Download")
+            {
+                ButtonItem bi = (ButtonItem)sender;
+                bi.Enabled = false;
+                bi.Text = "已下载";
+            }
+            UiObserver.BookCommandExecute(treeBooks.SelectedNode, s, ToString());
         }
 
         private void commangPage_Executed(object sender, EventArgs e)

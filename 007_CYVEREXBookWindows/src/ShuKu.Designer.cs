@@ -436,6 +436,7 @@ namespace CYVEREX.Book.Windows
             // 
             this.buttonItem14.Checked = true;
             this.buttonItem14.Command = this.cmdStatus;
+            this.buttonItem14.CommandParameter = "0";
             this.buttonItem14.Name = "buttonItem14";
             this.buttonItem14.OptionGroup = "Status";
             this.buttonItem14.Text = "<span width=\"80\" align=\"center\">不限</span >";

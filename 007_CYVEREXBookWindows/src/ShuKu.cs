@@ -475,6 +475,8 @@ namespace CYVEREX.Book.Windows
 
         private void btnSearch_Click(object sender, EventArgs e)
         {
+            // A new search starts at its first page; the search service counts pages from 0.
+            pageindex = 0;
             OpenSearchPage();
         }
 

@@ -70,6 +70,14 @@ namespace CYVEREX.Book.Windows
             WebTop webTop = item.AttachedControl.Controls[0] as WebTop;
             if (webTop != null && webTop.IsFirst)
                 webTop.OpenPage(webTop.LoadWeb, "", false);
+            // The 30-day list reads the genre it shows the first time its tab is shown; DayTopBrowse
+            // loads a genre only when its own tab changes.
+            if (item.AttachedControl.Controls[0] == _dayTopBrowse)
+            {
+                SuperTabItem dayTab = ((SuperTabControl)_dayTopBrowse.Controls[0]).SelectedTab;
+                DayTop dayTop = dayTab == null ? null : dayTab.AttachedControl.Controls[0] as DayTop;
+                if (dayTop != null && !dayTop.IsLoad) dayTop.LoadPage();
+            }
         }
     }
 }

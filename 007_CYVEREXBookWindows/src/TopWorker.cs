@@ -2,13 +2,15 @@ using System.ComponentModel;
 using CYVEREX.Spider;
 using CYVEREX.Book.Entity;
 using CYVEREX.Book.WebSpider;
+using CYVEREX.Book.Entity.MyWeb;
 
 namespace CYVEREX.Book.Windows
 {
     /// <summary>
     /// 一凡书库的后台加载：按分类读取书籍分页列表，或按关键字搜索，然后逐本下载封面。
     /// The public fields are the query of the next Start; one worker is started again for every
-    /// page.
+    /// page. 一凡排行榜 (MyWebTopList) sets topPage and top instead: the ranking page at
+    /// topPage.PageUrl is read through MyWebParser.OpenTopPage.
     /// </summary>
     public class TopWorker : CYVEREX.Spider.AsyncOperation
     {
@@ -34,6 +36,8 @@ namespace CYVEREX.Book.Windows
         public string key = "";
         public string searchtype = "0";
         public int pageindex = 1;
+        public Page topPage = null;
+        public TopType top = null;
 
         public TopWorker(ISynchronizeInvoke isi)
             : base(isi)
@@ -43,7 +47,14 @@ namespace CYVEREX.Book.Windows
         {
             YfzwwWebBook webBook = new YfzwwWebBook();
             Page page = null;
-            if (search)
+            if (topPage != null)
+            {
+                page = MyWebParser.OpenTopPage(top, topPage);
+                // The ranking's books are the own site's, which reading and downloading use.
+                for (int i = 0; page != null && i < page.Books.Count; i++)
+                    page.Books[i].Web = MyWebConst.Yfzww;
+            }
+            else if (search)
                 page = webBook.SearchBooks(searchtype, key, pageindex);
             else
                 page = webBook.GetPage(kind, category, secondcategory, status, lastupdate, orderbyname, pageindex);
