@@ -228,5 +228,134 @@ namespace YFBook.Tests
 				_site.Server.Log = null;
 			}
 		}
+
+		[Fact]
+		public void FiltersPickRowsByOriginCapabilityAndNameAndAColumnClickSwitchesOnlyTheShownRows()
+		{
+			using (ProgramDomain program = new ProgramDomain()) {
+				String[] seen = (String[])program.Run(args => {
+					WebConfigure sites = Alone<WebConfigure>((int)args[0]);
+					List<String> result = new List<String>();
+					foreach (String[] filter in new[] { new[] { "chkShouFa", "chkTypeAll" }, new[] { "chkMianFei", "chkTypeAll" },
+						new[] { "chkAll", "chTop" }, new[] { "chkAll", "chkSearch" } }) {
+						Ui.Field<CheckBoxItem>(sites, filter[0]).Checked = true;
+						Ui.Field<CheckBoxItem>(sites, filter[1]).Checked = true;
+						Ui.Call(sites, "btnSearch_Click", null, EventArgs.Empty);
+						result.Add(Shown(sites));
+					}
+					Ui.Field<TextBoxItem>(sites, "txtSearch").Text = "乙丑";
+					result.Add(Shown(sites));
+					Ui.Call(sites, "colSearch_Click", null, EventArgs.Empty);
+					Func<String> flags = () => String.Join(",", UiObserver.Webs.Select(w => w.CanSearch)) + "|" + ((SwitchButtonItem)Item(Row(sites, "乙丑文库"), 2)).Value
+						+ "|" + String.Join(",", WebCollection.LoadWebCollection().Select(w => w.CanSearch));
+					result.Add(flags());
+					Ui.Call(sites, "colSearch_Click", null, EventArgs.Empty);
+					result.Add(flags());
+					return result.ToArray();
+				}, _site.Port);
+				Assert.Equal(new[] { "甲子书阁", "乙丑文库", "甲子书阁", "甲子书阁,乙丑文库", "乙丑文库",
+					"True,False|False|True,False", "True,True|True|True,True" }, seen);
+			}
+		}
+
+		[Fact]
+		public void FailedConfigurationDownloadKeepsTheSitesAndFilesAndOffersTheButtonAgain()
+		{
+			using (ProgramDomain program = new ProgramDomain()) {
+				String[] seen = (String[])program.Run(args => {
+					WebConfigure sites = Alone<WebConfigure>((int)args[0]);
+					WebCollection.Save(UiObserver.Webs);
+					String before = File.ReadAllText(SysConfigure.BookDirectory + "WebCollection.sws");
+					MyWebConst.UpdateWebCollectionUrl += "missing/";
+					Ui.Call(sites, "btnDownConfig_Click", null, EventArgs.Empty);
+					Ui.WaitFor(() => Ui.Field<ButtonItem>(sites, "btnDownConfig").Visible);
+					return new[] { Shown(sites), (File.ReadAllText(SysConfigure.BookDirectory + "WebCollection.sws") == before).ToString(),
+						Ui.Field<ButtonItem>(sites, "btnDownConfig").Visible + "|" + Ui.Field<BaseItem>(sites, "cirDown").Visible };
+				}, _site.Port);
+				Assert.Equal(new[] { "甲子书阁,乙丑文库", "True", "True|False" }, seen);
+			}
+		}
+
+		[Fact]
+		public void DownloadSettingsAreSavedAndTheRunningShelfStartsTheWaitingBook()
+		{
+			RequestGate gate = new RequestGate(@"/html/\d+/\d+\.html ");
+			_site.Server.Log = gate;
+			try {
+				using (ProgramDomain program = new ProgramDomain()) {
+					String[] seen = (String[])program.Run(args => {
+						FrmMain main = StartMain((int)args[0]);
+						RequestGate chapters = (RequestGate)args[1];
+						Ui.WaitFor(() => App.AllWebs != null && App.AllWebs.Count > 0, 10000);
+						MyReadBook shelf = Ui.Find<MyReadBook>(main);
+						List<CYVEREX.Spider.DownloadChaptersWorker> workers = Ui.Field<List<CYVEREX.Spider.DownloadChaptersWorker>>(shelf, "_downloadWorkers");
+						// 下载设置 on the shelf opens the settings.
+						Ui.Call(shelf, "comandBar_Executed", new ButtonItem { CommandParameter = "DownloadConfigure" }, EventArgs.Empty);
+						String tab = Ui.Field<SuperTabControl>(main, "tabMain").SelectedTab.Text + "/" + Ui.Field<SuperTabControl>(Ui.Find<Configure>(main), "tabMain").SelectedTab.Text;
+						DownloadConfigure settings = Ui.Find<DownloadConfigure>(main);
+						Ui.Field<NumericUpDown>(settings, "numDownloadBook").Value = 1;
+						Ui.Field<NumericUpDown>(settings, "numUpdateInterval").Value = 24;
+						Ui.Field<CheckBox>(settings, "chkCanAutoDownload").Checked = true;
+						Ui.Field<TextBox>(settings, "txtDefaultPath").Text = "/tmp/books";
+						Ui.Call(settings, "btnSave_Click", null, EventArgs.Empty);
+						String saved = File.ReadAllText(UiObserver.ApplicationConfigureFileName);
+						chapters.Shut();
+						foreach (String name in new[] { "星河剑主", "万古灵源" }) {
+							CYVEREX.Book.Entity.Book book = CYVEREX.Book.WebSpider.SearchParser.Search(App.AllWebs[0], name).Find(b => b.BookName == name);
+							UiObserver.DownloadBookDetail(book);
+							UiObserver.SendMessageChanged(new UiMessage { MessageType = UiMessageObjectType.DownloadBook, Object = book, SendObjectName = "" });
+						}
+						Ui.WaitFor(() => false, 500);
+						String one = workers.Count + "|" + String.Join(",", UiObserver.LocalBooks.Select(b => b.BookName + ":" + (int)b.CurrentStatus + ":" + b.IsDownloadNow));
+						Ui.Field<NumericUpDown>(settings, "numDownloadBook").Value = 2;
+						Ui.Call(settings, "btnSave_Click", null, EventArgs.Empty);
+						String two = workers.Count + "|" + String.Join(",", UiObserver.LocalBooks.Select(b => b.BookName + ":" + b.IsDownloadNow)) + "|" + Ui.Field<Label>(settings, "lblMessage").Text;
+						chapters.Open();
+						Ui.WaitFor(() => workers.Count == 0);
+						main.Dispose();
+						return new[] { tab, saved, one, two };
+					}, _site.Port, gate);
+					Assert.Equal("配置中心/下载设置", seen[0]);
+					Newtonsoft.Json.Linq.JObject saved = Newtonsoft.Json.Linq.JObject.Parse(seen[1]);
+					Assert.Equal("1|24|True|/tmp/books", saved["DownloadBookProcessCount"] + "|" + saved["UpdateInterval"] + "|" + saved["CanAutoDownload"] + "|" + saved["DefaultMyBookDirectory"]);
+					Assert.Equal("1|万古灵源:" + (int)CurrentStatusType.DownloadWait + ":False,星河剑主:" + (int)CurrentStatusType.Downloading + ":True", seen[2]);
+					Assert.Equal("2|万古灵源:True,星河剑主:True|下载设置已保存", seen[3]);
+				}
+			} finally {
+				gate.Open();
+				_site.Server.Log = null;
+			}
+		}
+
+		[Fact]
+		public void SkinAndThemeColourFromTheRibbonAreAppliedAndComeBackOnTheNextStart()
+		{
+			using (ProgramDomain program = new ProgramDomain()) {
+				String first = (String)program.Run(args => {
+					FrmMain main = StartMain((int)args[0]);
+					Click(Ui.Field<ButtonItem>(main, "buttonItem4"));
+					ColorItem color = (ColorItem)((ItemContainer)Ui.Field<ButtonItem>(main, "btnColor").SubItems[1].SubItems[0]).SubItems[2];
+					Click(color);
+					String applied = Ui.Field<StyleManager>(main, "styleManager1").ManagerStyle + "|" + StyleManager.ColorTint.ToArgb() + "|" + color.Color.ToArgb();
+					main.Dispose();
+					return applied;
+				}, _site.Port);
+				AppDomain again = AppDomain.CreateDomain("YFBookAgain", null, new AppDomainSetup { ApplicationBase = program.Dir });
+				try {
+					ProgramDomain.Runner runner = (ProgramDomain.Runner)again.CreateInstanceAndUnwrap(typeof(ProgramDomain.Runner).Assembly.FullName, typeof(ProgramDomain.Runner).FullName);
+					String next = (String)runner.Run(args => {
+						FrmMain main = StartMain((int)args[0]);
+						String applied = Ui.Field<StyleManager>(main, "styleManager1").ManagerStyle + "|" + StyleManager.ColorTint.ToArgb();
+						main.Dispose();
+						return applied;
+					}, new object[] { _site.Port });
+					String[] parts = first.Split('|');
+					Assert.Equal(eStyle.Office2010Black + "|" + parts[2], parts[0] + "|" + parts[1]);
+					Assert.Equal(parts[0] + "|" + parts[1], next);
+				} finally {
+					AppDomain.Unload(again);
+				}
+			}
+		}
 	}
 }
