@@ -82,6 +82,13 @@ namespace YFBook.Tests
 			Ui.Call(Shelf(main), "comandBar_Executed", new ButtonItem { CommandParameter = parameter }, EventArgs.Empty);
 		}
 
+		/// <summary>A left click (or double click) on a tree row, as the tree reports it.</summary>
+		internal static void Click(AdvTree tree, Node node, bool doubleClick)
+		{
+			tree.SelectNode(node, eTreeAction.Code);
+			Ui.Call(tree, "RaiseNodeMouse", node, MouseButtons.Left, doubleClick);
+		}
+
 		internal static String ProgressText(Node node)
 		{
 			return ((ItemContainer)node.Cells[3].HostedItem).SubItems["process"].Text;
@@ -191,6 +198,161 @@ namespace YFBook.Tests
 						"共[2]/已下载[1]/失败[0]|4|已暂停", "共[2]/已下载[1]/失败[0]|4|已暂停",
 						"共[2]/已下载[2]/失败[0]|0|已完成，下载失败章节数0", "共[2]/已下载[2]/失败[0]|0|已完成，下载失败章节数0",
 						"True", "False|1|1" }, seen);
+				}
+			} finally {
+				_site.Server.Log = null;
+				gate.Open();
+			}
+		}
+
+		/// <summary>Starts the program folder again, in a new AppDomain on the same files.</summary>
+		internal static object NextStart(ProgramDomain program, Func<object[], object> body, params object[] args)
+		{
+			AppDomain domain = AppDomain.CreateDomain("YFBookNext" + Guid.NewGuid().ToString("N"), null, new AppDomainSetup { ApplicationBase = program.Dir });
+			try {
+				ProgramDomain.Runner runner = (ProgramDomain.Runner)domain.CreateInstanceAndUnwrap(typeof(ProgramDomain.Runner).Assembly.FullName, typeof(ProgramDomain.Runner).FullName);
+				return runner.Run(body, args);
+			} finally {
+				AppDomain.Unload(domain);
+			}
+		}
+
+		/// <summary>Adds the books through 找小说 and waits until they are downloaded.</summary>
+		internal static FrmMain StartWithBooks(int port, params String[] names)
+		{
+			FrmMain main = StartMain(port);
+			foreach (String name in names)
+				AddFromSearch(main, name, 0);
+			Ui.WaitFor(() => names.All(name => Downloaded(main, name)));
+			return main;
+		}
+
+		[Fact]
+		public void AtStartWithAutoDownloadTheDueAndStoppedBooksDownloadAndThoseBeyondThePoolWait()
+		{
+			ChapterGate gate = new ChapterGate();
+			using (ProgramDomain program = new ProgramDomain()) {
+				program.Run(args => {
+					FrmMain main = StartWithBooks((int)args[0], "星河剑主", "万古灵源", "苍穹问道");
+					foreach (CYVEREX.Book.Entity.Book book in UiObserver.LocalBooks) {
+						// 星河剑主 is due for its update, 万古灵源 is not, 苍穹问道 was paused before its last chapter.
+						book.LastUpdateDate = DateTime.Now.AddHours(book.BookName == "星河剑主" ? -9 : book.BookName == "万古灵源" ? -1 : 0);
+						book.CurrentStatus = book.BookName == "苍穹问道" ? CurrentStatusType.UpdateStop : CurrentStatusType.Normal;
+						book.Save();
+						if (book.BookName == "苍穹问道")
+							File.Delete(book.LocalHostPath + book.BookId + "/2.txt");
+					}
+					UiObserver.Configure.CanAutoDownload = true;
+					UiObserver.Configure.DownloadBookProcessCount = 1;
+					UiObserver.Configure.Save();
+					main.Dispose();
+					return null;
+				}, _site.Port);
+				_site.Server.Log = gate;
+				gate.Shut();
+				String[] seen;
+				try {
+					seen = (String[])NextStart(program, args => {
+						Ui.UseWebSite((int)args[0]);
+						FrmMain main = new FrmMain();
+						main.Show();
+						Func<String, Node> node = name => Tree(main).FindNodeByDataKey(UiObserver.LocalBooks.Find(b => b.BookName == name).BookId);
+						Ui.WaitFor(() => Row(node("苍穹问道")).StartsWith("共[2]/已下载[1]/失败[0]|1|"));
+						String atStart = Workers(main).Count + "|" + Workers(main)[0].DownloadBook.BookName + "|" + node("星河剑主").ImageIndex;
+						((ChapterGate)args[1]).Open();
+						Ui.WaitFor(() => Workers(main).Count == 0 && node("星河剑主").ImageIndex != (int)CurrentStatusType.DownloadWait);
+						String[] result = { atStart, Row(node("苍穹问道")), Row(node("星河剑主")), Row(node("万古灵源")) };
+						main.Dispose();
+						return result;
+					}, _site.Port, gate);
+				} finally {
+					_site.Server.Log = null;
+					gate.Open();
+				}
+				Assert.Equal(new[] {
+					// The shelf is sorted by update date, so the paused book takes the one place.
+					"1|苍穹问道|" + (int)CurrentStatusType.DownloadWait,
+					"共[2]/已下载[2]/失败[0]|0|已完成，下载失败章节数0",
+					"共[2]/已下载[2]/失败[0]|0|已完成，下载失败章节数0",
+					"共[2]/已下载[2]/失败[0]|0|第2章黑袍来客" }, seen);
+			}
+		}
+
+		private static String Shown(FrmMain main)
+		{
+			return String.Join(",", Tree(main).Nodes.Cast<Node>().Where(n => n.Visible).Select(n => ((CYVEREX.Book.Entity.Book)n.Tag).BookName).OrderBy(n => n));
+		}
+
+		[Fact]
+		public void ShelfIsFilteredByNameReadDateDownloadStateAndGenre()
+		{
+			using (ProgramDomain program = new ProgramDomain()) {
+				String[] seen = (String[])program.Run(args => {
+					FrmMain main = StartWithBooks((int)args[0], "星河剑主", "江湖夜雨刀", "城南小馆");
+					foreach (CYVEREX.Book.Entity.Book book in UiObserver.LocalBooks) {
+						book.LastReadDate = DateTime.Now.AddDays(book.BookName == "星河剑主" ? 0 : book.BookName == "江湖夜雨刀" ? -1 : -40);
+						book.CurrentStatus = book.BookName == "江湖夜雨刀" ? CurrentStatusType.UpdateStop : book.BookName == "城南小馆" ? CurrentStatusType.UpdateWait : CurrentStatusType.Normal;
+					}
+					TreeView select = Ui.Field<TreeView>(Ui.Find<MyBooks>(main), "treeSelect");
+					List<String> result = new List<String>();
+					foreach (String path in new[] { "阅读日期/今天", "阅读日期/昨天", "阅读日期/更早以前", "下载状态/已停止", "下载状态/等待更新", "书籍分类/武侠浪子", "书籍分类/都市职场", "下载状态/全部" }) {
+						String[] parts = path.Split('/');
+						select.SelectedNode = select.Nodes.Cast<TreeNode>().First(n => n.Text == parts[0]).Nodes.Cast<TreeNode>().First(n => n.Text == parts[1]);
+						result.Add(path + ":" + Shown(main));
+					}
+					Ui.Field<TextBoxItem>(Shelf(main), "txtSearch").Text = "城南";
+					result.Add("城南:" + Shown(main));
+					main.Dispose();
+					return result.ToArray();
+				}, _site.Port);
+				Assert.Equal(new[] {
+					"阅读日期/今天:星河剑主", "阅读日期/昨天:江湖夜雨刀", "阅读日期/更早以前:星河剑主,江湖夜雨刀",
+					"下载状态/已停止:江湖夜雨刀", "下载状态/等待更新:城南小馆", "书籍分类/武侠浪子:江湖夜雨刀", "书籍分类/都市职场:城南小馆",
+					"下载状态/全部:城南小馆,星河剑主,江湖夜雨刀", "城南:城南小馆" }, seen);
+			}
+		}
+
+		[Fact]
+		public void BookDetailsShowTheBookAndItsChaptersAndADoubleClickedChapterIsRead()
+		{
+			ChapterGate gate = new ChapterGate();
+			_site.Server.Log = gate;
+			try {
+				using (ProgramDomain program = new ProgramDomain()) {
+					String[] seen = (String[])program.Run(args => {
+						FrmMain main = StartWithBooks((int)args[0], "万古灵源");
+						// 星河剑主 is paused after its first chapter.
+						((ChapterGate)args[1]).Shut();
+						AddFromSearch(main, "星河剑主", 0);
+						Node node = Tree(main).FindNodeByDataKey(2);
+						Ui.WaitFor(() => ProgressText(node).StartsWith("共[2]"));
+						Tree(main).SelectNode(node, eTreeAction.Code);
+						Press(main, "Pause");
+						((ChapterGate)args[1]).Open();
+						Ui.WaitFor(() => Workers(main).Count == 0);
+						Click(Tree(main), Tree(main).FindNodeByDataKey(1), false);
+						Click(Tree(main), node, false);
+						BookDetails details = Ui.Find<BookDetails>(main);
+						Ui.WaitFor(() => !Ui.Field<BookDetail>(details, "_bookDetailWorker").IsRunning);
+						Application.DoEvents();
+						AdvTree chapters = Ui.Field<AdvTree>(details, "treeChapters");
+						List<String> result = new List<String> {
+							Ui.Field<Control>(details, "lblBookName").Text + Ui.Field<Control>(details, "lblType").Text + Ui.Field<Control>(details, "lblWeb").Text,
+							Ui.Field<Control>(details, "lblAuthor").Text + "|" + UiObserver.LocalBooks.Find(b => b.BookId == 2).AuthorName,
+							String.Join(",", chapters.Nodes.Cast<Node>().Select(n => n.Text + n.ImageIndex)),
+							Ui.Field<PictureBox>(details, "picBook").Image.Size.ToString() };
+						Click(chapters, chapters.Nodes[1], true);
+						ReadBookDefault reader = Ui.Find<ReadBookDefault>(main);
+						result.Add(Ui.Field<SuperTabControl>(main, "tabMain").SelectedTab.Text + "|" + Ui.Field<LabelItem>(reader, "lblTitle").Text + "|" + Ui.Field<RichTextBox>(reader, "txtRead").Text);
+						main.Dispose();
+						return result.ToArray();
+					}, _site.Port, gate);
+					Assert.Equal(new[] {
+						"星河剑主【类别】玄幻【网站】甲子书阁", "【作者】|",
+						"<h6><font color=\"#1F497D\">第1章 小镇铁匠</font></h6>" + (int)DownloadType.Txt + ",<h6><font color=\"#1F497D\">第2章 铸剑阁</font></h6>" + (int)DownloadType.NotDownload,
+						// the stand-in's cover
+						"{Width=120, Height=160}",
+						"正在阅读|第2章 铸剑阁|未能成功下载章节" }, seen);
 				}
 			} finally {
 				_site.Server.Log = null;
