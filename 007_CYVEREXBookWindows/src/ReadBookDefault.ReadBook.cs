@@ -187,6 +187,19 @@ namespace CYVEREX.Book.Windows
             treeChapters.EndUpdate();
         }
 
+        /// <summary>
+        /// Scrolls the text by this many lines, up when negative, as the page buttons and keys ask:
+        /// the caret goes to the line that far past the visible lines and the box brings it into view.
+        /// </summary>
+        private void ScrollLines(int line)
+        {
+            int top = txtRead.GetLineFromCharIndex(txtRead.GetCharIndexFromPosition(new System.Drawing.Point(1, 1)));
+            int end = txtRead.GetLineFromCharIndex(txtRead.GetCharIndexFromPosition(new System.Drawing.Point(txtRead.Width - 1, txtRead.Height - 1)));
+            int index = txtRead.GetFirstCharIndexFromLine(Math.Max(0, line > 0 ? end + line : top + line));
+            txtRead.Select(index < 0 ? txtRead.TextLength : index, 0);
+            txtRead.ScrollToCaret();
+        }
+
         private void btnChapters_Click(object sender, EventArgs e)
         {
             ShowChapters();

@@ -186,18 +186,19 @@ namespace CYVEREX.Book.Windows
 
                     line = txtRead.GetLineFromCharIndex(top) - txtRead.GetLineFromCharIndex(end);
                 }
+                ScrollLines(line);
             }
         }
         /// <summary>
-        /// Treats ChapterId as the position in _book.Chapters, so ids must match list order. With
-        /// no current chapter, or past the first or last chapter, nothing happens.
+        /// The chapter after or before the current one in _book.Chapters. With no current chapter,
+        /// or past the first or last chapter, nothing happens.
         /// </summary>
         private void PageChapter(bool next)
         {
             if (_currentChapter != null)
             {
-                int index = 0;
-                if (next) index = _currentChapter.ChapterId + 1; else index = _currentChapter.ChapterId - 1;
+                int index = _book.Chapters.FindIndex(b => b.ChapterId == _currentChapter.ChapterId);
+                if (next) index = index + 1; else index = index - 1;
                 if (index >= 0)
                 {
                     if (index < _book.Chapters.Count)
@@ -278,7 +279,7 @@ namespace CYVEREX.Book.Windows
             }
             else
             {
-
+                ScrollLines(line);
             }
         }
         /// <summary>

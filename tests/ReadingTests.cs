@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CYVEREX.Book.Windows;
+using DevComponents.AdvTree;
+using DevComponents.DotNetBar;
+using Xunit;
+
+namespace YFBook.Tests
+{
+	/// <summary>
+	/// 正在阅读: reading a shelf book, full screen, the reading appearance, reading aloud and opening a .yfb file,
+	/// through FrmMain as the program starts it, against the web stand-in.
+	/// </summary>
+	public class ReadingTests : IClassFixture<WebSiteFixture>
+	{
+		private readonly WebSiteFixture _site;
+
+		public ReadingTests(WebSiteFixture site)
+		{
+			_site = site;
+		}
+
+		/// <summary>A click on a bar button, as the bar hands it on.</summary>
+		internal static void Click(BaseItem item)
+		{
+			Ui.Call(item, "PerformItemClick", false);
+		}
+
+		internal static int TopLine(ReadBookDefault reader)
+		{
+			RichTextBox text = Ui.Field<RichTextBox>(reader, "txtRead");
+			return text.GetLineFromCharIndex(text.GetCharIndexFromPosition(new Point(1, 1)));
+		}
+
+		/// <summary>The title and the first line shown.</summary>
+		internal static String Reading(ReadBookDefault reader)
+		{
+			return Ui.Field<LabelItem>(reader, "lblTitle").Text + "|" + TopLine(reader);
+		}
+
+		internal static void Key(ReadBookDefault reader, Keys key)
+		{
+			Message message = new Message();
+			Ui.Call(reader, "ProcessCmdKey", message, key);
+		}
+
+		/// <summary>Starts with 星河剑主 downloaded and reads it with 阅读.</summary>
+		internal static ReadBookDefault StartReading(int port, out FrmMain main)
+		{
+			main = ShelfTests.StartWithBooks(port, "星河剑主");
+			ShelfTests.Click(ShelfTests.Tree(main), ShelfTests.Tree(main).Nodes[0], false);
+			ShelfTests.Press(main, "ReadBook");
+			Application.DoEvents();
+			return Ui.Find<ReadBookDefault>(main);
+		}
+
+		[Fact]
+		public void ShelfBookIsReadChapterByChapterAndPageByPageAndReopensAtItsLastChapter()
+		{
+			using (ProgramDomain program = new ProgramDomain()) {
+				String[] seen = (String[])program.Run(args => {
+					FrmMain main;
+					ReadBookDefault reader = StartReading((int)args[0], out main);
+					List<String> result = new List<String> { Ui.Field<SuperTabControl>(main, "tabMain").SelectedTab.Text, Reading(reader) };
+					Click(Ui.Field<ButtonItem>(reader, "btnChapters"));
+					AdvTree chapters = Ui.Field<AdvTree>(reader, "treeChapters");
+					result.Add(chapters.Visible + "|" + String.Join(",", chapters.Nodes.Cast<Node>().Select(n => n.Text + n.ImageIndex)));
+					Click(Ui.Field<ButtonItem>(reader, "btnPageDown"));
+					int down = TopLine(reader);
+					Click(Ui.Field<ButtonItem>(reader, "btnPageUp"));
+					result.Add(Reading(reader).StartsWith("第1章") + "|" + (down > 0) + "|" + (TopLine(reader) < down));
+					// Page by page to the chapter's end, then on to the next chapter.
+					for (int i = 0; i < 20 && Reading(reader).StartsWith("第1章"); i++)
+						Key(reader, Keys.PageDown);
+					result.Add(Reading(reader) + "|" + Ui.Field<RichTextBox>(reader, "txtRead").Text.Contains("铸剑阁"));
+					Key(reader, Keys.Up);
+					result.Add(Reading(reader));
+					Key(reader, Keys.Right);
+					result.Add(Reading(reader));
+					Click(Ui.Field<ButtonItem>(reader, "btnPrevPage"));
+					result.Add(Reading(reader));
+					Click(Ui.Field<ButtonItem>(reader, "btnNextPage"));
+					result.Add(Reading(reader));
+					Ui.Call(reader, "txtRead_MouseWheel", null, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
+					result.Add(Reading(reader));
+					Key(reader, Keys.Left);
+					result.Add(Reading(reader));
+					Key(reader, Keys.Right);
+					main.Dispose();
+					return result.ToArray();
+				}, _site.Port);
+				String reopened = (String)ShelfTests.NextStart(program, args => {
+					Ui.UseWebSite((int)args[0]);
+					FrmMain main = new FrmMain();
+					main.Show();
+					String title = Reading(Ui.Find<ReadBookDefault>(main));
+					main.Dispose();
+					return title;
+				}, _site.Port);
+				Assert.Equal(new[] { "正在阅读", "第1章 小镇铁匠|0", "True|第1章 小镇铁匠1,第2章 铸剑阁1", "True|True|True",
+					"第2章 铸剑阁|0|True", "第1章 小镇铁匠|0", "第2章 铸剑阁|0", "第1章 小镇铁匠|0", "第2章 铸剑阁|0",
+					// the wheel at the top of a chapter goes back a chapter
+					"第1章 小镇铁匠|0", "第1章 小镇铁匠|0" }, seen);
+				Assert.Equal("第2章 铸剑阁|0", reopened);
+			}
+		}
+	}
+}
