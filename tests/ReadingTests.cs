@@ -108,5 +108,81 @@ namespace YFBook.Tests
 				Assert.Equal("第2章 铸剑阁|0", reopened);
 			}
 		}
+
+		[Fact]
+		public void FullScreenReadingAndBackWithEscape()
+		{
+			using (ProgramDomain program = new ProgramDomain()) {
+				String[] seen = (String[])program.Run(args => {
+					FrmMain main;
+					ReadBookDefault reader = StartReading((int)args[0], out main);
+					Control settings = Ui.Find<RichTxtConfigure>(reader);
+					Click(Ui.Field<ButtonItem>(reader, "btnFullScreen"));
+					List<String> result = new List<String> { (reader.Parent == main) + "|" + settings.Visible + "|" + UiObserver.Configure.FullScreen };
+					result.Add(File.ReadAllText(UiObserver.ApplicationConfigureFileName).Contains("\"FullScreen\":true").ToString());
+					Key(reader, Keys.Escape);
+					result.Add((reader.Parent == Ui.Field<Control>(main, "tabPanelReadBook")) + "|" + (reader.Dock == DockStyle.Fill) + "|" + settings.Visible + "|" + UiObserver.Configure.FullScreen);
+					result.Add(File.ReadAllText(UiObserver.ApplicationConfigureFileName).Contains("\"FullScreen\":false").ToString());
+					main.Dispose();
+					return result.ToArray();
+				}, _site.Port);
+				Assert.Equal(new[] { "True|False|True", "True", "True|True|True|False", "True" }, seen);
+			}
+		}
+
+		[Fact]
+		public void ReadingAppearanceShowsAtOnceAndIsSaved()
+		{
+			using (ProgramDomain program = new ProgramDomain()) {
+				String[] seen = (String[])program.Run(args => {
+					// a font of the program's Font folder, as UiObserver.LoadFont adds it
+					UiObserver.PrivateFonts.AddFontFile("/usr/share/fonts/truetype/dejavu/DejaVuSerif.ttf");
+					FrmMain main;
+					ReadBookDefault reader = StartReading((int)args[0], out main);
+					RichTxtConfigure settings = Ui.Find<RichTxtConfigure>(reader);
+					RichTextBox text = Ui.Field<RichTextBox>(reader, "txtRead");
+					List<String> result = new List<String>();
+					ComboBoxItem fonts = Ui.Field<ComboBoxItem>(settings, "cboFont");
+					fonts.SelectedIndex = fonts.Items.IndexOf("DejaVu Sans Mono");
+					result.Add(text.Font.Name);
+					ComboBoxItem bundled = Ui.Field<ComboBoxItem>(settings, "cboCustomFont");
+					// Choosing it is left out: libgdiplus 6.1 fails Font.Height for a font of a PrivateFontCollection.
+					result.Add(bundled.Visible + "|" + String.Join(",", bundled.Items.Cast<object>()));
+					Ui.Field<SliderItem>(settings, "cboFontSize").Value = 26;
+					Click(Ui.Field<ButtonItem>(settings, "btnBold"));
+					result.Add(text.Font.Size + "|" + text.Font.Bold);
+					Ui.Answering(() => Click(Ui.Field<ButtonItem>(settings, "btnFontColor")), form => {
+						((ColorDialog)Ui.Field<ColorDialog>(settings, "colorDialog1")).Color = Color.DarkGreen;
+						form.DialogResult = DialogResult.OK;
+						return true;
+					});
+					result.Add(text.ForeColor.Name);
+					Ui.Field<SliderItem>(settings, "sldLine").Value = 60;
+					ColorItem tint = (ColorItem)((ItemContainer)Ui.Field<ButtonItem>(settings, "btnColor").SubItems[0].SubItems[0]).SubItems[1];
+					Click(tint);
+					result.Add((StyleManager.ColorTint == tint.Color).ToString());
+					String saved = File.ReadAllText(UiObserver.ApplicationConfigureFileName);
+					main.Dispose();
+					ApplicationConfigure configure = Newtonsoft.Json.JsonConvert.DeserializeObject<ApplicationConfigure>(saved);
+					result.Add(configure.ReadFont.OriginalFontName + "|" + configure.ReadFont.Size + "|" + configure.Bold + "|" + configure.FontColor.ToArgb()
+						+ "|" + configure.LineSpace + "|" + (configure.SystemColor.ToArgb() == tint.Color.ToArgb()));
+					result.Add(tint.Color.ToArgb().ToString());
+					return result.ToArray();
+				}, _site.Port);
+				String reopened = (String)ShelfTests.NextStart(program, args => {
+					Ui.UseWebSite((int)args[0]);
+					FrmMain main = new FrmMain();
+					main.Show();
+					RichTextBox text = Ui.Field<RichTextBox>(Ui.Find<ReadBookDefault>(main), "txtRead");
+					String shown = text.Font.Name + "|" + text.Font.Size + "|" + text.Font.Bold + "|" + text.ForeColor.ToArgb() + "|" + StyleManager.ColorTint.ToArgb();
+					main.Dispose();
+					return shown;
+				}, _site.Port);
+				Assert.Equal(new[] { "DejaVu Sans Mono", "True|DejaVu Serif", "26|True", "DarkGreen", "True",
+					"DejaVu Sans Mono|26|True|" + Color.DarkGreen.ToArgb() + "|60|True" }, seen.Take(6));
+				// the next start shows them again
+				Assert.Equal("DejaVu Sans Mono|26|True|" + Color.DarkGreen.ToArgb() + "|" + seen[6], reopened);
+			}
+		}
 	}
 }

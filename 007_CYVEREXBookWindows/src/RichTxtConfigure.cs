@@ -371,10 +371,12 @@ namespace CYVEREX.Book.Windows
                 font = new Font(UiObserver.Configure.ReadFont, bold);
 
             this.txtRead.Font = font;
+            this.txtRead.ForeColor = UiObserver.Configure.FontColor;
             this.sldLine.Value = UiObserver.Configure.LineSpace;
             this.SetLineSpace(UiObserver.Configure.LineSpace);
             // The cast truncates, so a saved size of 10.5 shows as 10 on the slider.
             this.cboFontSize.Value = (int)this.txtRead.Font.Size;
+            this.LoadVoice();
 
             // Set last on purpose: the slider assignments above raise ValueChanged, and the
             // handlers must not re-save while the saved values are being restored.
@@ -385,8 +387,10 @@ namespace CYVEREX.Book.Windows
         private void ci_Click(object sender, EventArgs e)
         {
             ColorItem colorItem = (ColorItem)sender;
-            // Changes the application theme tint only; this value is not saved in Configure.
+            // The theme tint is saved as the skin menu saves it, and FrmMain applies it at start.
             StyleManager.ColorTint = colorItem.Color;
+            UiObserver.Configure.SystemColor = colorItem.Color;
+            UiObserver.Configure.Save();
         }
 
         public void InitColorPanel(ButtonItem btnColor)
