@@ -184,5 +184,44 @@ namespace YFBook.Tests
 				Assert.Equal("DejaVu Sans Mono|26|True|" + Color.DarkGreen.ToArgb() + "|" + seen[6], reopened);
 			}
 		}
+
+		[Fact]
+		public void ChapterIsReadAloudPausedResumedAndStoppedInTheChosenVoiceRateAndVolume()
+		{
+			using (ProgramDomain program = new ProgramDomain()) {
+				String[] seen = (String[])program.Run(args => {
+					FrmMain main;
+					ReadBookDefault reader = StartReading((int)args[0], out main);
+					RichTxtConfigure settings = Ui.Find<RichTxtConfigure>(reader);
+					DotNetSpeech.SpVoice voice = Ui.Field<DotNetSpeech.SpVoice>(settings, "_voice");
+					ButtonItem voices = Ui.Field<ButtonItem>(settings, "btnVoiceType");
+					List<String> result = new List<String> { String.Join(",", voices.SubItems.Cast<ButtonItem>().Select(b => b.Text + b.Checked)) };
+					Click(voices.SubItems[1]);
+					Ui.Field<SliderItem>(settings, "sldRate").Value = 3;
+					Ui.Field<SliderItem>(settings, "sldVolume").Value = 80;
+					Click(Ui.Field<ButtonItem>(settings, "btnVoiceStart"));
+					result.Add(voice.Voice.GetAttribute("Name") + "|" + voice.Rate + "|" + voice.Volume + "|" + voice.Status.IsSpeaking);
+					Click(Ui.Field<ButtonItem>(settings, "btnVoicePause"));
+					result.Add(voice.Status.IsPaused + "|" + Ui.Field<ButtonItem>(settings, "btnVoiceStart").Enabled);
+					Click(Ui.Field<ButtonItem>(settings, "btnVoiceStart"));
+					result.Add(voice.Status.IsPaused + "|" + Ui.Field<ButtonItem>(settings, "btnVoicePause").Enabled);
+					Ui.WaitFor(() => !voice.Status.IsSpeaking, 60000);
+					String wave = Ui.Field<String>(voice, "_waveFileName");
+					result.Add((new FileInfo(wave).Length > 10000).ToString());
+					Click(Ui.Field<ButtonItem>(settings, "btnVoiceStop"));
+					result.Add(Ui.Field<ButtonItem>(settings, "btnVoiceStart").Enabled + "|" + Ui.Field<ButtonItem>(settings, "btnVoiceStop").Enabled);
+					Click(Ui.Field<ButtonItem>(settings, "btnVoiceStart"));
+					result.Add(voice.Status.IsSpeaking.ToString());
+					Click(Ui.Field<ButtonItem>(settings, "btnVoiceStop"));
+					result.Add(voice.Status.IsSpeaking.ToString());
+					ApplicationConfigure configure = Newtonsoft.Json.JsonConvert.DeserializeObject<ApplicationConfigure>(File.ReadAllText(UiObserver.ApplicationConfigureFileName));
+					result.Add(configure.VoiceTypeIndex + "|" + UiObserver.Configure.Rate + "|" + UiObserver.Configure.Volume);
+					main.Dispose();
+					File.Delete(wave);
+					return result.ToArray();
+				}, _site.Port);
+				Assert.Equal(new[] { "Chinese (Mandarin)True,EnglishFalse", "English|3|80|True", "True|True", "False|True", "True", "True|False", "True", "False", "1|3|80" }, seen);
+			}
+		}
 	}
 }
