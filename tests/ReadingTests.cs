@@ -223,5 +223,62 @@ namespace YFBook.Tests
 				Assert.Equal(new[] { "Chinese (Mandarin)True,EnglishFalse", "English|3|80|True", "True|True", "False|True", "True", "True|False", "True", "False", "1|3|80" }, seen);
 			}
 		}
+
+		/// <summary>
+		/// Downloads 万古灵源 and 星河剑主 (ids 1 and 2) and packs 星河剑主, with its first chapter changed, as
+		/// 电子书/导出 packs a .yfb: the book file, the chapter list, then the chapter files.
+		/// </summary>
+		private static object Export(object[] args)
+		{
+			FrmMain main = ShelfTests.StartWithBooks((int)args[0], "万古灵源", "星河剑主");
+			CYVEREX.Book.Entity.Book book = UiObserver.LocalBooks.Find(b => b.BookName == "星河剑主");
+			List<String> files = new List<String> { book.LocalHostPath + "Book.bok", book.LocalHostPath + "Chapters.chs" };
+			foreach (CYVEREX.Book.Entity.Chapter chapter in book.Chapters)
+				files.Add(chapter.LocalHostPath + chapter.ChapterId + CYVEREX.Book.Entity.EntityConst.ChapterSuffixName);
+			File.WriteAllText(files[2], "导出的第一章");
+			new CYVEREX.Utilities.FilePack().PackFile(files.ToArray(), (String)args[1], delegate { });
+			main.Dispose();
+			return book.BookId;
+		}
+
+		/// <summary>YFBook started with the .yfb file on its command line.</summary>
+		private static object OpenFromCommandLine(object[] args)
+		{
+			typeof(FrmMain).Assembly.GetType("CYVEREX.Book.Windows.Program").GetField("Arguments").SetValue(null, new[] { (String)args[1] });
+			FrmMain main = ShelfTests.StartMain((int)args[0]);
+			ReadBookDefault reader = Ui.Find<ReadBookDefault>(main);
+			String[] result = {
+				Ui.Field<SuperTabControl>(main, "tabMain").SelectedTab.Text + "|" + Reading(reader) + "|" + Ui.Field<RichTextBox>(reader, "txtRead").Text,
+				String.Join(",", UiObserver.LocalBooks.Select(b => b.BookId + b.BookName).OrderBy(b => b)),
+				String.Join(",", ShelfTests.Tree(main).Nodes.Cast<Node>().Select(n => n.DataKey).OrderBy(k => k)),
+				String.Join(",", Directory.GetDirectories(UiObserver.WorkDirectory).Select(d => Path.GetFileName(d) + CYVEREX.Book.Entity.EntityConst.LoadBookFromFile(d + "/Book.bok").BookName).OrderBy(d => d)) };
+			main.Dispose();
+			return result;
+		}
+
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void YFBookFileOnTheCommandLineIsUnpackedOntoTheShelfAndRead(bool onShelf)
+		{
+			String package = Path.Combine(Path.GetTempPath(), "yfbook" + Guid.NewGuid().ToString("N") + ".yfb");
+			try {
+				using (ProgramDomain exporter = new ProgramDomain())
+					Assert.Equal(2, exporter.Run(Export, _site.Port, package));
+				using (ProgramDomain program = new ProgramDomain()) {
+					if (onShelf)
+						// The shelf holds 星河剑主 as book 1 and 万古灵源 under the package's id 2.
+						program.Run(args => { ShelfTests.StartWithBooks((int)args[0], "星河剑主", "万古灵源").Dispose(); return null; }, _site.Port);
+					String[] seen = (String[])ShelfTests.NextStart(program, OpenFromCommandLine, _site.Port, package);
+					Assert.Equal(new[] {
+						"正在阅读|第1章 小镇铁匠|0|导出的第一章",
+						onShelf ? "1星河剑主,2万古灵源" : "1星河剑主",
+						onShelf ? "1,2" : "1",
+						onShelf ? "1星河剑主,2万古灵源" : "1星河剑主" }, seen);
+				}
+			} finally {
+				File.Delete(package);
+			}
+		}
 	}
 }

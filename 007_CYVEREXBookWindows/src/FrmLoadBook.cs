@@ -90,8 +90,10 @@ namespace CYVEREX.Book.Windows
                 }
                 else
                 {
-                    // An existing book keeps the BookId read from the package, and its path is
-                    // rebuilt from it.
+                    // The package's book takes the place of the shelf's entry: its BookId, and the
+                    // path rebuilt from it.
+                    newBook.BookId = UiObserver.LocalBooks[exsIndex].BookId;
+                    UiObserver.LocalBooks[exsIndex] = newBook;
                     newBook.LocalHostPath = UiObserver.WorkDirectory + newBook.BookId.ToString() + "\\";
                     newBook.LastUpdateDate = DateTime.Now;
                     newBook.Save();
