@@ -144,7 +144,6 @@ namespace YFBook.Tests
 				worker.AddBook(book);
 
 				Assert.True(_ended.WaitOne(60000), "the download did not complete");
-				Thread.Sleep(300);
 				Assert.Equal(new[] { book }, done.ToArray());
 				Assert.Equal(status, book.CurrentStatus);
 				Assert.Equal("已完成", book.BookStatus);
@@ -216,7 +215,6 @@ namespace YFBook.Tests
 				worker.Start();
 
 				Assert.True(_ended.WaitOne(60000), "the crawl did not stop");
-				Thread.Sleep(300);
 				Assert.Equal(new[] { 1, 2 }, saved.ToArray());
 				// Pages 3 to 13 fail; past ten failures at MaxPageCount the crawl stops.
 				Assert.Equal(14, stoppedAt[0]);
@@ -252,7 +250,6 @@ namespace YFBook.Tests
 				worker.Start();
 
 				Assert.True(_ended.WaitOne(60000), "the crawl did not stop");
-				Thread.Sleep(300);
 				Assert.Equal(fetched, saved.ToArray());
 			} finally {
 				if (Directory.Exists(web.WebDirectory)) Directory.Delete(web.WebDirectory, true);

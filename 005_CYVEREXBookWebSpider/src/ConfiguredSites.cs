@@ -45,7 +45,7 @@ namespace CYVEREX.Book.WebSpider
     }
 
     /// <summary>
-    /// 17K女性: the lists of 17k (all/mm/0_0__0__1.html), books of kind 3.
+    /// 17K女性: lists addressed as 17k's (mm/0_0__0__1.html), books of kind 3.
     /// </summary>
     public class k17mm : k17
     {
