@@ -280,5 +280,42 @@ namespace YFBook.Tests
 				File.Delete(package);
 			}
 		}
+
+		[Fact]
+		public void BookReadFromASearchResultOpensOnceItsChapterIsThereAndAnImageChapterShowsAsAPicture()
+		{
+			using (ProgramDomain program = new ProgramDomain()) {
+				String[] seen = (String[])program.Run(args => {
+					FrmMain main = ShelfTests.StartMain((int)args[0]);
+					Search search = Ui.Find<Search>(main);
+					CYVEREX.Book.Entity.Web web = App.AllWebs[0];
+					Ui.Call(search, "BindData", CYVEREX.Book.WebSpider.SearchParser.Search(web, "星河剑主"), web);
+					AdvTree books = Ui.Field<AdvTree>(search, "treeBooks");
+					Node node = books.Nodes[0].Nodes[0];
+					books.SelectNode(node, eTreeAction.Code);
+					Ui.Call(search, "commandBook_Executed", ((ItemContainer)node.Cells[4].HostedItem).SubItems[0], EventArgs.Empty);
+					ReadBookDefault reader = Ui.Find<ReadBookDefault>(main);
+					Ui.WaitFor(() => Reading(reader).StartsWith("第1章"));
+					List<String> result = new List<String> { Ui.Field<SuperTabControl>(main, "tabMain").SelectedTab.Text + "|" + Reading(reader) + "|" + UiObserver.LocalBooks.Count };
+					Ui.WaitFor(() => ShelfTests.Workers(main).Count == 0);
+					// Chapter 2 came as a picture, as image chapters are kept.
+					CYVEREX.Book.Entity.Chapter chapter = UiObserver.LocalBooks[0].Chapters[1];
+					File.Delete(chapter.LocalHostPath + "2.txt");
+					using (Bitmap picture = new Bitmap(300, 3000))
+						picture.Save(chapter.LocalHostPath.Replace('\\', '/') + "2.gif", System.Drawing.Imaging.ImageFormat.Gif);
+					Key(reader, Keys.Right);
+					PictureBox shown = Ui.Field<PictureBox>(reader, "picRead");
+					result.Add(Ui.Field<LabelItem>(reader, "lblTitle").Text + "|" + shown.Visible + "|" + Ui.Field<RichTextBox>(reader, "txtRead").Visible + "|" + shown.Image.Height);
+					int top = shown.Top;
+					Key(reader, Keys.PageDown);
+					result.Add((shown.Top < top).ToString());
+					Key(reader, Keys.PageUp);
+					result.Add((shown.Top == top).ToString());
+					main.Dispose();
+					return result.ToArray();
+				}, _site.Port);
+				Assert.Equal(new[] { "正在阅读|第1章 小镇铁匠|0|1", "第2章 铸剑阁|True|False|3000", "True", "True" }, seen);
+			}
+		}
 	}
 }

@@ -233,7 +233,9 @@ namespace CYVEREX.Book.Windows
                 {
                     txtRead.Clear();
                     txtRead.Visible = false;
-                    img = Image.FromFile(name);
+                    // Read through System.IO, as the cover is: GDI+ under Mono opens the file
+                    // itself and takes the backslashes of the path literally.
+                    img = Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(name)));
                     this.panMain.Left = panMain.Left;
                     picRead.Height = panMain.Height;
                     picRead.Width = panMain.Width;
