@@ -484,6 +484,7 @@ namespace CYVEREX.Book.Windows
             this.tabMain.TabIndex = 29;
             this.tabMain.Text = "superTabControl2";
             this.tabMain.SelectedTabChanged += new System.EventHandler<DevComponents.DotNetBar.SuperTabStripSelectedTabChangedEventArgs>(this.tabMain_SelectedTabChanged);
+            this.tabMain.TabItemClose += new System.EventHandler<DevComponents.DotNetBar.SuperTabStripTabItemCloseEventArgs>(this.tabMain_TabItemClose);
             // 
             // panel1
             // 

@@ -136,10 +136,10 @@ namespace CYVEREX.Book.Windows
         public void CreateNewBook(string bookName, string localPath)
         {
             var book = new Entity.Book();
-            //根据最后一本的ID加1生成新的ID，当然还可以搞一个数据库的自增ID作为UID，但这样在AdvTree上不方便绑定key
+            //根据最大的ID加1生成新的ID（列表按修改时间排序，最后一本不一定最大），当然还可以搞一个数据库的自增ID作为UID，但这样在AdvTree上不方便绑定key
             int newId = 1;
             if (UiObserver.MyWriteBooks.Count > 0)
-                newId = UiObserver.MyWriteBooks[UiObserver.MyWriteBooks.Count - 1].BookId + 1;
+                newId = UiObserver.MyWriteBooks.MaxBookId() + 1;
             book.BookId = newId;
             book.BookName = bookName;
             //获取这本书本地硬盘路径和名字,生成本地路径对应的目录和书籍文件
@@ -601,8 +601,9 @@ namespace CYVEREX.Book.Windows
 
             Process p = new Process();
             p.StartInfo.FileName = "explorer";
-            // Explorer's "/select," switch opens the parent window with this path highlighted.
-            p.StartInfo.Arguments = "/select," + Path;
+            // Explorer's "/select," switch opens the parent window with this path highlighted. The
+            // path goes with the system's separator: Mono reads a backslash in arguments as an escape.
+            p.StartInfo.Arguments = "/select," + Path.Replace('\\', System.IO.Path.DirectorySeparatorChar);
             p.Start();
         }
 
@@ -662,6 +663,7 @@ namespace CYVEREX.Book.Windows
                     {
                         UiObserver.MyWriteBooks[_index].BookName = e.NewText;
                         UiObserver.MyWriteBooks[_index].Save();
+                        UiObserver.MyWriteBooks.Save(UiObserver.ApplicationConfigureMyBooksFileName);
                     }
                     else
                     {
