@@ -94,18 +94,31 @@ namespace YFBook.Tests
 		}
 
 		[Fact]
-		public void GetChapterListWorkerSavesTheChapterListOfTheBook()
+		public void GetChapterListWorkerSavesTheChapterListOfTheBookAndTakesTheNext()
 		{
 			CYVEREX.Book.Entity.Book book = NovelABook(1);
 			GetChapterListWorker worker = new GetChapterListWorker(_target, book, _site.Webs());
-			worker.DownLoadFinish += delegate { _ended.Set(); };
+			List<CYVEREX.Book.Entity.Book> finished = new List<CYVEREX.Book.Entity.Book>();
+			AutoResetEvent completed = new AutoResetEvent(false);
+			worker.DownLoadFinish += delegate (CYVEREX.Book.Entity.Book b) { finished.Add(b); };
+			worker.Completed += delegate { completed.Set(); };
 
 			worker.Start();
 
-			Assert.True(_ended.WaitOne(30000), "the chapter list did not come");
+			Assert.True(completed.WaitOne(30000), "the chapter list did not come");
 			Assert.Equal(new[] { "第1章 小镇铁匠", "第2章 铸剑阁" }, book.Chapters.ConvertAll(c => c.ChapterName).ToArray());
 			Assert.Equal(book.Web.Url + "html/1/", book.ChaptersUrl);
 			Assert.True(book.IsDownloadChaptersFile);
+
+			// The same worker takes the next book.
+			CYVEREX.Book.Entity.Book next = NovelABook(2);
+			next.LocalHostPath = _dir + "2" + Path.DirectorySeparatorChar;
+			worker.DownloadBook = next;
+			worker.Start();
+
+			Assert.True(completed.WaitOne(30000), "the second chapter list did not come");
+			Assert.Equal(new[] { "第1章 枯井下的光", "第2章 黑袍来客" }, next.Chapters.ConvertAll(c => c.ChapterName).ToArray());
+			Assert.Equal(new[] { book, next }, finished.ToArray());
 		}
 
 		[Fact]
@@ -169,12 +182,16 @@ namespace YFBook.Tests
 			others.Add(_site.Webs()[1]);
 			UpdateChaptersWorker worker = new UpdateChaptersWorker(_target, book, others);
 			bool askedOthers = false;
+			bool finished = false;
 			worker.GetChapter += delegate { askedOthers = true; };
-			worker.UpdatedFinish += delegate { _ended.Set(); };
+			worker.UpdatedFinish += delegate { finished = true; };
+			worker.Completed += delegate { _ended.Set(); };
 
 			worker.Start();
 
-			Assert.True(_ended.WaitOne(60000), "the update did not finish");
+			Assert.True(_ended.WaitOne(60000), "the update did not complete");
+			Assert.True(finished);
+			Assert.False(worker.IsRunning);
 			Assert.Equal(2, book.Chapters.Count);
 			Assert.All(book.Chapters, c => Assert.True(c.IsDownload));
 			Assert.Equal(updateWebName, book.CurrentUpdateWebName);

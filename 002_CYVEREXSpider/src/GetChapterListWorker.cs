@@ -82,6 +82,7 @@ namespace CYVEREX.Spider
             // Raised on every path, including when nothing was fetched, so listeners should check
             // Chapters themselves.
             OnDownloadFinish(_book);
+            CompleteOperation();
         }
         #endregion
         #region Fire

@@ -199,6 +199,7 @@ namespace CYVEREX.Spider
                 
                 OnUpdatedFinish(_book);
             }
+            CompleteOperation();
         }
 
         #region 从度娘上进行搜索
