@@ -1,6 +1,7 @@
 #!/bin/sh
 # Stands in for the author's web service (www.book-portal.example, www.novel-site.example) and the
-# novel sites (www.novel-a.example, www.novel-b.example, xiaoshuo.360.cn, 123.sogou.com): builds
+# novel sites (www.novel-a.example, www.novel-b.example, www.mingyuege.com, xiaoshuo.360.cn,
+# 123.sogou.com): builds
 # the stand-in when its sources are newer than the build, adds each host it serves to /etc/hosts
 # as 127.0.0.1 when missing, and serves on 127.0.0.1, port 80 unless a port is given.
 # usage: stubs/WebSite/start.sh [PORT]

@@ -16,7 +16,7 @@ namespace CYVEREX.Stubs.WebSite
 {
     public class PortalSite : ISite
     {
-        public const int PageSize = 10;
+        public const int PageSize = 6;
         private const string Gb2312 = "gb2312";
 
         /// <summary>

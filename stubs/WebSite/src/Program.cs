@@ -1,5 +1,6 @@
 // Stands in for the author's web service (www.book-portal.example, www.novel-site.example) and the
-// novel sites (www.novel-a.example, www.novel-b.example, xiaoshuo.360.cn, 123.sogou.com): the
+// novel sites (www.novel-a.example, www.novel-b.example, www.mingyuege.com, xiaoshuo.360.cn,
+// 123.sogou.com): the
 // command line.
 //   mono WebSite.exe [--port N] [--data DIR] [--state DIR]   serve until killed (port 80, N=0: a free port)
 //   mono WebSite.exe --hosts                                  print the host names it serves
