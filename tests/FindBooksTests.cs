@@ -140,6 +140,12 @@ namespace YFBook.Tests
 					genres.SelectedTabIndex = genres.Tabs.Cast<BaseItem>().ToList().FindIndex(t => t.Text == "武侠浪子");
 					Ui.WaitFor(() => Ui.Field<TopWorker>(own, "_topWorker") == null && ownTree.Nodes.Count == 4);
 					result.Add(Names(ownTree.Nodes.Cast<Node>()));
+					// 今日阅读排行榜 has no address: nothing is shown, and the next ranking still loads.
+					Command(own, "commandTop_Executed", "9");
+					Ui.WaitFor(() => Ui.Field<TopWorker>(own, "_topWorker") == null);
+					Command(own, "commandTop_Executed", "2");
+					Ui.WaitFor(() => Ui.Field<TopWorker>(own, "_topWorker") == null);
+					result.Add(Names(ownTree.Nodes.Cast<Node>()));
 
 					Select(tabs, "30天热门");
 					DayTop dayTop = Ui.Find<DayTop>(browse);
@@ -159,6 +165,7 @@ namespace YFBook.Tests
 					"汉水遗珠,城南小馆,逆风人生|[2]",
 					"雨后初晴,大宋商贾,汉水遗珠|6",
 					"少年游侠传,雪岭孤剑,江湖夜雨刀,青衫行",
+					"江湖夜雨刀,青衫行,雪岭孤剑,少年游侠传",
 					"雨后初晴,汉水遗珠,桃花渡口|10",
 					"雪岭孤剑,老街记忆,城南小馆|10" }, seen);
 			}

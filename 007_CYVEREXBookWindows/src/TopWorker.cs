@@ -49,7 +49,16 @@ namespace CYVEREX.Book.Windows
             Page page = null;
             if (topPage != null)
             {
-                page = MyWebParser.OpenTopPage(top, topPage);
+                // A ranking that cannot be read (GetTops gives the reading and download rankings no
+                // address) ends the run with no page, so the list can load the next one.
+                try
+                {
+                    page = MyWebParser.OpenTopPage(top, topPage);
+                }
+                catch (System.Exception)
+                {
+                    page = null;
+                }
                 // The ranking's books are the own site's, which reading and downloading use.
                 for (int i = 0; page != null && i < page.Books.Count; i++)
                     page.Books[i].Web = MyWebConst.Yfzww;
