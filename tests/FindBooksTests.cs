@@ -61,7 +61,7 @@ namespace YFBook.Tests
 		}
 
 		[Fact]
-		public void OwnLibraryBrowsesByChannelStatusAndPageAndSearchesByTitleAndAuthor()
+		public void OwnLibraryBrowsesByChannelCategoryStatusAndPageAndSearchesByTitleAndAuthor()
 		{
 			using (ProgramDomain program = new ProgramDomain()) {
 				String[] seen = (String[])program.Run(args => {
@@ -90,6 +90,13 @@ namespace YFBook.Tests
 					Ui.Field<TextBoxItem>(shuKu, "txtBookName").Text = "云中客";
 					Ui.Call(shuKu, "btnSearch_Click", null, EventArgs.Empty);
 					shown();
+					Command(shuKu, "cmdStatus_Executed", "0");
+					Command(shuKu, "cmdKind_Executed", "2");
+					shown();
+					Command(shuKu, "cmdCategory_Executed", "1");
+					shown();
+					Command(shuKu, "cmdCategorySecond_Executed", "11");
+					shown();
 					main.Dispose();
 					return result.ToArray();
 				}, _site.Port);
@@ -100,7 +107,10 @@ namespace YFBook.Tests
 					"苍穹问道,少年游侠传|1",
 					"True",
 					"城南小馆|0",
-					"星河剑主|0" }, seen);
+					"星河剑主|0",
+					"星河剑主,万古灵源,苍穹问道,九霄龙吟,江湖夜雨刀,少年游侠传|1 2",
+					"星河剑主,万古灵源,苍穹问道,九霄龙吟|1",
+					"星河剑主|1" }, seen);
 			}
 		}
 

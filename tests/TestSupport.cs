@@ -25,7 +25,7 @@ namespace YFBook.Tests
 			Directory.CreateDirectory(Dir);
 			foreach (String file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory)) {
 				String extension = Path.GetExtension(file);
-				if (extension == ".dll" || extension == ".exe" || extension == ".so" || extension == ".config")
+				if (extension == ".dll" || extension == ".exe" || extension == ".so" || extension == ".config" || extension == ".jon")
 					File.Copy(file, Path.Combine(Dir, Path.GetFileName(file)));
 			}
 			domain = AppDomain.CreateDomain("YFBook" + Guid.NewGuid().ToString("N"), null, new AppDomainSetup { ApplicationBase = Dir });
