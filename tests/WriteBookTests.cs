@@ -69,7 +69,7 @@ namespace YFBook.Tests
 			Assert.Equal("第一章", File.ReadAllText(book + "新建文档1.txt"));
 			Assert.DoesNotContain(TabTitles(write), title => title.StartsWith("*"));
 
-			// The next start reads the works list and opens the first chapter of the work edited last.
+			// The next start reads the works list (the work made last comes first) and the chapter lists.
 			NewWork(write, "短歌", _works);
 			write = Start();
 			Assert.Equal(new[] { "短歌", "长夜" }, Tree(write).Nodes.Cast<Node>().Select(node => node.Text));
@@ -94,7 +94,7 @@ namespace YFBook.Tests
 			Get<TextBox>(form, "txtBookName").Text = name;
 			Get<TextBox>(form, "txtLocalPath").Text = withFolder ? _works : "";
 
-			Assert.Equal("请输入名称，选择存放路径!", Message(DialogResult.OK, () => Call(form, "btnSave_Click")));
+			Assert.Equal(new[] { "请输入名称，选择存放路径!" }, Ui.Answering(() => Ui.Call(form, "btnSave_Click", form, EventArgs.Empty), DialogResult.OK));
 			Assert.Empty(UiObserver.MyWriteBooks);
 			Assert.Empty(UiObserver.Configure.HistoryPath);
 		}
@@ -132,7 +132,7 @@ namespace YFBook.Tests
 		public void NewOrImportedChaptersNeedAWork(String button, String message)
 		{
 			WriteBook write = Start();
-			Assert.Equal(message, Message(DialogResult.OK, () => Press(write, button)));
+			Assert.Equal(new[] { message }, Ui.Answering(() => Press(write, button), DialogResult.OK));
 			Assert.Empty(Tabs(write).Tabs);
 		}
 
@@ -197,16 +197,16 @@ namespace YFBook.Tests
 			Press(write, "buttonItem1");
 			String book = _works + "/废稿/";
 
-			Assert.Equal("是否确定删除？", Message(DialogResult.No, () => Press(write, "buttonItem4")));   // 删除
+			Assert.Equal(new[] { "是否确定删除？" }, Ui.Answering(() => Press(write, "buttonItem4"), DialogResult.No));   // 删除
 			Assert.True(File.Exists(book + "新建文档2.txt"));
-			Message(DialogResult.Yes, () => Press(write, "buttonItem4"));
+			Ui.Answering(() => Press(write, "buttonItem4"), DialogResult.Yes);
 			Assert.False(File.Exists(book + "新建文档2.txt"));
 			Assert.Equal(new[] { "新建文档1" }, Tree(write).Nodes[0].Nodes.Cast<Node>().Select(node => node.Text));
 			Assert.Equal(new[] { "废稿【新建文档1】" }, TabTitles(write));
 			Assert.Equal(new[] { "新建文档1" }, Chapters("废稿"));
 
 			Click(write, Tree(write).Nodes[0]);
-			Assert.Equal("是否确定删除？该操作将会删除所有相关文件！", Message(DialogResult.Yes, () => Press(write, "btnDelete")));
+			Assert.Equal(new[] { "是否确定删除？该操作将会删除所有相关文件！" }, Ui.Answering(() => Press(write, "btnDelete"), DialogResult.Yes));
 			Assert.False(Directory.Exists(book));
 			Assert.Empty(Tree(write).Nodes);
 			Assert.Empty(Tabs(write).Tabs);
@@ -280,31 +280,38 @@ namespace YFBook.Tests
 		}
 
 		/// <summary>新建作品·分类: the new-work window comes up; the name is typed, the folder chosen in the folder
-		/// dialog (or kept from the history), and 保存 pressed.</summary>
-		private void NewWork(WriteBook write, String name, String folder)
+		/// dialog (unless the window starts with it, the folder used last), and 保存 pressed.</summary>
+		private static void NewWork(WriteBook write, String name, String folder)
 		{
-			// The window starts with the folder used last.
-			bool choose = UiObserver.Configure.HistoryPath.FirstOrDefault() != folder;
-			KeyValuePair<String, Action<Form>> work = Step("FrmNewBook", form => {
-				Get<TextBox>(form, "txtBookName").Text = name;
-				if (choose) {
-					Get<FolderBrowserDialog>(form, "fbDialog").SelectedPath = folder;
-					Call(form, "txtLocalPath_ButtonCustomClick");
+			Ui.Answering(() => Press(write, "btnNewBook"), form => {
+				if (!(form is FrmNewBook)) {
+					Get<Button>(Dialog<FolderBrowserDialog>(form), "okButton").PerformClick();
+					return true;
 				}
-				Get<Button>(form, "btnSave").PerformClick();
+				Get<TextBox>(form, "txtBookName").Text = name;
+				// Done from the window's own loop, so that the timer answering it also answers the folder dialog.
+				form.BeginInvoke((MethodInvoker)delegate {
+					if (Get<TextBox>(form, "txtLocalPath").Text != folder) {
+						Get<FolderBrowserDialog>(form, "fbDialog").SelectedPath = folder;
+						Ui.Call(form, "txtLocalPath_ButtonCustomClick", form, EventArgs.Empty);
+					}
+					Get<Button>(form, "btnSave").PerformClick();
+				});
+				return true;
 			});
-			KeyValuePair<String, Action<Form>> pick = Step("DialogForm", form => Get<Button>(Dialog<FolderBrowserDialog>(form), "okButton").PerformClick());
-			Answer(() => Press(write, "btnNewBook"), choose ? new[] { work, pick } : new[] { work });
 		}
 
-		/// <summary>打开: the files are picked in the open-file dialog.</summary>
+		/// <summary>打开: the files are picked in the open-file dialog, opened in their folder (Mono's dialog
+		/// would start in the folder used last, which an earlier run may have deleted).</summary>
 		private static void Import(WriteBook write, params String[] files)
 		{
-			Answer(() => Press(write, "buttonItem11"), Step("DialogForm", form => {
+			Get<OpenFileDialog>(write, "openText").InitialDirectory = Path.GetDirectoryName(files[0]);
+			Ui.Answering(() => Press(write, "buttonItem11"), form => {
 				OpenFileDialog dialog = Dialog<OpenFileDialog>(form);
 				Get<ComboBox>(dialog, "fileNameComboBox").Text = String.Join(" ", files.Select(file => "\"" + file + "\""));
 				Get<Button>(dialog, "openSaveButton").PerformClick();
-			}));
+				return true;
+			});
 		}
 
 		/// <summary>Starts editing the selected node's name through a menu item, types the name and presses Enter.</summary>
@@ -314,51 +321,6 @@ namespace YFBook.Tests
 			TextBox editor = Tree(write).Controls.OfType<TextBox>().Single();
 			editor.Text = name;
 			typeof(Control).GetMethod("OnKeyDown", Private).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });
-		}
-
-		/// <summary>Answers the message box the action shows and returns its text.</summary>
-		private static String Message(DialogResult answer, Action action)
-		{
-			String text = null;
-			Answer(action, Step("MessageBoxForm", form => {
-				text = (String)form.GetType().GetField("msgbox_text", Private).GetValue(form);
-				form.DialogResult = answer;
-			}));
-			return text;
-		}
-
-		private static KeyValuePair<String, Action<Form>> Step(String window, Action<Form> act)
-		{
-			return new KeyValuePair<String, Action<Form>>(window, act);
-		}
-
-		/// <summary>Runs an action that opens modal windows and acts on each, in order, when its kind is on top.</summary>
-		private static void Answer(Action action, params KeyValuePair<String, Action<Form>>[] steps)
-		{
-			int next = 0;
-			Exception failed = null;
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-			timer.Tick += delegate {
-				Form top = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible);
-				// Acted on from the window's message loop, not inside the tick: a timer does not tick again
-				// while its tick runs, and a step may open the next window.
-				if (next < steps.Length && top != null && top.GetType().Name == steps[next].Key) {
-					Action<Form> act = steps[next++].Value;
-					top.BeginInvoke((MethodInvoker)delegate {
-						// A step that fails closes its window, so that the action comes back.
-						try { act(top); } catch (Exception e) { failed = e; top.Close(); }
-					});
-				}
-			};
-			timer.Start();
-			try {
-				action();
-			} finally {
-				timer.Stop();
-			}
-			if (failed != null)
-				throw new InvalidOperationException("a step failed", failed);
-			Assert.Equal(steps.Length, next);
 		}
 
 		private static T Dialog<T>(Form form) where T : CommonDialog
@@ -420,17 +382,13 @@ namespace YFBook.Tests
 			return Newtonsoft.Json.JsonConvert.DeserializeObject<ApplicationConfigure>(File.ReadAllText(UiObserver.ApplicationConfigureFileName));
 		}
 
+		/// <summary>A private field, also one declared by a base class (the dialogs' own controls).</summary>
 		private static T Get<T>(object owner, String field)
 		{
 			Type type = owner.GetType();
 			while (type.GetField(field, Private) == null)
 				type = type.BaseType;
 			return (T)type.GetField(field, Private).GetValue(owner);
-		}
-
-		private static void Call(object owner, String handler)
-		{
-			owner.GetType().GetMethod(handler, Private).Invoke(owner, new object[] { owner, EventArgs.Empty });
 		}
 	}
 }
