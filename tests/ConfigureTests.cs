@@ -17,30 +17,6 @@ using Xunit;
 
 namespace YFBook.Tests
 {
-	/// <summary>Holds the stand-in's answers to the requests matching a pattern while shut (the server logs a request before it answers).</summary>
-	public class RequestGate : TextWriter
-	{
-		private readonly ManualResetEvent _open = new ManualResetEvent(true);
-		private readonly String _pattern;
-
-		public RequestGate(String pattern)
-		{
-			_pattern = pattern;
-		}
-
-		public override Encoding Encoding { get { return Encoding.UTF8; } }
-
-		public override void WriteLine(String value)
-		{
-			if (Regex.IsMatch(value, _pattern))
-				_open.WaitOne(20000);
-		}
-
-		public void Shut() { _open.Reset(); }
-
-		public void Open() { _open.Set(); }
-	}
-
 	/// <summary>
 	/// 配置中心 (网站配置, 自定义网站, 下载设置) and the ribbon's skins and theme colours, through FrmMain as the program
 	/// starts it, against the web stand-in.

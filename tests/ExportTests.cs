@@ -17,14 +17,14 @@ namespace YFBook.Tests
 	/// two chapters) whose chapter files are in a folder of the test's own; a chapter missing there is fetched from
 	/// the web stand-in. The panel is driven through its own boxes, path button (the dialog is answered) and buttons.
 	/// </summary>
-	public class ExportTests : IClassFixture<SpiderWorkerSite>, IDisposable
+	public class ExportTests : IClassFixture<WebSiteFixture>, IDisposable
 	{
-		private readonly SpiderWorkerSite _site;
+		private readonly WebSiteFixture _site;
 		private readonly String _dir = Path.Combine(Path.GetTempPath(), "yfexport" + Guid.NewGuid().ToString("N")) + "/";
 		private readonly Form _window = new Form { Size = new System.Drawing.Size(900, 650) };
 		private readonly ExportTxtBook _panel = new ExportTxtBook { Dock = DockStyle.Fill };
 
-		public ExportTests(SpiderWorkerSite site)
+		public ExportTests(WebSiteFixture site)
 		{
 			_site = site;
 			Directory.CreateDirectory(_dir + "out");
@@ -73,7 +73,7 @@ namespace YFBook.Tests
 			typeof(CheckBoxX).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Part<CheckBoxX>(box), new object[] { EventArgs.Empty });
 		}
 
-		/// <summary>存放路径's button: the save dialog gets the file name typed, the folder dialog is confirmed at the folder.</summary>
+		/// <summary>存放路径's button: the save dialog is answered with the file, the folder dialog is confirmed at the folder.</summary>
 		private void ChoosePath(String path)
 		{
 			BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -83,8 +83,7 @@ namespace YFBook.Tests
 				if (Part<CheckBoxX>("chkChapter").Checked) {
 					((Button)typeof(FolderBrowserDialog).GetField("okButton", field).GetValue(Part<FolderBrowserDialog>("fbDialog"))).PerformClick();
 				} else {
-					((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", field).GetValue(Part<SaveFileDialog>("sfDialog"))).Text = path;
-					((Button)typeof(FileDialog).GetField("openSaveButton", field).GetValue(Part<SaveFileDialog>("sfDialog"))).PerformClick();
+					Ui.ChooseFiles(form, path);
 				}
 				return true;
 			});

@@ -14,24 +14,6 @@ using Xunit;
 
 namespace YFBook.Tests
 {
-	/// <summary>Holds the stand-in's chapter answers while shut (the server logs each request before it answers).</summary>
-	public class ChapterGate : TextWriter
-	{
-		private readonly ManualResetEvent _open = new ManualResetEvent(true);
-
-		public override Encoding Encoding { get { return Encoding.UTF8; } }
-
-		public override void WriteLine(String value)
-		{
-			if (Regex.IsMatch(value, @"/html/\d+/\d+\.html "))
-				_open.WaitOne(20000);
-		}
-
-		public void Shut() { _open.Reset(); }
-
-		public void Open() { _open.Set(); }
-	}
-
 	/// <summary>
 	/// 我的书架: adding, downloading, pausing, deleting and filtering books, and the book details, through FrmMain
 	/// as the program starts it, against the web stand-in.
@@ -154,13 +136,13 @@ namespace YFBook.Tests
 		[Fact]
 		public void BooksDownloadPauseStartAgainAndAreDeleted()
 		{
-			ChapterGate gate = new ChapterGate();
+			RequestGate gate = new RequestGate(@"/html/\d+/\d+\.html ");
 			_site.Server.Log = gate;
 			try {
 				using (ProgramDomain program = new ProgramDomain()) {
 					String[] seen = (String[])program.Run(args => {
 						FrmMain main = StartMain((int)args[0]);
-						ChapterGate chapters = (ChapterGate)args[1];
+						RequestGate chapters = (RequestGate)args[1];
 						AdvTree tree = Tree(main);
 						chapters.Shut();
 						AddFromSearch(main, "星河剑主", 0);
@@ -230,7 +212,7 @@ namespace YFBook.Tests
 		[Fact]
 		public void AtStartWithAutoDownloadTheDueAndStoppedBooksDownloadAndThoseBeyondThePoolWait()
 		{
-			ChapterGate gate = new ChapterGate();
+			RequestGate gate = new RequestGate(@"/html/\d+/\d+\.html ");
 			using (ProgramDomain program = new ProgramDomain()) {
 				program.Run(args => {
 					FrmMain main = StartWithBooks((int)args[0], "星河剑主", "万古灵源", "苍穹问道");
@@ -259,7 +241,7 @@ namespace YFBook.Tests
 						Func<String, Node> node = name => Tree(main).FindNodeByDataKey(UiObserver.LocalBooks.Find(b => b.BookName == name).BookId);
 						Ui.WaitFor(() => Row(node("苍穹问道")).StartsWith("共[2]/已下载[1]/失败[0]|1|"));
 						String atStart = Workers(main).Count + "|" + Workers(main)[0].DownloadBook.BookName + "|" + node("星河剑主").ImageIndex;
-						((ChapterGate)args[1]).Open();
+						((RequestGate)args[1]).Open();
 						Ui.WaitFor(() => Workers(main).Count == 0 && node("星河剑主").ImageIndex != (int)CurrentStatusType.DownloadWait);
 						String[] result = { atStart, Row(node("苍穹问道")), Row(node("星河剑主")), Row(node("万古灵源")) };
 						main.Dispose();
@@ -315,20 +297,20 @@ namespace YFBook.Tests
 		[Fact]
 		public void BookDetailsShowTheBookAndItsChaptersAndADoubleClickedChapterIsRead()
 		{
-			ChapterGate gate = new ChapterGate();
+			RequestGate gate = new RequestGate(@"/html/\d+/\d+\.html ");
 			_site.Server.Log = gate;
 			try {
 				using (ProgramDomain program = new ProgramDomain()) {
 					String[] seen = (String[])program.Run(args => {
 						FrmMain main = StartWithBooks((int)args[0], "万古灵源");
 						// 星河剑主 is paused after its first chapter.
-						((ChapterGate)args[1]).Shut();
+						((RequestGate)args[1]).Shut();
 						AddFromSearch(main, "星河剑主", 0);
 						Node node = Tree(main).FindNodeByDataKey(2);
 						Ui.WaitFor(() => ProgressText(node).StartsWith("共[2]"));
 						Tree(main).SelectNode(node, eTreeAction.Code);
 						Press(main, "Pause");
-						((ChapterGate)args[1]).Open();
+						((RequestGate)args[1]).Open();
 						Ui.WaitFor(() => Workers(main).Count == 0);
 						Click(Tree(main), Tree(main).FindNodeByDataKey(1), false);
 						Click(Tree(main), node, false);

@@ -14,49 +14,19 @@ using Xunit;
 namespace YFBook.Tests
 {
 	/// <summary>
-	/// The web stand-in, started once for the worker tests on a free 127.0.0.1 port.
-	/// </summary>
-	public sealed class SpiderWorkerSite : IDisposable
-	{
-		public readonly WebSiteServer Server;
-
-		public SpiderWorkerSite()
-		{
-			Server = new WebSiteServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), null, 0);
-			Server.Start();
-		}
-
-		/// <summary>
-		/// The site list as the author's service hands it out (novel-a, then novel-b), fresh each call.
-		/// </summary>
-		public WebCollection Webs()
-		{
-			using (WebClient client = new WebClient { Encoding = Encoding.UTF8 }) {
-				string json = client.DownloadString(Server.AddressBase(WebSiteServer.PortalHost) + "/HttpHandle/Update/ConfigureFile/WebCollection.sws");
-				return JsonConvert.DeserializeObject<WebCollection>(json);
-			}
-		}
-
-		public void Dispose()
-		{
-			Server.Stop();
-		}
-	}
-
-	/// <summary>
 	/// The 002 workers no screen starts, each started as a library caller starts it, against the
 	/// web stand-in. Books and chapters go to a temporary folder; a site's crawl goes to its
 	/// WebDirectory under the program folder, removed afterwards.
 	/// </summary>
 	[Collection("SysConfigure.BookDirectory")]
-	public class SpiderWorkerTests : IClassFixture<SpiderWorkerSite>, IDisposable
+	public class SpiderWorkerTests : IClassFixture<WebSiteFixture>, IDisposable
 	{
-		private readonly SpiderWorkerSite _site;
+		private readonly WebSiteFixture _site;
 		private readonly TargetThread _target = new TargetThread();
 		private readonly string _dir = Path.Combine(Path.GetTempPath(), "yfworker" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
 		private readonly ManualResetEvent _ended = new ManualResetEvent(false);
 
-		public SpiderWorkerTests(SpiderWorkerSite site)
+		public SpiderWorkerTests(WebSiteFixture site)
 		{
 			_site = site;
 			Directory.CreateDirectory(_dir);

@@ -2,10 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
+using CYVEREX.Book.Entity;
 using CYVEREX.Book.Entity.MyWeb;
 using CYVEREX.Stubs.WebSite;
+using Newtonsoft.Json;
 
 namespace YFBook.Tests
 {
@@ -65,10 +71,45 @@ namespace YFBook.Tests
 
 		public int Port { get { return Server.Port; } }
 
+		/// <summary>
+		/// The site list as the author's service hands it out (novel-a, then novel-b), fresh each call.
+		/// </summary>
+		public WebCollection Webs()
+		{
+			using (WebClient client = new WebClient { Encoding = Encoding.UTF8 }) {
+				string json = client.DownloadString(Server.AddressBase(WebSiteServer.PortalHost) + "/HttpHandle/Update/ConfigureFile/WebCollection.sws");
+				return JsonConvert.DeserializeObject<WebCollection>(json);
+			}
+		}
+
 		public void Dispose()
 		{
 			Server.Stop();
 		}
+	}
+
+	/// <summary>Holds the stand-in's answers to the requests matching a pattern while shut (the server logs a request before it answers).</summary>
+	public class RequestGate : TextWriter
+	{
+		private readonly ManualResetEvent _open = new ManualResetEvent(true);
+		private readonly String _pattern;
+
+		public RequestGate(String pattern)
+		{
+			_pattern = pattern;
+		}
+
+		public override Encoding Encoding { get { return Encoding.UTF8; } }
+
+		public override void WriteLine(String value)
+		{
+			if (Regex.IsMatch(value, _pattern))
+				_open.WaitOne(20000);
+		}
+
+		public void Shut() { _open.Reset(); }
+
+		public void Open() { _open.Set(); }
 	}
 
 	public static class Ui
@@ -104,7 +145,7 @@ namespace YFBook.Tests
 		{
 			List<String> texts = new List<String>();
 			HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-			Timer timer = new Timer { Interval = 50 };
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 			timer.Tick += delegate {
 				foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) {
 					if (before.Contains(form) || !form.Visible || !form.Modal)
@@ -130,6 +171,19 @@ namespace YFBook.Tests
 		public static List<String> Answering(Action action, DialogResult result)
 		{
 			return Answering(action, form => { form.DialogResult = result; form.Close(); return true; });
+		}
+
+		/// <summary>
+		/// Answers an open or save file dialog's form with these files, as its 打开/保存 button does; the dialog's
+		/// own folder view is left alone (Mono starts it in the last folder used, which may be gone).
+		/// </summary>
+		public static void ChooseFiles(Form dialogForm, params String[] files)
+		{
+			BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
+			FileDialog dialog = (FileDialog)typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic).GetField("owner", field).GetValue(dialogForm);
+			typeof(FileDialog).GetField("fileNames", field).SetValue(dialog, files);
+			typeof(FileDialog).GetField("disable_form_closed_event", field).SetValue(dialog, true);
+			dialogForm.DialogResult = DialogResult.OK;
 		}
 
 		public static T Field<T>(object owner, String name)

@@ -301,15 +301,11 @@ namespace YFBook.Tests
 			});
 		}
 
-		/// <summary>打开: the files are picked in the open-file dialog, opened in their folder (Mono's dialog
-		/// would start in the folder used last, which an earlier run may have deleted).</summary>
+		/// <summary>打开: the files are picked in the open-file dialog.</summary>
 		private static void Import(WriteBook write, params String[] files)
 		{
-			Get<OpenFileDialog>(write, "openText").InitialDirectory = Path.GetDirectoryName(files[0]);
 			Ui.Answering(() => Press(write, "buttonItem11"), form => {
-				OpenFileDialog dialog = Dialog<OpenFileDialog>(form);
-				Get<ComboBox>(dialog, "fileNameComboBox").Text = String.Join(" ", files.Select(file => "\"" + file + "\""));
-				Get<Button>(dialog, "openSaveButton").PerformClick();
+				Ui.ChooseFiles(form, files);
 				return true;
 			});
 		}
