@@ -30,16 +30,6 @@ namespace YFBook.Tests
 			_site = site;
 		}
 
-		private static FrmMain StartMain(int port)
-		{
-			Ui.UseWebSite(port);
-			FrmMain main = new FrmMain();
-			main.Show();
-			for (int i = 0; i < 20; i++)
-				Application.DoEvents();
-			return main;
-		}
-
 		/// <summary>A WebConfigure (or NewWeb) on a form of its own, with the stand-in's two sites in UiObserver.Webs.</summary>
 		private static T Alone<T>(int port) where T : Control, new()
 		{
@@ -91,7 +81,7 @@ namespace YFBook.Tests
 		{
 			using (ProgramDomain program = new ProgramDomain()) {
 				String[] seen = (String[])program.Run(args => {
-					FrmMain main = StartMain((int)args[0]);
+					FrmMain main = Ui.StartMain((int)args[0]);
 					WebConfigure sites = Ui.Find<WebConfigure>(main);
 					List<String> result = new List<String>();
 					Ui.Call(sites, "btnDownConfig_Click", null, EventArgs.Empty);
@@ -131,7 +121,7 @@ namespace YFBook.Tests
 		{
 			using (ProgramDomain program = new ProgramDomain()) {
 				String[] seen = (String[])program.Run(args => {
-					FrmMain main = StartMain((int)args[0]);
+					FrmMain main = Ui.StartMain((int)args[0]);
 					NewWeb add = Ui.Find<NewWeb>(main);
 					int before = UiObserver.Webs.Count;
 					Ui.Field<TextBox>(add, "txtChnName").Text = "甲子书阁";
@@ -260,7 +250,7 @@ namespace YFBook.Tests
 			try {
 				using (ProgramDomain program = new ProgramDomain()) {
 					String[] seen = (String[])program.Run(args => {
-						FrmMain main = StartMain((int)args[0]);
+						FrmMain main = Ui.StartMain((int)args[0]);
 						RequestGate chapters = (RequestGate)args[1];
 						Ui.WaitFor(() => App.AllWebs != null && App.AllWebs.Count > 0, 10000);
 						MyReadBook shelf = Ui.Find<MyReadBook>(main);
@@ -308,7 +298,7 @@ namespace YFBook.Tests
 		{
 			using (ProgramDomain program = new ProgramDomain()) {
 				String first = (String)program.Run(args => {
-					FrmMain main = StartMain((int)args[0]);
+					FrmMain main = Ui.StartMain((int)args[0]);
 					Click(Ui.Field<ButtonItem>(main, "buttonItem4"));
 					ColorItem color = (ColorItem)((ItemContainer)Ui.Field<ButtonItem>(main, "btnColor").SubItems[1].SubItems[0]).SubItems[2];
 					Click(color);
@@ -316,21 +306,15 @@ namespace YFBook.Tests
 					main.Dispose();
 					return applied;
 				}, _site.Port);
-				AppDomain again = AppDomain.CreateDomain("YFBookAgain", null, new AppDomainSetup { ApplicationBase = program.Dir });
-				try {
-					ProgramDomain.Runner runner = (ProgramDomain.Runner)again.CreateInstanceAndUnwrap(typeof(ProgramDomain.Runner).Assembly.FullName, typeof(ProgramDomain.Runner).FullName);
-					String next = (String)runner.Run(args => {
-						FrmMain main = StartMain((int)args[0]);
-						String applied = Ui.Field<StyleManager>(main, "styleManager1").ManagerStyle + "|" + StyleManager.ColorTint.ToArgb();
-						main.Dispose();
-						return applied;
-					}, new object[] { _site.Port });
-					String[] parts = first.Split('|');
-					Assert.Equal(eStyle.Office2010Black + "|" + parts[2], parts[0] + "|" + parts[1]);
-					Assert.Equal(parts[0] + "|" + parts[1], next);
-				} finally {
-					AppDomain.Unload(again);
-				}
+				String next = (String)program.RunAgain(args => {
+					FrmMain main = Ui.StartMain((int)args[0]);
+					String applied = Ui.Field<StyleManager>(main, "styleManager1").ManagerStyle + "|" + StyleManager.ColorTint.ToArgb();
+					main.Dispose();
+					return applied;
+				}, _site.Port);
+				String[] parts = first.Split('|');
+				Assert.Equal(eStyle.Office2010Black + "|" + parts[2], parts[0] + "|" + parts[1]);
+				Assert.Equal(parts[0] + "|" + parts[1], next);
 			}
 		}
 	}

@@ -29,7 +29,7 @@ namespace YFBook.Tests
 		/// <summary>Starts FrmMain; 明月阁 (WebId 270) of the built-in list and the day-hot sites lead to the stand-in.</summary>
 		internal static FrmMain Start(int port)
 		{
-			FrmMain main = ShelfTests.StartMain(port);
+			FrmMain main = Ui.StartMain(port);
 			List<Web> webs = UiObserver.Webs.Where(w => w.WebId == 270).Concat(WebSysCollection.SysWebZongHe).ToList();
 			foreach (Web web in webs)
 				foreach (PropertyInfo property in typeof(Web).GetProperties().Where(p => p.PropertyType == typeof(String) && p.Name.EndsWith("Url"))) {

@@ -93,7 +93,7 @@ namespace YFBook.Tests
 					main.Dispose();
 					return result.ToArray();
 				}, _site.Port);
-				String reopened = (String)ShelfTests.NextStart(program, args => {
+				String reopened = (String)program.RunAgain(args => {
 					Ui.UseWebSite((int)args[0]);
 					FrmMain main = new FrmMain();
 					main.Show();
@@ -169,7 +169,7 @@ namespace YFBook.Tests
 					result.Add(tint.Color.ToArgb().ToString());
 					return result.ToArray();
 				}, _site.Port);
-				String reopened = (String)ShelfTests.NextStart(program, args => {
+				String reopened = (String)program.RunAgain(args => {
 					Ui.UseWebSite((int)args[0]);
 					FrmMain main = new FrmMain();
 					main.Show();
@@ -245,7 +245,7 @@ namespace YFBook.Tests
 		private static object OpenFromCommandLine(object[] args)
 		{
 			typeof(FrmMain).Assembly.GetType("CYVEREX.Book.Windows.Program").GetField("Arguments").SetValue(null, new[] { (String)args[1] });
-			FrmMain main = ShelfTests.StartMain((int)args[0]);
+			FrmMain main = Ui.StartMain((int)args[0]);
 			ReadBookDefault reader = Ui.Find<ReadBookDefault>(main);
 			String[] result = {
 				Ui.Field<SuperTabControl>(main, "tabMain").SelectedTab.Text + "|" + Reading(reader) + "|" + Ui.Field<RichTextBox>(reader, "txtRead").Text,
@@ -269,7 +269,7 @@ namespace YFBook.Tests
 					if (onShelf)
 						// The shelf holds 星河剑主 as book 1 and 万古灵源 under the package's id 2.
 						program.Run(args => { ShelfTests.StartWithBooks((int)args[0], "星河剑主", "万古灵源").Dispose(); return null; }, _site.Port);
-					String[] seen = (String[])ShelfTests.NextStart(program, OpenFromCommandLine, _site.Port, package);
+					String[] seen = (String[])program.RunAgain(OpenFromCommandLine, _site.Port, package);
 					Assert.Equal(new[] {
 						"正在阅读|第1章 小镇铁匠|0|导出的第一章",
 						onShelf ? "1星河剑主,2万古灵源" : "1星河剑主",
@@ -286,7 +286,7 @@ namespace YFBook.Tests
 		{
 			using (ProgramDomain program = new ProgramDomain()) {
 				String[] seen = (String[])program.Run(args => {
-					FrmMain main = ShelfTests.StartMain((int)args[0]);
+					FrmMain main = Ui.StartMain((int)args[0]);
 					Search search = Ui.Find<Search>(main);
 					CYVEREX.Book.Entity.Web web = App.AllWebs[0];
 					Ui.Call(search, "BindData", CYVEREX.Book.WebSpider.SearchParser.Search(web, "星河剑主"), web);

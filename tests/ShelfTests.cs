@@ -27,18 +27,6 @@ namespace YFBook.Tests
 			_site = site;
 		}
 
-		/// <summary>Starts FrmMain as Main does and pumps until its start-up work is done.</summary>
-		internal static FrmMain StartMain(int port)
-		{
-			Ui.UseWebSite(port);
-			FrmMain main = new FrmMain();
-			main.Show();
-			Ui.WaitFor(() => App.AllWebs != null && App.AllWebs.Count > 0, 10000);
-			for (int i = 0; i < 20; i++)
-				Application.DoEvents();
-			return main;
-		}
-
 		/// <summary>找小说 lists the stand-in's search result for the name; 加入书架 is pressed on its first book.</summary>
 		internal static void AddFromSearch(FrmMain main, String name, int site)
 		{
@@ -101,7 +89,7 @@ namespace YFBook.Tests
 		{
 			using (ProgramDomain program = new ProgramDomain()) {
 				String[] seen = (String[])program.Run(args => {
-					FrmMain main = StartMain((int)args[0]);
+					FrmMain main = Ui.StartMain((int)args[0]);
 					AddFromSearch(main, "星河剑主", 0);
 					Ui.WaitFor(() => Downloaded(main, "星河剑主"));
 					String first = Tree(main).Nodes[0].Cells[1].Text + "|" + Tree(main).Nodes[0].ImageIndex;
@@ -141,7 +129,7 @@ namespace YFBook.Tests
 			try {
 				using (ProgramDomain program = new ProgramDomain()) {
 					String[] seen = (String[])program.Run(args => {
-						FrmMain main = StartMain((int)args[0]);
+						FrmMain main = Ui.StartMain((int)args[0]);
 						RequestGate chapters = (RequestGate)args[1];
 						AdvTree tree = Tree(main);
 						chapters.Shut();
@@ -187,22 +175,10 @@ namespace YFBook.Tests
 			}
 		}
 
-		/// <summary>Starts the program folder again, in a new AppDomain on the same files.</summary>
-		internal static object NextStart(ProgramDomain program, Func<object[], object> body, params object[] args)
-		{
-			AppDomain domain = AppDomain.CreateDomain("YFBookNext" + Guid.NewGuid().ToString("N"), null, new AppDomainSetup { ApplicationBase = program.Dir });
-			try {
-				ProgramDomain.Runner runner = (ProgramDomain.Runner)domain.CreateInstanceAndUnwrap(typeof(ProgramDomain.Runner).Assembly.FullName, typeof(ProgramDomain.Runner).FullName);
-				return runner.Run(body, args);
-			} finally {
-				AppDomain.Unload(domain);
-			}
-		}
-
 		/// <summary>Adds the books through 找小说 and waits until they are downloaded.</summary>
 		internal static FrmMain StartWithBooks(int port, params String[] names)
 		{
-			FrmMain main = StartMain(port);
+			FrmMain main = Ui.StartMain(port);
 			foreach (String name in names)
 				AddFromSearch(main, name, 0);
 			Ui.WaitFor(() => names.All(name => Downloaded(main, name)));
@@ -234,7 +210,7 @@ namespace YFBook.Tests
 				gate.Shut();
 				String[] seen;
 				try {
-					seen = (String[])NextStart(program, args => {
+					seen = (String[])program.RunAgain(args => {
 						Ui.UseWebSite((int)args[0]);
 						FrmMain main = new FrmMain();
 						main.Show();

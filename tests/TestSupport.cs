@@ -10,6 +10,7 @@ using System.Threading;
 using System.Windows.Forms;
 using CYVEREX.Book.Entity;
 using CYVEREX.Book.Entity.MyWeb;
+using CYVEREX.Book.Windows;
 using CYVEREX.Stubs.WebSite;
 using Newtonsoft.Json;
 
@@ -41,6 +42,18 @@ namespace YFBook.Tests
 		{
 			Runner runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
 			return runner.Run(body, args);
+		}
+
+		/// <summary>Starts the program folder again, in a new AppDomain on the same files.</summary>
+		public object RunAgain(Func<object[], object> body, params object[] args)
+		{
+			AppDomain again = AppDomain.CreateDomain("YFBookNext" + Guid.NewGuid().ToString("N"), null, new AppDomainSetup { ApplicationBase = Dir });
+			try {
+				Runner runner = (Runner)again.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
+				return runner.Run(body, args);
+			} finally {
+				AppDomain.Unload(again);
+			}
 		}
 
 		public void Dispose()
@@ -122,6 +135,18 @@ namespace YFBook.Tests
 				if (field.FieldType == typeof(String) && url != null && url.StartsWith("http://"))
 					field.SetValue(null, "http://127.0.0.1:" + port + "/" + url.Substring(7));
 			}
+		}
+
+		/// <summary>Starts FrmMain as Main does and pumps until its start-up work is done.</summary>
+		public static FrmMain StartMain(int port)
+		{
+			Ui.UseWebSite(port);
+			FrmMain main = new FrmMain();
+			main.Show();
+			Ui.WaitFor(() => App.AllWebs != null && App.AllWebs.Count > 0, 10000);
+			for (int i = 0; i < 20; i++)
+				Application.DoEvents();
+			return main;
 		}
 
 		/// <summary>Pumps the UI thread until the condition holds; false when the time runs out.</summary>
