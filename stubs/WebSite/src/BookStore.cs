@@ -152,6 +152,24 @@ namespace CYVEREX.Stubs.WebSite
             return Books.Find(b => b.BookId == bookId);
         }
 
+        /// <summary>The page of the book whose id is the path's first number; not found when there is none.</summary>
+        public WebResponseData WithBook(System.Text.RegularExpressions.Match m, Func<StoreBook, WebResponseData> page)
+        {
+            StoreBook book = FindBook(int.Parse(m.Groups[1].Value));
+            return book == null ? WebResponseData.NotFound() : page(book);
+        }
+
+        /// <summary>The page of the chapter whose id is the path's second number, in the book of the first.</summary>
+        public WebResponseData WithChapter(System.Text.RegularExpressions.Match m, Func<StoreBook, StoreChapter, WebResponseData> page)
+        {
+            int chapterId = int.Parse(m.Groups[2].Value);
+            return WithBook(m, book =>
+            {
+                StoreChapter chapter = book.Chapters.Find(c => c.ChapterId == chapterId);
+                return chapter == null ? WebResponseData.NotFound() : page(book, chapter);
+            });
+        }
+
         /// <summary>
         /// The genres in the order their first book appears.
         /// </summary>

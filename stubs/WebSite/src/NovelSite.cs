@@ -108,20 +108,13 @@ namespace CYVEREX.Stubs.WebSite
             if (path == RandomPath)
                 return Random(_store, context, BookPath);
             if ((m = Regex.Match(path, @"^/book/(\d+)\.html$")).Success)
-                return WithBook(m, book => BookPage(context, book));
+                return _store.WithBook(m, book => BookPage(context, book));
             if ((m = Regex.Match(path, @"^/html/(\d+)/?$")).Success)
-                return WithBook(m, book => ChapterList(context, book));
+                return _store.WithBook(m, book => ChapterList(context, book));
             if ((m = Regex.Match(path, @"^/html/(\d+)/(\d+)\.html$")).Success)
-            {
-                int chapterId = int.Parse(m.Groups[2].Value);
-                return WithBook(m, book =>
-                {
-                    StoreChapter chapter = book.Chapters.Find(c => c.ChapterId == chapterId);
-                    return chapter == null ? WebResponseData.NotFound() : ChapterPage(context, book, chapter);
-                });
-            }
+                return _store.WithChapter(m, (book, chapter) => ChapterPage(context, book, chapter));
             if ((m = Regex.Match(path, @"^/cover/(\d+)\.jpg$")).Success)
-                return WithBook(m, book => WebResponseData.File(_store.CoverPath(book.BookId), "image/jpeg"));
+                return _store.WithBook(m, book => WebResponseData.File(_store.CoverPath(book.BookId), "image/jpeg"));
             if ((m = Regex.Match(path, @"^/top/([a-z]+)_(\d+)\.html$")).Success)
                 return Ranking(context, m.Groups[1].Value, int.Parse(m.Groups[2].Value));
             if (path == ToplistPath)
@@ -129,12 +122,6 @@ namespace CYVEREX.Stubs.WebSite
             if ((m = Regex.Match(path, @"^/library/([a-z0-9]+)_(\d+)\.html$")).Success)
                 return Library(context, m.Groups[1].Value, int.Parse(m.Groups[2].Value));
             return WebResponseData.NotFound();
-        }
-
-        private WebResponseData WithBook(Match m, Func<StoreBook, WebResponseData> page)
-        {
-            StoreBook book = _store.FindBook(int.Parse(m.Groups[1].Value));
-            return book == null ? WebResponseData.NotFound() : page(book);
         }
 
         private string Navigation(SiteContext context)
