@@ -101,15 +101,15 @@ namespace YFBook.Tests
 					return result.ToArray();
 				}, _site.Port);
 				Assert.Equal(new[] {
-					"城南小馆,逆风人生,我的窗外有灯,老街记忆,长安一梦,大宋商贾|1 2",
-					"星河剑主,万古灵源,苍穹问道,九霄龙吟,江湖夜雨刀,少年游侠传|1 2",
-					"雪岭孤剑,青衫行|1 2",
-					"苍穹问道,少年游侠传|1",
+					"城南小馆,逆风人生,我的窗外有灯,老街记忆,长安一梦,大宋商贾|1 2 3 4",
+					"星河剑主,万古灵源,苍穹问道,九霄龙吟,江湖夜雨刀,少年游侠传|1 2 3 4",
+					"雪岭孤剑,青衫行,灵渊纪,太初神碑,丹帝归来,御兽长歌|1 2 3 4",
+					"苍穹问道,少年游侠传,丹帝归来,剑影寒山|1",
 					"True",
 					"城南小馆|0",
 					"星河剑主|0",
-					"星河剑主,万古灵源,苍穹问道,九霄龙吟,江湖夜雨刀,少年游侠传|1 2",
-					"星河剑主,万古灵源,苍穹问道,九霄龙吟|1",
+					"星河剑主,万古灵源,苍穹问道,九霄龙吟,江湖夜雨刀,少年游侠传|1 2 3 4",
+					"星河剑主,万古灵源,苍穹问道,九霄龙吟,灵渊纪,太初神碑|1 2",
 					"星河剑主|1" }, seen);
 			}
 		}
@@ -148,7 +148,7 @@ namespace YFBook.Tests
 					result.Add(Names(ownTree.Nodes.Cast<Node>().Take(3)) + "|" + ownTree.Nodes.Count);
 					SuperTabStrip genres = Ui.Field<SuperTabStrip>(own, "tabMain");
 					genres.SelectedTabIndex = genres.Tabs.Cast<BaseItem>().ToList().FindIndex(t => t.Text == "武侠浪子");
-					Ui.WaitFor(() => Ui.Field<TopWorker>(own, "_topWorker") == null && ownTree.Nodes.Count == 4);
+					Ui.WaitFor(() => Ui.Field<TopWorker>(own, "_topWorker") == null && Names(ownTree.Nodes.Cast<Node>()).StartsWith("少年游侠传"));
 					result.Add(Names(ownTree.Nodes.Cast<Node>()));
 					// 今日阅读排行榜 has no address: nothing is shown, and the next ranking still loads.
 					Command(own, "commandTop_Executed", "9");
@@ -169,13 +169,13 @@ namespace YFBook.Tests
 					return result.ToArray();
 				}, _site.Port);
 				Assert.Equal(new[] {
-					"桃花渡口,老街记忆,少年游侠传|[2]",
+					"桃花渡口,老街记忆,少年游侠传|[2] [3] [4] [5]",
 					"总点击榜 月点击榜 总推荐榜 总收藏榜 字数榜 最近更新榜|类别 书名 最新章节 作者 字数 更新时间 状态",
-					"我的窗外有灯,城南小馆,江湖夜雨刀|[1]",
-					"汉水遗珠,城南小馆,逆风人生|[2]",
+					"我的窗外有灯,城南小馆,江湖夜雨刀|[1] [3] [4] [5]",
+					"汉水遗珠,城南小馆,逆风人生|[2] [3] [4] [5]",
 					"雨后初晴,大宋商贾,汉水遗珠|6",
-					"少年游侠传,雪岭孤剑,江湖夜雨刀,青衫行",
-					"江湖夜雨刀,青衫行,雪岭孤剑,少年游侠传",
+					"少年游侠传,雪岭孤剑,江湖夜雨刀,青衫行,铁衣少年行,剑影寒山",
+					"江湖夜雨刀,青衫行,雪岭孤剑,少年游侠传,侠客归途,铁衣少年行",
 					"雨后初晴,汉水遗珠,桃花渡口|10",
 					"雪岭孤剑,老街记忆,城南小馆|10" }, seen);
 			}
@@ -205,15 +205,24 @@ namespace YFBook.Tests
 					shown();
 					Command(library, "comPage_Executed", "-302");
 					shown();
+					Select(Ui.Field<SuperTabControl>(library, "tabMain"), "玄幻");
+					shown();
+					Command(library, "comPage_Executed", "-305");
+					shown();
+					Command(library, "comPage_Executed", "-401");
+					shown();
 					main.Dispose();
 					return result.ToArray();
 				}, _site.Port);
 				Assert.Equal(new[] {
 					"甲子书阁",
-					"来源网站：[甲子书阁]       共加载书籍：[10]本:星河剑主,万古灵源|2",
-					"来源网站：[甲子书阁]       共加载书籍：[10]本:我的窗外有灯,老街记忆|1",
-					"来源网站：[甲子书阁]       共加载书籍：[10]本:雨后初晴,大宋商贾|2",
-					"来源网站：[甲子书阁]       共加载书籍：[10]本:星河剑主,万古灵源|2" }, seen);
+					"来源网站：[甲子书阁]       共加载书籍：[10]本:星河剑主,万古灵源|2 3 4 5",
+					"来源网站：[甲子书阁]       共加载书籍：[10]本:我的窗外有灯,老街记忆|1 3 4 5",
+					"来源网站：[甲子书阁]       共加载书籍：[10]本:雨后初晴,大宋商贾|2 3 4 5",
+					"来源网站：[甲子书阁]       共加载书籍：[10]本:星河剑主,万古灵源|2 3 4",
+					"来源网站：[甲子书阁]       共加载书籍：[10]本:星河剑主,万古灵源|",
+					"来源网站：[甲子书阁]       共加载书籍：[10]本:苍穹问道,少年游侠传|2",
+					"来源网站：[甲子书阁]       共加载书籍：[10]本:逆风人生,月下花信|2" }, seen);
 			}
 		}
 

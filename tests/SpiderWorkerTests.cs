@@ -172,7 +172,7 @@ namespace YFBook.Tests
 
 		/// <summary>
 		/// novel-a crawled by the 17k rule: its library pages are addressed as 17k's are (…_N.html),
-		/// two pages of ten books, then "not found".
+		/// five pages of ten books, then "not found".
 		/// </summary>
 		private Web CrawledSite()
 		{
@@ -202,13 +202,13 @@ namespace YFBook.Tests
 				worker.Start();
 
 				Assert.True(_ended.WaitOne(60000), "the crawl did not stop");
-				Assert.Equal(new[] { 1, 2 }, saved.ToArray());
-				// Pages 3 to 13 fail; past ten failures at MaxPageCount the crawl stops.
-				Assert.Equal(14, stoppedAt[0]);
+				Assert.Equal(new[] { 1, 2, 3, 4, 5 }, saved.ToArray());
+				// Pages 6 to 16 fail; past ten failures at MaxPageCount the crawl stops.
+				Assert.Equal(17, stoppedAt[0]);
 				Page second = EntityConst.LoadPageFromFile(web.WebDirectory + "Pages\\2" + EntityConst.PageFileName);
 				Assert.Equal(10, second.Books.Count);
 				Assert.Equal("我的窗外有灯", second.Books[0].BookName);
-				Assert.Equal(2, Web.LoadFromFile(web.WebDirectory + "k17.jon").CurrentDownloadPageIndex);
+				Assert.Equal(5, Web.LoadFromFile(web.WebDirectory + "k17.jon").CurrentDownloadPageIndex);
 			} finally {
 				if (Directory.Exists(web.WebDirectory)) Directory.Delete(web.WebDirectory, true);
 			}
@@ -219,9 +219,9 @@ namespace YFBook.Tests
 		/// passes the page files already saved.
 		/// </summary>
 		[Theory]
-		[InlineData(false, 2, false, new[] { 2 })]
-		[InlineData(true, 2, false, new[] { 1, 2 })]
-		[InlineData(true, 0, true, new[] { 2 })]
+		[InlineData(false, 4, false, new[] { 4, 5 })]
+		[InlineData(true, 4, false, new[] { 1, 2, 3, 4, 5 })]
+		[InlineData(true, 0, true, new[] { 2, 3, 4, 5 })]
 		public void DownloadPagesWorkerResumesOrFillsTheGaps(bool checkAll, int savedPlace, bool firstPageSaved, int[] fetched)
 		{
 			Web web = CrawledSite();
