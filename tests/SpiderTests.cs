@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using CYVEREX.Book.Entity;
@@ -59,6 +60,12 @@ namespace YFBook.Tests
 		private readonly TargetThread _target = new TargetThread();
 		private readonly List<string> _events = new List<string>();
 		private readonly ManualResetEvent _ended = new ManualResetEvent(false);
+
+		public SpiderTests()
+		{
+			// The program's Configure folder: Mono gives the test domain's base folder without its last separator.
+			SysConfigure.BookDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Configure") + Path.DirectorySeparatorChar;
+		}
 
 		public void Dispose()
 		{

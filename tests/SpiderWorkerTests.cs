@@ -30,6 +30,8 @@ namespace YFBook.Tests
 		{
 			_site = site;
 			Directory.CreateDirectory(_dir);
+			// The program's Configure folder: Mono gives the test domain's base folder without its last separator.
+			SysConfigure.BookDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Configure") + Path.DirectorySeparatorChar;
 		}
 
 		public void Dispose()
