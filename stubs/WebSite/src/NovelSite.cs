@@ -189,20 +189,7 @@ namespace CYVEREX.Stubs.WebSite
             if (found.Count == 0)
                 body.Append("<p>没有找到相关小说，请更换关键字。</p>\n");
             else
-            {
-                body.Append("<table class=\"grid\">\n<tr><th>类别</th><th>书名</th><th>最新章节</th><th>作者</th><th>字数</th><th>更新</th><th>状态</th></tr>\n");
-                foreach (StoreBook book in found)
-                {
-                    body.Append("<tr><td class=\"even\">").Append(Html.Encode(book.CategoryName)).Append("</td>")
-                        .Append("<td class=\"odd\">").Append(Html.Link(context.Url(BookPath(book)), book.BookName)).Append("</td>")
-                        .Append("<td class=\"even\">").Append(Html.Link(context.Url(ChapterPath(book, book.LastChapter)), book.LastChapter.Title)).Append("</td>")
-                        .Append("<td class=\"odd\">").Append(Html.Encode(book.AuthorName)).Append("</td>")
-                        .Append("<td class=\"even\">").Append(book.WordCount).Append("</td>")
-                        .Append("<td class=\"odd\">").Append(Html.Date(book.LastUpdate)).Append("</td>")
-                        .Append("<td class=\"even\">").Append(book.StatusName).Append("</td></tr>\n");
-                }
-                body.Append("</table>\n");
-            }
+                body.Append(BookTable(context, found));
             body.Append("</div>\n");
             return WebResponseData.Html(Html.Page("搜索结果 - " + _chnName, body.ToString()));
         }
@@ -334,7 +321,8 @@ namespace CYVEREX.Stubs.WebSite
 
         /// <summary>
         /// A list table: a header row of column titles (read by TitleParser) and one row of as many
-        /// cells per book (read by PageParser, which needs ten rows or more).
+        /// cells per book (read by PageParser, which needs ten rows or more; the search result reads
+        /// any number).
         /// </summary>
         private static string BookTable(SiteContext context, List<StoreBook> books)
         {
