@@ -167,5 +167,32 @@ namespace YFBook.Tests
 				: String.Join("|", File.ReadAllLines(_dir + "out/book.txt", Encoding.Default));
 			Assert.Equal(expected, written);
 		}
+
+		/// <summary>
+		/// 电子书 on the shelf, in the window's opening size: every control of the panel lies in the area that the part
+		/// docked in the shelf shows or scrolls over.
+		/// </summary>
+		[Fact]
+		public void ShelfReachesEveryControlOfThePanel()
+		{
+			using (Form window = new Form { Size = new System.Drawing.Size(1159, 540) }) {
+				MyBooks shelf = new MyBooks { Dock = DockStyle.Fill };
+				window.Controls.Add(shelf);
+				window.Show();
+				shelf.ExportBook(ShelfBook(2, 1, 2));
+				Application.DoEvents();
+				ExportTxtBook panel = Ui.Find<ExportTxtBook>(shelf);
+				Control docked = panel;
+				while (docked.Parent != shelf)
+					docked = docked.Parent;
+				foreach (String name in new[] { "grpBook", "groupPanel1", "txtLocalPath", "btnStart", "proExport" }) {
+					Control control = Ui.Field<Control>(panel, name);
+					System.Drawing.Rectangle bounds = control.Bounds;
+					for (Control parent = control.Parent; parent != docked; parent = parent.Parent)
+						bounds.Offset(parent.Location);
+					Assert.True(docked.DisplayRectangle.Contains(bounds), name + " " + bounds + " outside " + docked.DisplayRectangle);
+				}
+			}
+		}
 	}
 }

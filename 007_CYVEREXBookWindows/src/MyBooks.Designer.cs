@@ -19,7 +19,9 @@ namespace CYVEREX.Book.Windows
             this.splitSelect = new System.Windows.Forms.Splitter();
             this.myReadBook1 = new CYVEREX.Book.Windows.MyReadBook();
             this.splitExport = new System.Windows.Forms.Splitter();
+            this.panExport = new System.Windows.Forms.Panel();
             this.exportTxtBook1 = new CYVEREX.Book.Windows.ExportTxtBook();
+            this.panExport.SuspendLayout();
             this.SuspendLayout();
             // 
             // treeSelect
@@ -56,13 +58,22 @@ namespace CYVEREX.Book.Windows
             this.splitExport.TabStop = false;
             this.splitExport.Visible = false;
             // 
+            // panExport: scrolls over the export panel, which keeps its own laid-out size
+            // 
+            this.panExport.AutoScroll = true;
+            this.panExport.Controls.Add(this.exportTxtBook1);
+            this.panExport.Dock = System.Windows.Forms.DockStyle.Right;
+            this.panExport.Location = new System.Drawing.Point(729, 0);
+            this.panExport.Name = "panExport";
+            this.panExport.Size = new System.Drawing.Size(698, 513);
+            this.panExport.TabIndex = 2;
+            this.panExport.Visible = false;
+            // 
             // exportTxtBook1
             // 
-            this.exportTxtBook1.Dock = System.Windows.Forms.DockStyle.Right;
-            this.exportTxtBook1.Location = new System.Drawing.Point(729, 0);
+            this.exportTxtBook1.Location = new System.Drawing.Point(0, 0);
             this.exportTxtBook1.Name = "exportTxtBook1";
-            this.exportTxtBook1.Size = new System.Drawing.Size(698, 513);
-            this.exportTxtBook1.TabIndex = 2;
+            this.exportTxtBook1.TabIndex = 0;
             this.exportTxtBook1.Visible = false;
             // 
             // MyBooks
@@ -71,11 +82,12 @@ namespace CYVEREX.Book.Windows
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.myReadBook1);
             this.Controls.Add(this.splitExport);
-            this.Controls.Add(this.exportTxtBook1);
+            this.Controls.Add(this.panExport);
             this.Controls.Add(this.splitSelect);
             this.Controls.Add(this.treeSelect);
             this.Name = "MyBooks";
             this.Size = new System.Drawing.Size(1149, 513);
+            this.panExport.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 
@@ -83,6 +95,7 @@ namespace CYVEREX.Book.Windows
         private System.Windows.Forms.Splitter splitSelect;
         public CYVEREX.Book.Windows.MyReadBook myReadBook1;
         private System.Windows.Forms.Splitter splitExport;
+        private System.Windows.Forms.Panel panExport;
         private CYVEREX.Book.Windows.ExportTxtBook exportTxtBook1;
     }
 }

@@ -80,6 +80,7 @@ namespace CYVEREX.Book.Windows
         public void ExportBook(CYVEREX.Book.Entity.Book book)
         {
             splitExport.Visible = true;
+            panExport.Visible = true;
             exportTxtBook1.Visible = true;
             exportTxtBook1.LoadBook(book);
         }
@@ -87,6 +88,7 @@ namespace CYVEREX.Book.Windows
         private void exportTxtBook1_HiddenMe(object sender, EventArgs e)
         {
             splitExport.Visible = false;
+            panExport.Visible = false;
         }
 
         private void treeSelect_AfterSelect(object sender, TreeViewEventArgs e)
