@@ -90,6 +90,11 @@ namespace YFBook.Tests
 					Key(reader, Keys.Left);
 					result.Add(Reading(reader));
 					Key(reader, Keys.Right);
+					// Another book is read last; 星河剑主 keeps its own last chapter.
+					ShelfTests.AddFromSearch(main, "万古灵源", 0);
+					Ui.WaitFor(() => ShelfTests.Downloaded(main, "万古灵源"));
+					ShelfTests.Click(ShelfTests.Tree(main), ShelfTests.Tree(main).FindNodeByDataKey(2), false);
+					ShelfTests.Press(main, "ReadBook");
 					main.Dispose();
 					return result.ToArray();
 				}, _site.Port);
@@ -97,15 +102,19 @@ namespace YFBook.Tests
 					Ui.UseWebSite((int)args[0]);
 					FrmMain main = new FrmMain();
 					main.Show();
-					String title = Reading(Ui.Find<ReadBookDefault>(main));
+					ReadBookDefault reader = Ui.Find<ReadBookDefault>(main);
+					String titles = Reading(reader);
+					ShelfTests.Click(ShelfTests.Tree(main), ShelfTests.Tree(main).FindNodeByDataKey(1), false);
+					ShelfTests.Press(main, "ReadBook");
+					titles += "," + Reading(reader);
 					main.Dispose();
-					return title;
+					return titles;
 				}, _site.Port);
 				Assert.Equal(new[] { "正在阅读", "第1章 小镇铁匠|0", "True|第1章 小镇铁匠1,第2章 铸剑阁1", "True|True|True",
 					"第2章 铸剑阁|0|True", "第1章 小镇铁匠|0", "第2章 铸剑阁|0", "第1章 小镇铁匠|0", "第2章 铸剑阁|0",
 					// the wheel at the top of a chapter goes back a chapter
 					"第1章 小镇铁匠|0", "第1章 小镇铁匠|0" }, seen);
-				Assert.Equal("第2章 铸剑阁|0", reopened);
+				Assert.Equal("第1章 枯井下的光|0,第2章 铸剑阁|0", reopened);
 			}
 		}
 

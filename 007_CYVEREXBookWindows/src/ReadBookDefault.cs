@@ -255,8 +255,10 @@ namespace CYVEREX.Book.Windows
                     picRead.Visible = false;
                 }
             }
-            // The last-read chapter is saved on every load, even when the chapter failed to load.
+            // The last-read chapter is saved on every load, even when the chapter failed to load,
+            // also in the book's own file, from which the book is opened again.
             _book.LastReadChapterId = chp.ChapterId;
+            _book.Save();
             UiObserver.Configure.CurrentReadBook = _book;
             UiObserver.Configure.Save();
         }
