@@ -175,6 +175,28 @@ namespace YFBook.Tests
 			}
 		}
 
+		/// <summary>A book whose chapters no site answers: the shelf counts them failed and none downloaded.</summary>
+		[Fact]
+		public void ChaptersThatFailAreCountedFailedAndNotDownloaded()
+		{
+			_site.Server.Log = new RequestGate(@"/(html|read)/\d+/\d+\.html ") { Refusing = true };
+			try {
+				using (ProgramDomain program = new ProgramDomain()) {
+					String row = (String)program.Run(args => {
+						FrmMain main = Ui.StartMain((int)args[0]);
+						AddFromSearch(main, "星河剑主", 0);
+						Ui.WaitFor(() => Workers(main).Count == 0);
+						String seen = Row(Tree(main).FindNodeByDataKey(1));
+						main.Dispose();
+						return seen;
+					}, _site.Port);
+					Assert.Equal("共[2]/已下载[0]/失败[2]|0|已完成，下载失败章节数2", row);
+				}
+			} finally {
+				_site.Server.Log = null;
+			}
+		}
+
 		/// <summary>Adds the books through 找小说 and waits until they are downloaded.</summary>
 		internal static FrmMain StartWithBooks(int port, params String[] names)
 		{

@@ -114,10 +114,16 @@ namespace YFBook.Tests
 
 		public override Encoding Encoding { get { return Encoding.UTF8; } }
 
+		/// <summary>While set, a matching request gets no answer: its connection is closed.</summary>
+		public bool Refusing;
+
 		public override void WriteLine(String value)
 		{
-			if (Regex.IsMatch(value, _pattern))
-				_open.WaitOne(20000);
+			if (!Regex.IsMatch(value, _pattern))
+				return;
+			if (Refusing)
+				throw new IOException("refused");
+			_open.WaitOne(20000);
 		}
 
 		public void Shut() { _open.Reset(); }

@@ -120,9 +120,11 @@ namespace CYVEREX.Book.Windows
 
         private string GetProText(Entity.Book book)
         {
-            // Downloaded is ProcessValue minus failures. For example, 120 chapters, ProcessValue
-            // 100 and 5 failed give "共[120]/已下载[95]/失败[5]".
-            var text = "共[" + book.Chapters.Count + "]/已下载[" + (book.ProcessValue-book.FaildChapterCount) +"]/失败[" + book.FaildChapterCount + "]";
+            // Downloaded is ProcessValue: the download worker and InitBookProcess count into it the
+            // chapters on disk, and the failures are the chapters of the last pass still missing.
+            // For example, 120 chapters, ProcessValue 95 and 5 failed give
+            // "共[120]/已下载[95]/失败[5]".
+            var text = "共[" + book.Chapters.Count + "]/已下载[" + book.ProcessValue +"]/失败[" + book.FaildChapterCount + "]";
             return text;
         }
 
