@@ -19,6 +19,8 @@ namespace CYVEREX.HttpSocket
         public Stream ResponseStream;
         // Create decoder for response stream
         public Decoder StreamDecode = Encoding.Default.GetDecoder();
+        // Set when this request has finished, successfully or not
+        public ManualResetEvent Done = new ManualResetEvent(false);
         public RequestState()
         {
             BufferRead = new byte[BufferSize];
@@ -39,8 +41,8 @@ namespace CYVEREX.HttpSocket
 
         private const int BUFFER_SIZE = 1024;
         /// <summary>
-        /// Static, so it is shared by every HttpAsynRequest. Get blocks on it until ReadCallBack
-        /// reaches the end of the stream.
+        /// Static, so it is shared by every HttpAsynRequest. It is set when ReadCallBack reaches
+        /// the end of a stream; Get blocks on the per-request event in RequestState instead.
         /// </summary>
         public static ManualResetEvent allDone = new ManualResetEvent(false);
         public Uri httpSite { get; set; }//获取访问的资源
@@ -63,10 +65,9 @@ namespace CYVEREX.HttpSocket
             WebRequest req = WebRequest.Create(httpSite);
             RequestState rs = new RequestState();
             rs.Request = req;
-            // Reset before starting so that WaitOne below waits for this request's own completion.
-            allDone.Reset();
+            // WaitOne below waits on this request's own event for its completion.
             IAsyncResult r = (IAsyncResult)req.BeginGetResponse(new AsyncCallback(RespCallback), rs);
-            allDone.WaitOne();
+            rs.Done.WaitOne();
             string str = rs.RequestData.ToString();
             return str;
         }
@@ -74,11 +75,18 @@ namespace CYVEREX.HttpSocket
         {
             RequestState rs = (RequestState)ar.AsyncState;
             WebRequest req = rs.Request;
-            WebResponse resp = req.EndGetResponse(ar);
-            Stream ResponseStream = resp.GetResponseStream();
-            rs.ResponseStream = ResponseStream;
-            // Begin reading contents of the response data
-            IAsyncResult iarRead = ResponseStream.BeginRead(rs.BufferRead, 0, BUFFER_SIZE, new AsyncCallback(ReadCallBack), rs);
+            try
+            {
+                WebResponse resp = req.EndGetResponse(ar);
+                Stream ResponseStream = resp.GetResponseStream();
+                rs.ResponseStream = ResponseStream;
+                // Begin reading contents of the response data
+                IAsyncResult iarRead = ResponseStream.BeginRead(rs.BufferRead, 0, BUFFER_SIZE, new AsyncCallback(ReadCallBack), rs);
+            }
+            catch (Exception)
+            {
+                rs.Done.Set();
+            }
         }
 
         private static void ReadCallBack(IAsyncResult asyncResult)
@@ -88,9 +96,11 @@ namespace CYVEREX.HttpSocket
             int read = ResponseStream.EndRead(asyncResult);
             if (read > 0)
             {
-                // Each chunk of up to 1024 bytes is decoded separately with Encoding.Default and
-                // appended.
-                rs.RequestData.Append(Encoding.Default.GetString(rs.BufferRead, 0, read));
+                // Each chunk of up to 1024 bytes is decoded with the request's stateful decoder,
+                // which keeps partial characters between chunks, and appended.
+                char[] charBuffer = new char[rs.StreamDecode.GetCharCount(rs.BufferRead, 0, read) + 2];
+                int len = rs.StreamDecode.GetChars(rs.BufferRead, 0, read, charBuffer, 0);
+                rs.RequestData.Append(charBuffer, 0, len);
                 // Continue reading data until response buffer is empty.
                 IAsyncResult ar = ResponseStream.BeginRead(rs.BufferRead, 0, BUFFER_SIZE, new AsyncCallback(ReadCallBack), rs);
             }
@@ -100,6 +110,7 @@ namespace CYVEREX.HttpSocket
                 // the event releases the waiting Get.
                 ResponseStream.Close();
                 allDone.Set();
+                rs.Done.Set();
             }
         }
     }
