@@ -112,12 +112,15 @@ namespace CYVEREX.HttpSocket
                 }
             }
             catch
-            { }
+            {
+                receiveDone.Set();
+            }
         }
         protected void Connect()
         {
-            socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            IPEndPoint ep = new IPEndPoint(Dns.GetHostEntry(RequestUri.Host).AddressList[0], RequestUri.Port);
+            IPAddress[] addrs = Dns.GetHostEntry(RequestUri.Host).AddressList;
+            IPEndPoint ep = new IPEndPoint(Array.Find(addrs, a => a.AddressFamily == AddressFamily.InterNetwork) ?? addrs[0], RequestUri.Port);
+            socket = new Socket(ep.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
             socket.BeginConnect(ep, new AsyncCallback(ConnectCallback), socket);
             // Connect already waits for the connection here, so the second wait in Get returns at
             // once.
@@ -140,7 +143,9 @@ namespace CYVEREX.HttpSocket
                 connectDone.Set();
             }
             catch
-            { }
+            {
+                connectDone.Set();
+            }
         }
         private static void SendCallback(IAsyncResult ar)
         {
@@ -151,7 +156,9 @@ namespace CYVEREX.HttpSocket
                 sendDone.Set();
             }
             catch
-            { }
+            {
+                sendDone.Set();
+            }
         }
     }
 }
