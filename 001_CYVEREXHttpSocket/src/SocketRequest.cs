@@ -90,11 +90,13 @@ namespace CYVEREX.HttpSocket
                         Close();
                     socket = null;
                 }
-                socket = new Socket(AddressFamily.InterNetwork,
-                                                SocketType.Stream, ProtocolType.Tcp);
                 int m_port = RequestUri.Port;
-                // Connects to the first address that DNS returns for the host.
-                IPEndPoint ep = new IPEndPoint(Dns.GetHostEntry(RequestUri.Host).AddressList[0], m_port);
+                // Connects to the first IPv4 address that DNS returns for the host, else the first address.
+                IPAddress[] addrs = Dns.GetHostEntry(RequestUri.Host).AddressList;
+                IPAddress addr = Array.Find(addrs, a => a.AddressFamily == AddressFamily.InterNetwork) ?? addrs[0];
+                IPEndPoint ep = new IPEndPoint(addr, m_port);
+                socket = new Socket(ep.AddressFamily,
+                                                SocketType.Stream, ProtocolType.Tcp);
                 socket.Connect(ep);
                 socket.SetSocketOption(SocketOptionLevel.Socket,
                     SocketOptionName.SendTimeout, TimeOut);
@@ -113,7 +115,7 @@ namespace CYVEREX.HttpSocket
                 // line, so the POST body follows directly.
                 string cmd = _action + " " + RequestUri.PathAndQuery + " HTTP/1.0\r\n" + Headers + "";
                 if (_ispost)
-                    cmd += "\r\n" + PostData;
+                    cmd += PostData;
                 socket.Send(Encoding.ASCII.GetBytes(cmd));
                 ReceiveHeader();
                 return true;
