@@ -50,10 +50,10 @@ namespace CYVEREX.Spider
             {
                 if (this._queue.Count == 0)
                 {
-                    bool isAllStopped = false;
+                    bool isAllStopped = true;
                     Thread.Sleep(1000);
-                    // Each case overwrites isAllStopped, so the result depends on the state of the
-                    // last non-null thread in the list, not on all of them.
+                    // Any thread that has not stopped clears isAllStopped, so the result covers
+                    // every non-null thread in the list.
                     for (int i = 0; i < this._threadList.Count; i++)
                     {
                         Thread t = (Thread)this._threadList[i];
@@ -62,16 +62,13 @@ namespace CYVEREX.Spider
                             switch (t.ThreadState)
                             {
                                 case ThreadState.Aborted:
-                                    isAllStopped = true;
                                     break;
                                 case ThreadState.Stopped:
-                                    isAllStopped = true;
                                     break;
                                 case ThreadState.Running:
                                     isAllStopped = false;
                                     break;
                                 case ThreadState.Unstarted:
-                                    isAllStopped = true;
                                     break;
                                 default:
                                     isAllStopped = false;
@@ -83,7 +80,7 @@ namespace CYVEREX.Spider
                     // the same BookIds be queued again after completion.
                     if (isAllStopped || this._threadList.Count == 0)
                     {
-                        _downloadBooks.Clear();
+                        lock (this._downloadBooks) _downloadBooks.Clear();
                         CompleteOperation();
                     }
                     else
@@ -134,14 +131,18 @@ namespace CYVEREX.Spider
         {
             // Books are keyed by BookId. A book already in _downloadBooks is neither queued nor
             // reported again.
-            Book b = this._downloadBooks.Find(p => p.BookId == book.BookId);
-            if (b == null)
+            lock (this._downloadBooks)
             {
-                this._queue.Enqueue(book);
-                this._downloadBooks.Add(book);
-                book.BookStatus = "已进入下载队列";
-                book.CurrentStatus = CurrentStatusType.InDownload;
-                OnDownload(book, null);
+                Book b = this._downloadBooks.Find(p => p.BookId == book.BookId);
+                if (b == null)
+                {
+                    if (this._stopBook != null && this._stopBook.BookId == book.BookId && !this.IsBookThreadAlive(book)) this._stopBook = null;
+                    this._queue.Enqueue(book);
+                    this._downloadBooks.Add(book);
+                    book.BookStatus = "已进入下载队列";
+                    book.CurrentStatus = CurrentStatusType.InDownload;
+                    OnDownload(book, null);
+                }
             }
             // Runs even when the book was a duplicate, so adding a book always makes sure the
             // worker is running.
@@ -155,10 +156,13 @@ namespace CYVEREX.Spider
         public void RemoveBook(Book book)
         {
             mre.Set();
-            int index = this._downloadBooks.FindIndex(p => p.BookId == book.BookId);
-            if (index >= 0)
+            lock (this._downloadBooks)
             {
-                this._downloadBooks.RemoveAt(index);
+                int index = this._downloadBooks.FindIndex(p => p.BookId == book.BookId);
+                if (index >= 0)
+                {
+                    this._downloadBooks.RemoveAt(index);
+                }
             }
             mre.Reset();
         }
@@ -187,6 +191,17 @@ namespace CYVEREX.Spider
             mre.Reset();
         }
 
+        private bool IsBookThreadAlive(Book book)
+        {
+            if (this._threadList == null) return false;
+            foreach (object o in this._threadList.ToArray())
+            {
+                Thread t = o as Thread;
+                if (t != null && t.IsAlive && t.Name == book.BookId.ToString()) return true;
+            }
+            return false;
+        }
+
         /// <summary>
         /// Takes one book per call. A book matching the pending stop request is removed from the
         /// list and never gets a thread.
@@ -200,8 +215,12 @@ namespace CYVEREX.Spider
             {
                 if (this._stopBook != null && book.BookId == this._stopBook.BookId)
                 {
-                    int index = this._downloadBooks.FindIndex(b => b.BookId == book.BookId);
-                    if (index >= 0) this._downloadBooks.RemoveAt(index);
+                    lock (this._downloadBooks)
+                    {
+                        int index = this._downloadBooks.FindIndex(b => b.BookId == book.BookId);
+                        if (index >= 0) this._downloadBooks.RemoveAt(index);
+                    }
+                    if (!this.IsBookThreadAlive(book)) this._stopBook = null;
                 }
                 else
                 {
