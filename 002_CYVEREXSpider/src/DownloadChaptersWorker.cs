@@ -342,13 +342,13 @@ namespace CYVEREX.Spider
             bool success = DownloadBookChapters(_book);
             if (null == _book.Chapters || _book.Chapters.Count <= 0)
             {
-                // When the list is empty and the status is below 1000, the finish event fires
-                // here, yet execution goes on to the later steps. Finish can therefore be raised
-                // twice.
+                // When the list is empty and the status is below 1000, the status is marked as a
+                // site error; the finish event fires here and the later steps are skipped.
                 if (Convert.ToInt32(_book.CurrentStatus) < 1000)
                 {
                     _book.CurrentStatus = CurrentStatusType.ToChangeChaptersWebError;
                     OnDownloadFinish(_book);
+                    return;
                 }
             }
 
