@@ -40,19 +40,20 @@ namespace CYVEREX.Spider
             
             // All sites are queued before any worker starts, because Do exits as soon as it sees
             // an empty queue.
-            for (int i = 0; i < _webs.Count; i++)
+            int webCount = _webs == null ? 0 : _webs.Count;
+            for (int i = 0; i < webCount; i++)
             {
                 _queue.Enqueue(_webs[i]);
             }
             // More than 8 sites caps the pool at 8 threads and slows each thread to 500 ms between
             // sites; otherwise one thread per site with 100 ms.
-            if (_webs.Count > 8)
+            if (webCount > 8)
             {
                 ProcessCount = 8;
                 _sleepTime = 500;
             }
             else
-                ProcessCount = _webs.Count;
+                ProcessCount = webCount;
             // With an empty site list no worker is started, and CheckWork then ends at once
             // because the thread list is empty.
             for (int i = 0; i < ProcessCount; i++)
