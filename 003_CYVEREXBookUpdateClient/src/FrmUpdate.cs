@@ -46,6 +46,7 @@ namespace CYVEREX.Book.UpdateClient
 			Process[] process = Process.GetProcessesByName("YFBook");
 			foreach (Process p in process) {
 				p.Kill();
+				p.WaitForExit();
 			}
 
 			lblMessage.Text = "开始更新文件";
@@ -58,6 +59,7 @@ namespace CYVEREX.Book.UpdateClient
 				proFiles.Value = 0;
 
 				String VersionNum = "";
+				bool filesMoved = false;
 				try {
 					foreach (FileInfo fi in UpdateDirInfo.GetFiles()) {
 						// File.Move on this framework throws when the target exists, so any older
@@ -68,6 +70,7 @@ namespace CYVEREX.Book.UpdateClient
 						proFiles.Value = j;
 						j++;
 					}
+					filesMoved = true;
 
 					if (File.Exists(VersionIniFile)) {
 						String VersionContent = File.ReadAllText(VersionIniFile, Encoding.Default);
@@ -82,12 +85,16 @@ namespace CYVEREX.Book.UpdateClient
 						VersionNum = "VersionNum=1.00|UpdateDate=" + DateTime.Now.ToString();
 					}
 				}
-				catch {
+				catch (Exception ex) {
+					if (!filesMoved) {
+						lblMessage.Text = ex.Message;
+						return;
+					}
 					VersionNum = "VersionNum=1.00|UpdateDate=" + DateTime.Now.ToString();
 				}
 				lblMessage.Text = "更新完成";
-				// This also runs after the catch, so the version file is rewritten even when a
-				// move failed.
+				// This also runs after the catch once all files have moved, so the version file
+				// is rewritten even when the version could not be read.
 				File.WriteAllText(VersionIniFile, VersionNum);
 
 				//清空以前配置文件
