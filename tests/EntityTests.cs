@@ -154,6 +154,13 @@ namespace YFBook.Tests
 			Assert.Equal(new[] { DownloadType.Txt, DownloadType.Online, DownloadType.Online }, loaded.Chapters.Select(c => c.ChapterStatus).ToArray());
 			Assert.Equal(2, loaded.Chapters[2].Index);
 			Assert.Equal("搜狐图书", loaded.Chapters[2].Web.ChnName);
+
+			// A chapter file that cannot be read gives an empty list but is not overwritten with it.
+			File.WriteAllText(dir + "Chapters.chs", "[{\"ChapterName\":");
+			Book unreadable = EntityConst.LoadBookFromFile(dir + "Book.bok");
+			Assert.Empty(unreadable.Chapters);
+			Assert.False(unreadable.SaveChapters());
+			Assert.Equal("[{\"ChapterName\":", File.ReadAllText(dir + "Chapters.chs"));
 		}
 
 		[Fact]

@@ -16,6 +16,8 @@ namespace CYVEREX.Book.Entity
         private long _recommentCount;
         private long _bookLevel;
         private ChapterCollection _chapters;
+        [NonSerialized]
+        private bool _chaptersLoadFailed = false;
         /// <summary>
         /// The type object is created up front, so a new Book never holds a null BookType.
         /// </summary>
@@ -567,6 +569,7 @@ namespace CYVEREX.Book.Entity
             // The chapter file name must stay the same as in GetChaptersFileName and SaveChapters,
             // or saved chapter lists will not be found again.
             string filename = LocalHostPath + "Chapters.chs";
+            this._chaptersLoadFailed = false;
             if (System.IO.File.Exists(filename))
             {
                 try
@@ -578,9 +581,9 @@ namespace CYVEREX.Book.Entity
                 }
                 catch
                 {
-                    // An unreadable or corrupt chapter file is treated the same as a missing one
-                    // and gives an empty list, so a later SaveChapters will overwrite the bad file
-                    // with that empty list.
+                    // An unreadable or corrupt chapter file gives an empty list, and SaveChapters
+                    // will not overwrite the file until a new list is assigned or a load succeeds.
+                    this._chaptersLoadFailed = true;
                     this._chapters = new ChapterCollection();
                 }
             }
@@ -604,7 +607,7 @@ namespace CYVEREX.Book.Entity
                 }
                 return _chapters;
             }
-            set { _chapters = value; }
+            set { _chapters = value; _chaptersLoadFailed = false; }
         }
         /// <summary>
         /// 获取或设置字数统计
@@ -872,9 +875,11 @@ namespace CYVEREX.Book.Entity
                 string path = LocalHostPath + "Chapters.chs";
                 System.IO.Directory.CreateDirectory(LocalHostPath);
                 // Reading Chapters here loads the list from disk when it has not been loaded yet,
-                // so saving an untouched book writes back what was read, or an empty list if the
-                // file could not be parsed.
+                // so saving an untouched book writes back what was read; if the file could not be
+                // parsed, nothing is written and false is returned.
                 string jsonData = Chapters.ToJason();
+                if (_chaptersLoadFailed)
+                    return false;
                 System.IO.File.WriteAllText(path, jsonData, Encoding.Default);
                 return true;
             }
