@@ -753,6 +753,8 @@ namespace CYVEREX.Book.Entity
             subtype = new KeyWord();
             subtype.Caption = "古典小说";
             subtype.EqualKeyWords = "古典小说";
+            type.SubType.Add(subtype);
+
             subtype = new KeyWord();
             subtype.Caption = "文学名著";
             subtype.EqualKeyWords = "文学名著";
