@@ -20,6 +20,9 @@ namespace CYVEREX.Book.Entity
             // The enum's integer value is used directly as the GroupId, so enum members must keep
             // numeric values that match the group ids written by WriteDefuleLibraryTypes.
             int groupIndex = (int)type;
+            if (type == LibraryTypeEnum.BookAllType) {
+                return SelectAllBookTypes(tops);
+            }
             return SelectTopTypes(tops, groupIndex);
         }
         /// <summary>
