@@ -201,7 +201,8 @@ namespace CYVEREX.Book.Entity
                 // already have a keyword are left untouched.
                 if (wc[i].KeyWord.Length <= 0)
                 {
-                    string[] u = wc[i].Url.Split('.');
+                    int p = wc[i].Url.IndexOf("://");
+                    string[] u = (p >= 0 ? wc[i].Url.Substring(p + 3) : wc[i].Url).Split('.');
                     // The keyword is lowercased so comparisons do not depend on how the Url was
                     // typed. A Url without any dot would leave only one part, and indexing
                     // u.Length - 2 would then throw.
