@@ -680,14 +680,15 @@ namespace CYVEREX.Book.WebSpider
 
                     Referer = "http://book.zhulang.com/221599/";
 
-                url = "http://vip.zhulang.com/v_read.php?bid=221599&cid=328582";
+                if (string.IsNullOrEmpty(url))
+                    url = "http://vip.zhulang.com/v_read.php?bid=221599&cid=328582";
 
                 string pageSource = "";
-                Uri myUri = new Uri(Referer);
+                Uri myUri = new Uri(url);
                 HttpWebResponse httpWebResponse = null;      
                 HttpWebRequest httpWebRequest = WebRequest.Create(url) as HttpWebRequest;
 
-                httpWebRequest.Method = "GET";
+                httpWebRequest.Method = "POST";
                 httpWebRequest.UserAgent = "User-Agent: Mozilla/5.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)";
                 httpWebRequest.Accept = "text/html,application/xhtml+xml,application/xml;q=0.9,*/*;q=0.8";
                 httpWebRequest.KeepAlive = true;
@@ -754,8 +755,9 @@ namespace CYVEREX.Book.WebSpider
             catch (WebException ex)
             {
                 // On an HTTP error status, the error page body is returned as if it were content.
-                // A WebException with no response throws here.
+                // A WebException with no response returns an empty string.
                 HttpWebResponse reponse = (HttpWebResponse)ex.Response;
+                if (reponse == null) return "";
                 StreamReader sr = new StreamReader(reponse.GetResponseStream(), System.Text.Encoding.Default);
 
                 string HTML = sr.ReadToEnd();
