@@ -26,6 +26,7 @@ namespace CYVEREX.Book.WebSpider
             top.BookTypeId = 0;
             top.CurrentPage = new Entity.Page();
             top.Pagers = new List<Pager>();
+            top.Pages = new List<Entity.Page>();
             web.Tops = new List<TopType>();
             web.Tops.Add(top);
         }
