@@ -55,6 +55,7 @@ namespace CYVEREX.Book.WebSpider
                     {
                         tt.Url = webUrl.Replace("TypeIndex", i.ToString());
                         tt.Pagers = new List<Pager>();
+                        tt.Pages = new List<Page>();
                         tt.Caption = bt.TypeName;
                         tt.BookTypeId = bt.TypeId;
                         web.Tops.Add(tt);
