@@ -228,6 +228,8 @@ namespace CYVEREX.Book.WebSpider
                     }
 
                 }
+                else
+                    doc.LoadHtml(value);
             }
             else
                 doc.LoadHtml(value);
