@@ -385,7 +385,7 @@ namespace CYVEREX.Book.WebSpider
 
                         book.ChaptersUrl = powerUrl;
                         book.ChaptersSourceUrl = powerUrl;
-                        if (!powerUrl.Contains(book.Web.KeyWord))
+                        if (book.Web != null && !powerUrl.Contains(book.Web.KeyWord))
                             GetBookWeb(book);
 
                         book.BookImageUrl = GetBookImageUrl(doc, book, url);
@@ -423,7 +423,7 @@ namespace CYVEREX.Book.WebSpider
 
                                     book.ChaptersUrl = powerUrl;
                                     book.ChaptersSourceUrl = powerUrl;
-                                    if (!powerUrl.Contains(book.Web.KeyWord))
+                                    if (book.Web != null && !powerUrl.Contains(book.Web.KeyWord))
                                         GetBookWeb(book);
                                     book.BookImageUrl = GetBookImageUrl(doc, book, url);
                                     book.BookSourceImageUrl = book.BookImageUrl;
@@ -447,7 +447,7 @@ namespace CYVEREX.Book.WebSpider
                     {
                         string powerUrl = UrlParser.GetAbsoluteUrl(nodes[i].Attributes["href"].Value, url);
 
-                        if (powerUrl != book.Web.Url)
+                        if (book.Web == null || powerUrl != book.Web.Url)
                         {
                             // Here the image is looked up before ChaptersUrl is set, so the image
                             // search compares against the previous chapter url.
@@ -456,7 +456,7 @@ namespace CYVEREX.Book.WebSpider
 
                             book.ChaptersUrl = powerUrl;
                             book.ChaptersSourceUrl = powerUrl;
-                            if (!powerUrl.Contains(book.Web.KeyWord))
+                            if (book.Web != null && !powerUrl.Contains(book.Web.KeyWord))
                                 GetBookWeb(book);
                             return powerUrl;
                         }
@@ -502,14 +502,14 @@ namespace CYVEREX.Book.WebSpider
                             if (url2.Length > 0)
                             {
                                 // Takes the image inside the first link that points to the chapter
-                                // list or back to the book page. The src is returned as written,
-                                // not made absolute.
+                                // list or back to the book page. The src is made absolute against
+                                // the page url.
                                 if (url2 == book.ChaptersUrl || url2 == book.BookUrl)
                                 {
                                     HtmlNode imgNode = HtmlNodeUtils.SelectSingleNode(nodes[i], HtmlElementType.Image);
                                     if (imgNode != null && imgNode.Attributes["src"] != null)
                                     {
-                                        imageUrl = imgNode.Attributes["src"].Value;
+                                        imageUrl = UrlParser.GetAbsoluteUrl(imgNode.Attributes["src"].Value, sourceUrl);
                                         return imageUrl;
                                     }
                                 }
