@@ -44,7 +44,7 @@ namespace CYVEREX.Book.WebSpider
             if (value.Contains("连载") || value.Contains("更新")) status = 1;
             if (value.Contains("精彩")) status = 1;
             if (value.Contains("停")) status = 4;
-            if (value.Contains("新")) status = 5;
+            if (value.Contains("新") && !value.Contains("更新")) status = 5;
 
             // The raw text is kept alongside the numeric code so the original wording survives.
             book.BookStatus = value;
