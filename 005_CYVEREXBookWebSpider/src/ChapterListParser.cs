@@ -202,7 +202,7 @@ namespace CYVEREX.Book.WebSpider
         public static void AllChildsHrefs(HtmlNode node, List<HtmlNode> nodes)
         {
             //去掉头部标签
-            for (; (node != null) && !node.InnerHtml.Contains("body"); node = node.NextSibling)
+            for (; (node != null) && !node.Descendants("body").Any(); node = node.NextSibling)
             {
                 int k = 0;
                 if (node.Name.ToLower() == "a")
