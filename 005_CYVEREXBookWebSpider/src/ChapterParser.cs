@@ -468,7 +468,7 @@ namespace CYVEREX.Book.WebSpider
                         data2 = System.Web.HttpUtility.UrlDecode(hNode.InnerText, System.Text.Encoding.Default);
 
                     }
-                    if (MatchTextUtils.ChnCount(data2) > 0) value += System.Text.RegularExpressions.Regex.Replace(value, "<div[^>]*?>.*?</div>", data2, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    if (MatchTextUtils.ChnCount(data2) > 0) value += System.Text.RegularExpressions.Regex.Replace(hNodeHtmlValue, "<div[^>]*?>.*?</div>", data2, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                 
                     break;
@@ -529,7 +529,7 @@ namespace CYVEREX.Book.WebSpider
             string[] divs = divElements.Split('#');
             HtmlNodeCollection nodes = null;
             string xpath = "";
-            if (web.DefaultImageChapterPath != null && web.DefaultImageChapterPath.Length > 0)
+            if (web != null && web.DefaultImageChapterPath != null && web.DefaultImageChapterPath.Length > 0)
             {
                 xpath = web.DefaultImageChapterPath;
                 nodes = doc.DocumentNode.SelectNodes(xpath);
@@ -561,9 +561,8 @@ namespace CYVEREX.Book.WebSpider
                 {
                     foreach (HtmlNode subnode in subnodes)
                     {
-                       // Attributes[0] is taken as the image address, which relies on src being
-                       // the first attribute of the img.
-                       string imageUrl = UrlParser.GetAbsoluteUrl(subnode.Attributes[0].Value, chapter.ContentUrl);
+                       // The src attribute is taken as the image address.
+                       string imageUrl = UrlParser.GetAbsoluteUrl(subnode.Attributes["src"].Value, chapter.ContentUrl);
                         System.Drawing.Image image = BookDetailParser.DownloadImage(imageUrl, 100000, "");
                        if(image!=null)imgs.Add(image);
                     }
