@@ -157,7 +157,7 @@ namespace CYVEREX.Book.WebSpider
 
 
             string pattern = @"^[【［]{0,1}[第章节话卷回]{0,1}[0-9０１２３４５６７８９一两二三四五六七八九零十百千万久]{1,}[章节话卷回]{0,1}[．。.，、】：:］\s]{0,}$";
-            int right = 0;
+            int right = -1;
             string tar = "";
             string tar1 = "";
             for (int i = 0; i < s.Length; i++)
