@@ -63,30 +63,28 @@ namespace CYVEREX.Book.WebSpider
                 book.LastChapterName = "";
                 book.LastVipChaptername = "";
 
-                // Each entry uses the chapter's ContentUrl, which is read before
-                // BookChapterContentHtml updates it, so entries show the previous URL.
+                // Each entry uses the chapter's ContentUrl, which is read after
+                // BookChapterContentHtml updates it.
                 string f_v = "<li><a a href='{0}' target='_blank'>{1}</a></li>";
 
                 string _chapterlist = "";
                 for (int i = 0; i < book.Chapters.Count; i++)
                 {
+                    BookChapterContentHtml(book, ChatperModuleFile, baseurl, book.Chapters[i]);
+
                     var _cpthtml = String.Format(f_v, HttpUtility.HtmlAttributeEncode(book.Chapters[i].ContentUrl), HttpUtility.HtmlEncode(book.Chapters[i].ChapterName));
                     _chapterlist += _cpthtml;
-
-                    BookChapterContentHtml(book, ChatperModuleFile, baseurl, book.Chapters[i]);
 
                 }
 
 
 
-                string Html = File.ReadAllText(ModuleFileName, Encoding.Default);
+                string Html = File.ReadAllText(ChapterListFilename);
                 string Pattern1 = @"{ChaptersList}";
                 MatchCollection Muatch1 = Regex.Matches(Html, Pattern1);
                 foreach (Match item in Muatch1)
                 {
-                    // Replace lowercases the whole template, including text outside the
-                    // placeholder.
-                    Html = Regex.Replace(Html.ToLower(), item.Value.ToLower(), _chapterlist);
+                    Html = Regex.Replace(Html, item.Value, _chapterlist);
                 }
 
                 File.WriteAllText(ChapterListFilename, Html);
@@ -144,7 +142,7 @@ namespace CYVEREX.Book.WebSpider
                         foreach (Match item in Muatch1)
                         {
                             // The paragraphs without the wrapping div are what get inserted.
-                            _contenttemplate = Regex.Replace(_contenttemplate.ToLower(), item.Value, vl);
+                            _contenttemplate = Regex.Replace(_contenttemplate, item.Value, vl);
                         }
 
                         _url = base_url + chap.ChapterId + ".htm";
@@ -154,15 +152,16 @@ namespace CYVEREX.Book.WebSpider
 
                         _picurl = chap.LocalHostPath + chap.ChapterId.ToString();
                         _picurl += ".gif";
-                        // The image is moved, so building the same chapter twice fails because the
-                        // source no longer exists.
-                        File.Move(_picurl, _giffilename);
+                        // The image is moved once; a later build reuses the gif already in place.
+                        if (File.Exists(_picurl) && !File.Exists(_giffilename))
+                            File.Move(_picurl, _giffilename);
                         var strvis_v = base_url + chap.ChapterId + ".gif";
                         _url = base_url + chap.ChapterId + ".htm";
 
                         var ChPic = "<div id='divimage' class='readimage'>";
-                        var ChPic2 = "<img src='" + HttpUtility.HtmlAttributeEncode(base_url) + "' alt='" + HttpUtility.HtmlAttributeEncode(chap.ChapterName) + "' />";
+                        var ChPic2 = "<img src='" + HttpUtility.HtmlAttributeEncode(strvis_v) + "' alt='" + HttpUtility.HtmlAttributeEncode(chap.ChapterName) + "' />";
                         divcontent = ChPic + ChPic2 + "</div>";
+                        _contenttemplate = _contenttemplate.Replace("{content}", divcontent);
 
                         IsReplaceHtml = true;
                         break;
@@ -187,18 +186,18 @@ namespace CYVEREX.Book.WebSpider
             book.BookImageUrl = "";
             if (book.BookImageLocalFilePath != null && book.BookImageLocalFilePath.Length > 0)
             {
-                // The extension is the second dot-separated part, so any path with a dot before
-                // the filename gives the wrong extension.
-                var rarydd = book.BookImageLocalFilePath.Split('.');
+                // The extension is the last dot-separated part of the filename.
+                var rarydd = Path.GetFileName(book.BookImageLocalFilePath).Split('.');
 
                 var exname = "";
                 if (rarydd.Length > 1)
                 {
-                    exname = rarydd[1];
+                    exname = rarydd[rarydd.Length - 1];
                     var newtempfilename = baseurl + book.BookId.ToString() + "." + exname;
 
                     // The cover image is moved next to the generated page and named after BookId.
-                    File.Move(book.BookImageLocalFilePath, CreateHtmlPath + book.BookId.ToString() + "." + exname);
+                    if (!File.Exists(CreateHtmlPath + book.BookId.ToString() + "." + exname))
+                        File.Move(book.BookImageLocalFilePath, CreateHtmlPath + book.BookId.ToString() + "." + exname);
 
                     book.BookImageUrl = newtempfilename;
                 }
@@ -226,9 +225,8 @@ namespace CYVEREX.Book.WebSpider
                     MatchCollection muatch = Regex.Matches(Html, Patter);
                     foreach (Match ito in muatch)
                     {
-                        // After the first replacement the template is lowercase, so placeholders
-                        // are matched in lowercase.
-                        Html = Regex.Replace(Html.ToLower(), ito.Value, HttpUtility.HtmlEncode(objinfo[i].GetValue(book, null).ToString()));
+                        // Placeholders are matched in lowercase.
+                        Html = Regex.Replace(Html, ito.Value, HttpUtility.HtmlEncode(objinfo[i].GetValue(book, null).ToString()));
                     }
                 }
                 string writeFilepath = htmlFile;
