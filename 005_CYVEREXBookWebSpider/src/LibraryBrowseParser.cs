@@ -124,6 +124,10 @@ namespace CYVEREX.Book.WebSpider
         }
         public static void LoadLibraryTopUrl(Web web, HtmlDocument doc)
         {
+            LoadLibraryTopUrl(web, doc, web.LibraryUrl);
+        }
+        private static void LoadLibraryTopUrl(Web web, HtmlDocument doc, string baseUrl)
+        {
             HtmlNodeCollection nodes = HtmlNodeUtils.SelectNodes(doc.DocumentNode, HtmlElementType.Href);
             if (nodes == null)
                 return;
@@ -134,7 +138,7 @@ namespace CYVEREX.Book.WebSpider
                  // sees the real characters.
                  if (MatchTextUtils.JingAndCount(text) > 1)
                      text = StringUtils.DecodeString(text);
-                 string url = UrlParser.GetAbsoluteUrl(nodes[i].Attributes["href"].Value, web.LibraryUrl);
+                 string url = UrlParser.GetAbsoluteUrl(nodes[i].Attributes["href"].Value, baseUrl);
                  string keyWords = "";
                  if (web.ContainsLibraryKeyWord != null)
                      keyWords = web.ContainsLibraryKeyWord;
@@ -334,15 +338,25 @@ namespace CYVEREX.Book.WebSpider
                     if (web.IsCustomerPageUrl)
                     {
                         IBookSpider spider = Factory.GetObject(web.ObjectName);
+                        TopType top = web.Tops[topIndex];
                         spider.LoadLibraryTopUrl(web, doc, url);
-                        // topIndex comes from the old list but indexes the rebuilt one, hence the
-                        // bounds check. The entry at that index may be a different top.
+                        // The top is located again by id in the rebuilt list, and added back when
+                        // the rebuilt list does not contain it.
+                        if (web.Tops != null)
+                        {
+                            topIndex = web.Tops.FindIndex(b => b.BookTypeId == topId);
+                            if (topIndex < 0)
+                            {
+                                web.Tops.Add(top);
+                                topIndex = web.Tops.Count - 1;
+                            }
+                        }
                         if(web.Tops !=null && topIndex<web.Tops.Count)
                             spider.ReloadLibraryTopUrl(web.Tops[topIndex], web);     
                     }
                     else
                     {
-                        LoadLibraryTopUrl(web, doc);
+                        LoadLibraryTopUrl(web, doc, url);
                     }
                  
                  }
