@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using CYVEREX.Book.Entity;
 using CYVEREX.HttpSocket;
 using HtmlAgilityPack;
@@ -41,7 +42,9 @@ namespace CYVEREX.Book.WebSpider
 	        	if (html.Length > 0 && html.ToLower() != "error")
 	            {
 	            	page = JsonConvert.DeserializeObject<Page>(html);
-	                // If top.Pages is null this Add throws, since only the lookup above checks it.
+	                // The page list is created on first use so the page can be cached.
+	                if (top.Pages == null)
+	                    top.Pages = new List<Page>();
 	                top.Pages.Add(page);
 	                return page;
 	            }else
