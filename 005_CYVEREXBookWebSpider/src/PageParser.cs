@@ -221,9 +221,9 @@ namespace CYVEREX.Book.WebSpider
                     if (c1 == c2)
                     {
                         bool bSimilary = true;
-                        // Walks the first row's children by index. The second row is assumed to
-                        // have at least as many, since their real counts were equal.
-                        for (int n = 0; n < fNodes[j].Nodes[ind].ChildNodes.Count; n++)
+                        // Walks both rows' children by index, up to the shorter row's child
+                        // count.
+                        for (int n = 0; n < Math.Min(fNodes[j].Nodes[ind].ChildNodes.Count, fNodes[j].Nodes[nind].ChildNodes.Count); n++)
                         {
                             if (fNodes[j].Nodes[ind].ChildNodes[n].Name.ToLower() != fNodes[j].Nodes[nind].ChildNodes[n].Name.ToLower())
                             {
