@@ -109,7 +109,7 @@ namespace CYVEREX.Book.WebSpider
                     {
                         string pattern = "_[1-9]{1}.htm";
                         Match match = Regex.Match(SourceUrl, pattern, RegexOptions.IgnoreCase);
-                        string newurl=SourceUrl.Replace(match.Value,"_" + i.ToString() + ".htm");
+                        string newurl=match.Success ? SourceUrl.Replace(match.Value,"_" + i.ToString() + ".htm") : SourceUrl;
                         Pager pager = new Pager();
                         pager.Caption=i.ToString() ;
                         pager.Url=newurl;
