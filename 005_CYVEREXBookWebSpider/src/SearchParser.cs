@@ -98,7 +98,7 @@ namespace CYVEREX.Book.WebSpider
             Web web = new Web();
             web.SearchUrl = url;
             BookCollection col = Search(web, bookName);
-            for (int i = 0; i < col.Count; i++)
+            for (int i = 0; col != null && i < col.Count; i++)
             {
                 str += col[i].BookName + "---" + col[i].BookUrl + "\r\n";
             }
