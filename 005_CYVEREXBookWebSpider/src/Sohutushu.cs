@@ -197,6 +197,8 @@ namespace CYVEREX.Book.WebSpider
                             return true;
                         }
                     }
+                    chapter.ChapterStatus = DownloadType.NoData;
+                    return false;
                 }
                 else
                 {
