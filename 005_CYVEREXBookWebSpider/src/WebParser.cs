@@ -309,7 +309,7 @@ namespace CYVEREX.Book.WebSpider
                             if (formNode.Attributes["type"].Value == "hidden" && formNode.Attributes.Contains("name")&& selectNode==null)
                             {
                                 para.Name = formNode.Attributes["name"].Value;
-                                para.Value=formNode.Attributes["value"].Value;
+                                para.Value=formNode.GetAttributeValue("value", "");
                                 para.Type = 0;
                                 param.Add(para);
                             }
@@ -364,6 +364,7 @@ namespace CYVEREX.Book.WebSpider
                                 if (param[i].Type == 0)
                                     param.RemoveAt(i);
                             }
+                            if (param.Count <= 0) return "No";
                             KeyWordsValue = "";
                             for (int i = 0; i < param.Count; i++)
                             {
