@@ -132,7 +132,7 @@ namespace CYVEREX.Book.WebSpider
             
             string url = MyWebConst.BaseSearchUrl;
 
-            string query = "?key=" + key;
+            string query = "?key=" + HttpUtility.UrlEncode(key, Encoding.UTF8);
             query += "&searchtype=" + searchtype;
             // The search listing counts pages from 0, unlike GetPage, which counts from 1.
             query += "&pageindex=" + pageindex;
@@ -215,7 +215,7 @@ namespace CYVEREX.Book.WebSpider
                     // the text is ignored.
                     if (img != null)
                     {
-                        string imagefullurl = UrlParser.GetAbsoluteUrl(img.Attributes["src"].Value, chapter.ContentUrl);
+                        string imagefullurl = UrlParser.GetAbsoluteUrl(img.Attributes["src"].Value, url);
                         string suffname = ".jpg";
                         string[] arr = img.Attributes["src"].Value.Split(new char[] { '.' });
                         // The file extension from the src is used only when it is exactly four
