@@ -45,7 +45,7 @@ namespace CYVEREX.Book.WebSpider
             pageBook.Books = new List<Book>();
             HtmlDocument htmlDoc = new HtmlDocument();
             IResponse IR = CYVEREX.HttpSocket.Factory.CreateObject(default(HttpSocketType));         //创建WebRequest
-            string sourceCode = IR.Get(web.Tops[typeIndex].Url);
+            string sourceCode = IR.Get(url);
             if (sourceCode.Length <= 0)
                 return null;
 
