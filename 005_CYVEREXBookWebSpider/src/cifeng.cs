@@ -127,13 +127,12 @@ namespace CYVEREX.Book.WebSpider
                     }
                     else if (nodeText.Contains("点击数"))
                     {
-                        // hrefNode is still null here, since it is set only in the earlier
-                        // branches for the same cell.
-                        book.SetClickCount(hrefNode);
+                        // The count is read from the cell itself.
+                        book.SetClickCount(tdNodes[i]);
                     }
                     else if (nodeText.Contains("字数"))
                     {
-                        book.SetWordCount(hrefNode);
+                        book.SetWordCount(tdNodes[i]);
                     }
                 }
                 book.SetDefault(url);                
@@ -308,6 +307,9 @@ namespace CYVEREX.Book.WebSpider
                 result = result.Replace("{\"content\":\"", "");
                 result = result.Replace("\"}", "");
                 result = result.Replace(@"\r", " ");
+                result = result.Replace(@"\n", "\r\n");
+                result = result.Replace("\\\"", "\"");
+                result = Regex.Replace(result, @"\\u([0-9a-fA-F]{4})", m => ((char)Convert.ToInt32(m.Groups[1].Value, 16)).ToString());
                 result = result.Replace("<br />", "\r\n");
                 result = result.Replace("<br/>", "\r\n");
                 result = result.Replace("<br>", "\r\n");
