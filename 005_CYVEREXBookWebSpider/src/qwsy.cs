@@ -132,9 +132,9 @@ namespace CYVEREX.Book.WebSpider
                 if(nd==null) return false;
 				HtmlNode nd2 = nd.SelectSingleNode(".//script");
 				if(nd2==null) return false;
-				// The script src is used as given, without resolving it against the chapter URL.
+				// The script src is resolved against the chapter URL.
 				var src = nd2.Attributes["src"].Value;
-				var jsUrl = src;
+				var jsUrl = UrlParser.GetAbsoluteUrl(src, chapter.ContentUrl);
 				res = CYVEREX.HttpSocket.Factory.CreateObject(HttpSocketType.ClientFastHttp);
 				res.EncoderType = Encoding.UTF8;
 				html = res.Get(jsUrl);
