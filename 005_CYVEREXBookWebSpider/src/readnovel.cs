@@ -61,8 +61,8 @@ namespace CYVEREX.Book.WebSpider
                             chapter.ChapterName = value;
                             chapter.KeyWork = MatchTextUtils.ChnNumWord(chapter.ChapterName);
                             chapter.Seq = ChapterListParser.GetChapterNumber(text);
-                            chapter.ChapterId = l + 1;
-                            chapter.Index = l;
+                            chapter.ChapterId = books.Count + 1;
+                            chapter.Index = books.Count;
                             chapter.ContentUrl = href;
                             chapter.InFactUrl = href;
                             chapter.SourceUrl = href;
