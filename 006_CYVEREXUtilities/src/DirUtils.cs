@@ -70,12 +70,13 @@ namespace CYVEREX.Utilities
                             from line in File.ReadLines(file)
                             where line.Contains(fileName)
                             select new { File = file, Line = line };
-                foreach (var item in query)
+                foreach (var item in query.Select(q => q.File).Distinct())
                 {
-                    par += item.File + "/";
+                    par += item + "/";
                 }
-                count = query.Count();
-                return (par ?? string.Empty).Split(new char[] { '/' });
+                string[] result = (par ?? string.Empty).Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+                count = result.Length;
+                return result;
             }
             catch (UnauthorizedAccessException e)
             {
