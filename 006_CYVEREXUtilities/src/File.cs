@@ -120,11 +120,17 @@ namespace CYVEREX.Utilities
 
                 v_BwPack.Seek(0, SeekOrigin.Begin);
                 v_BwPack.Write(m_VersionInfo);
-                v_BwPack.Write(v_FileCount);
+                int v_PackCount = 0;
+                for (i = 0; i < v_FileCount; i++)
+                {
+                    if (File.Exists(p_FilePath[i])) v_PackCount++;
+                }
+                v_BwPack.Write(v_PackCount);
                 v_BwPack.Flush();
 
                 m_FileIndx = new FILE_INDEX[v_FileCount];
                 FileInfo v_Fi = null;
+                int v_Last = -1;
 
                 for (i = 0; i < v_FileCount; i++)
                 {
@@ -137,9 +143,10 @@ namespace CYVEREX.Utilities
                         m_FileIndx[i].NameLength = (Int16)v_Fi.Name.Length;
                         m_FileIndx[i].FileName = new Char[m_FileIndx[i].NameLength];
                         m_FileIndx[i].FileName = v_Fi.Name.ToCharArray();
-                        if (i == 0) m_FileIndx[i].Offset = 0;
-                        else m_FileIndx[i].Offset = m_FileIndx[i - 1].Offset + m_FileIndx[i - 1].Length;
+                        if (v_Last < 0) m_FileIndx[i].Offset = 0;
+                        else m_FileIndx[i].Offset = m_FileIndx[v_Last].Offset + m_FileIndx[v_Last].Length;
                         m_FileIndx[i].Length = v_Fi.Length;
+                        v_Last = i;
 
 
                         v_BwPack.Write(p_FileID[i]);
