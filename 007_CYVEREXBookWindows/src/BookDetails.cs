@@ -59,7 +59,7 @@ namespace CYVEREX.Book.Windows
                     && System.IO.File.Exists(_book.BookImageLocalFilePath))
                 {
                     Stream s = File.Open(_book.BookImageLocalFilePath, FileMode.Open);
-                    picBook.Image = Image.FromStream(s);
+                    using (Image img = Image.FromStream(s)) picBook.Image = new Bitmap(img);
                     s.Close();
                 }
                 else
