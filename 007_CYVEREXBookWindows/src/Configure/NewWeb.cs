@@ -73,7 +73,7 @@ namespace CYVEREX.Book.Windows.Configure
                 {
                     string url = this.txtUrl.Text.Trim().ToLower();
 
-                    if (!url.StartsWith("http://"))
+                    if (!url.StartsWith("http://") && !url.StartsWith("https://"))
                     {
                         url = "http://" + url;
                     }
