@@ -93,7 +93,7 @@ namespace CYVEREX.Book.Windows
             else
             {
                 fbDialog.ShowNewFolderButton = true;
-                fbDialog.ShowDialog();
+                if (fbDialog.ShowDialog() != DialogResult.OK) return;
                 if (fbDialog.SelectedPath == "") return;
                 txtLocalPath.Text = fbDialog.SelectedPath;
             }

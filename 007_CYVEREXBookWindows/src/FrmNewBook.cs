@@ -52,7 +52,8 @@ namespace CYVEREX.Book.Windows
         private void txtLocalPath_ButtonCustomClick(object sender, EventArgs e)
         {
             fbDialog.ShowNewFolderButton = true;
-            fbDialog.ShowDialog();
+            if (fbDialog.ShowDialog() != DialogResult.OK)
+                return;
             // An empty path means no folder was chosen. The history is updated later, on save or
             // on picking from the list.
             if (fbDialog.SelectedPath == "")
