@@ -19,9 +19,8 @@ namespace CYVEREX.Book.Windows
         bool _check = false;
 
         /// <summary>
-        /// Subscribes the four download events once; a failed download builds a fresh UpdateWorker
-        /// without these handlers, so later progress and results of that worker reach this form
-        /// only if it raises them some other way.
+        /// Subscribes the four download events; a failed download builds a fresh UpdateWorker
+        /// and subscribes the same handlers to it, so its progress and results reach this form.
         /// </summary>
         public FrmUpdate()
         {
@@ -96,6 +95,10 @@ namespace CYVEREX.Book.Windows
             proDownload.Value = 0;
             _updateWork.Cancel();
             _updateWork = new UpdateWorker(this, ObjUpdate);
+            _updateWork.DownloadFiles += new UpdateWorker.DownloadFilesEvent(_updateWork_DownloadFiles);
+            _updateWork.DownloadSuccess += new UpdateWorker.DownloadSuccessEvent(_updateWork_DownloadSuccess);
+            _updateWork.DownloadError += new UpdateWorker.DownloadErrorEvent(_updateWork_DownloadError);
+            _updateWork.DownloadFileProcess += new UpdateWorker.DownloadFilesProcessEvent(_updateWork_DownloadFileProcess);
             btnUpdate.Enabled = true;
             btnExit.Enabled = true;
         }
