@@ -76,8 +76,8 @@ namespace CYVEREX.Book.Windows
                     tree.Columns.Add(dcolumn);
                 }
             }
-            // The command column goes last, matching the loop in AddSearchNode that stops one
-            // column before the end.
+            // The command column goes last, matching the loop in AddSearchNode that stops
+            // before it.
             if (isAddCommand)
             {
                 DevComponents.AdvTree.ColumnHeader column5 = new ColumnHeader("操作项");
@@ -126,10 +126,12 @@ namespace CYVEREX.Book.Windows
             //小说主节点
             Node theNode = new Node();
             theNode.Text = book.BookName;
-            // Starts at 1 because column 0 holds the node text and stops before the last column,
-            // which holds the command buttons. When the tree was bound without the command column,
-            // the last property column gets no cell.
-            for (int i = 1; i < tree.Columns.Count - 1; i++)
+            // Starts at 1 because column 0 holds the node text and stops before the command
+            // column, when the tree was bound with one.
+            int endColumn = tree.Columns.Count;
+            if (endColumn > 0 && tree.Columns[endColumn - 1].ColumnName == tree.Name + "_command")
+                endColumn--;
+            for (int i = 1; i < endColumn; i++)
             {
                 string propertyName = tree.Columns[i].ColumnName.Split('_')[1];
                 PropertyInfo pinfo = book.GetType().GetProperty(propertyName);
