@@ -160,6 +160,11 @@ namespace YFBook.Tests
 						tree.SelectNode(first, eTreeAction.Code);
 						result.AddRange(Ui.Answering(() => Press(main, "Delete"), DialogResult.OK));
 						result.Add(Directory.Exists(book.LocalHostPath) + "|" + tree.Nodes.Count + "|" + UiObserver.LocalBooks.Count);
+						// A book whose folder is already gone is deleted too.
+						Directory.Delete(UiObserver.LocalBooks.Find(b => b.BookId == 2).LocalHostPath, true);
+						tree.SelectNode(second, eTreeAction.Code);
+						result.AddRange(Ui.Answering(() => Press(main, "Delete"), DialogResult.OK));
+						result.Add(tree.Nodes.Count + "|" + UiObserver.LocalBooks.Count);
 						main.Dispose();
 						return result.ToArray();
 					}, _site.Port, gate);
@@ -167,7 +172,7 @@ namespace YFBook.Tests
 						"共[2]/已下载[0]/失败[0]|1|获取目录中", "删除错误，请先停止下载", "True,False", "True,True",
 						"共[2]/已下载[1]/失败[0]|4|已暂停", "共[2]/已下载[1]/失败[0]|4|已暂停",
 						"共[2]/已下载[2]/失败[0]|0|已完成，下载失败章节数0", "共[2]/已下载[2]/失败[0]|0|已完成，下载失败章节数0",
-						"True", "False|1|1" }, seen);
+						"True", "False|1|1", "0|0" }, seen);
 				}
 			} finally {
 				_site.Server.Log = null;

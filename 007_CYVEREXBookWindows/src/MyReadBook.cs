@@ -795,7 +795,8 @@ namespace CYVEREX.Book.Windows
                 var temppath = UiObserver.LocalBooks[index].LocalHostPath;
                 // The book's folder is removed recursively, first. If that throws, the method
                 // returns false and the tree node and LocalBooks entry stay untouched.
-                Directory.Delete(temppath, true);
+                if (Directory.Exists(temppath))
+                    Directory.Delete(temppath, true);
  
                 treeMyBook.Nodes.Remove(nod);
                 //最后打开的书
