@@ -141,6 +141,9 @@ namespace CYVEREX.Book.Windows
         /// </summary>
         private void Stop()
         {
+            // A paused voice is resumed first so the purge below can end it and later speech runs.
+            if (this._isBegin && this.btnVoiceStart.Enabled)
+                this._voice.Resume();
             this._isBegin = false;
             this.btnVoiceStart.Enabled = true;
             this.btnVoicePause.Enabled = false;
@@ -270,9 +273,9 @@ namespace CYVEREX.Book.Windows
             if (this._isLoad)
             {
                 if (!UiObserver.Configure.Bold)
-                    UiObserver.Configure.ReadFont = new Font(this.txtRead.Font.Name, (int)cboFontSize.Value, FontStyle.Regular);
+                    UiObserver.Configure.ReadFont = new Font(this.txtRead.Font.FontFamily, (int)cboFontSize.Value, FontStyle.Regular);
                 else
-                    UiObserver.Configure.ReadFont = new Font(this.txtRead.Font.Name, (int)cboFontSize.Value, FontStyle.Bold);
+                    UiObserver.Configure.ReadFont = new Font(this.txtRead.Font.FontFamily, (int)cboFontSize.Value, FontStyle.Bold);
                 this.txtRead.Font = UiObserver.Configure.ReadFont;
                 // Line spacing is applied again after the new font and saved with it.
                 this.SetLineSpace(this.sldLine.Value);
@@ -312,12 +315,12 @@ namespace CYVEREX.Book.Windows
             // afterwards, so the two stay in step.
             if (!UiObserver.Configure.Bold)
             {
-                UiObserver.Configure.ReadFont = new Font(this.txtRead.Font.Name, (int)cboFontSize.Value, FontStyle.Bold);
+                UiObserver.Configure.ReadFont = new Font(this.txtRead.Font.FontFamily, (int)cboFontSize.Value, FontStyle.Bold);
                 this.btnBold.Checked = true;
             }
             else
             {
-                UiObserver.Configure.ReadFont = new Font(this.txtRead.Font.Name, (int)cboFontSize.Value, FontStyle.Regular);
+                UiObserver.Configure.ReadFont = new Font(this.txtRead.Font.FontFamily, (int)cboFontSize.Value, FontStyle.Regular);
                 this.btnBold.Checked = false;
             }
             UiObserver.Configure.Bold = !UiObserver.Configure.Bold;
@@ -363,7 +366,7 @@ namespace CYVEREX.Book.Windows
             {
                 if (UiObserver.Configure.ReadFont.OriginalFontName == UiObserver.PrivateFonts.Families[i].Name)
                 {
-                    font = new Font(UiObserver.PrivateFonts.Families[i], UiObserver.Configure.ReadFont.Size, FontStyle.Regular);
+                    font = new Font(UiObserver.PrivateFonts.Families[i], UiObserver.Configure.ReadFont.Size, bold);
                     break;
                 }
             }
