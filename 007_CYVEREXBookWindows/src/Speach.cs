@@ -11,7 +11,7 @@ namespace CYVEREX.Book.Windows
             // With no voices installed, Count is zero and the loop adds nothing to the dropdown.
             for (int i = 0; i <= objectTokens.Count - 1; i++)
             {
-                cbo.Items.Add(objectTokens.Item(i).ToString());
+                cbo.Items.Add(objectTokens.Item(i).GetDescription(0));
             }
         }
 

@@ -32,7 +32,10 @@ namespace DotNetSpeech
             return attributeName == "Name" ? _name : "";
         }
 
-        public override string ToString()
+        /// <summary>
+        /// The voice's description, which is its display name; the locale is not used.
+        /// </summary>
+        public string GetDescription(int Locale = 0)
         {
             return _name;
         }
