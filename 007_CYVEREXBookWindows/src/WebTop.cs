@@ -235,6 +235,7 @@ namespace CYVEREX.Book.Windows
                     node.ImageIndex = 0;
 
                     string propertyName = "";
+                    int nameIndex = -1;
 
                     // The first column with a non-empty PropertyName becomes the node's own text.
                     // The remaining columns become cells.
@@ -245,6 +246,7 @@ namespace CYVEREX.Book.Windows
                             if (_web.BindColumnsTopType[j].PropertyName.Length > 0)
                             {
                                 propertyName = _web.BindColumnsTopType[j].PropertyName;
+                                nameIndex = j;
                                 break;
                             }
                         }
@@ -268,9 +270,9 @@ namespace CYVEREX.Book.Windows
                     // as LoadType does for the headers.
                     if (_web.BindColumnsTopType != null)
                     {
-                        for (int j = 1; j < _web.BindColumnsTopType.Count; j++)
+                        for (int j = 0; j < _web.BindColumnsTopType.Count; j++)
                         {
-                            if (_web.BindColumnsTopType[j].PropertyName.Length > 0)
+                            if (j != nameIndex && _web.BindColumnsTopType[j].PropertyName.Length > 0)
                             {
                                 cell = new Cell();
                                 string val = CellText(book, _web.BindColumnsTopType[j].PropertyName, cell);
