@@ -396,30 +396,16 @@ namespace CYVEREX.Spider
         /// </summary>
         private void OnDownloadFinish(Book.Entity.Book book)
         {
-            bool lockWasTaken = false;
-            var temp = this;
-            try
+            lock (this)
             {
-                Monitor.Enter(temp, ref lockWasTaken);
                 FireAsync(DownLoadFinish, book);
-            }
-            finally
-            {
-                if (lockWasTaken) Monitor.Exit(temp);
             }
         }
         private void OnDownloadBook(Book.Entity.Book book)
         {
-            bool lockWasTaken = false;
-            var temp = this;
-            try
+            lock (this)
             {
-                Monitor.Enter(temp, ref lockWasTaken);
                 FireAsync(DownLoadChapters, book);
-            }
-            finally
-            {
-                if (lockWasTaken) Monitor.Exit(temp);
             }
         }
         #endregion

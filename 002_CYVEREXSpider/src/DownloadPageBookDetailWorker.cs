@@ -326,44 +326,23 @@ namespace CYVEREX.Spider
         #region Fire
         private void OnDownloadStop()
         {
-            bool lockWasTaken = false;
-            var temp = this;
-            try
+            lock (this)
             {
-                Monitor.Enter(temp, ref lockWasTaken);
                 FireAsync(DownloadStop);
-            }
-            finally
-            {
-                if (lockWasTaken) Monitor.Exit(temp);
             }
         }
         private void OnWait(string date)
         {
-            bool lockWasTaken = false;
-            var temp = this;
-            try
+            lock (this)
             {
-                Monitor.Enter(temp, ref lockWasTaken);
                 FireAsync(WaitDoEvent, date);
-            }
-            finally
-            {
-                if (lockWasTaken) Monitor.Exit(temp);
             }
         }
         private void OnSuccessDownloadBook(Book.Entity.Page page)
         {
-            bool lockWasTaken = false;
-            var temp = this;
-            try
+            lock (this)
             {
-                Monitor.Enter(temp, ref lockWasTaken);
                 FireAsync(SuccessDownLoadBook, page);
-            }
-            finally
-            {
-                if (lockWasTaken) Monitor.Exit(temp);
             }
         }
         #endregion

@@ -88,30 +88,16 @@ namespace CYVEREX.Spider
         #region Fire
         private void OnDownloadFinish(Book.Entity.Book book)
         {
-            bool lockWasTaken = false;
-            var temp = this;
-            try
+            lock (this)
             {
-                Monitor.Enter(temp, ref lockWasTaken);
                 FireAsync(DownLoadFinish, book);
-            }
-            finally
-            {
-                if (lockWasTaken) Monitor.Exit(temp);
             }
         }
         private void OnDownloadChapters(Book.Entity.Book book)
         {
-            bool lockWasTaken = false;
-            var temp = this;
-            try
+            lock (this)
             {
-                Monitor.Enter(temp, ref lockWasTaken);
                 FireAsync(GetChapterList, book);
-            }
-            finally
-            {
-                if (lockWasTaken) Monitor.Exit(temp);
             }
         }
         #endregion
