@@ -342,9 +342,9 @@ namespace CYVEREX.Spider
             bool success = DownloadBookChapters(_book);
             if (null == _book.Chapters || _book.Chapters.Count <= 0)
             {
-                // When the list is empty and the status is below 1000, the status is marked as a
-                // site error; the finish event fires here and the later steps are skipped.
-                if (Convert.ToInt32(_book.CurrentStatus) < 1000)
+                // When the list is empty and the status is below Continen, the status is marked as
+                // a site error; the finish event fires here and the later steps are skipped.
+                if (_book.CurrentStatus < CurrentStatusType.Continen)
                 {
                     _book.CurrentStatus = CurrentStatusType.ToChangeChaptersWebError;
                     OnDownloadFinish(_book);
