@@ -66,7 +66,7 @@ namespace CYVEREX.HttpSocket
             RequestState rs = new RequestState();
             rs.Request = req;
             // WaitOne below waits on this request's own event for its completion.
-            IAsyncResult r = (IAsyncResult)req.BeginGetResponse(new AsyncCallback(RespCallback), rs);
+            req.BeginGetResponse(new AsyncCallback(RespCallback), rs);
             rs.Done.WaitOne();
             string str = rs.RequestData.ToString();
             return str;
