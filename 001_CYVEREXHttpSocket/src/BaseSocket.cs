@@ -132,6 +132,15 @@ namespace CYVEREX.HttpSocket
             return true;
         }
         /// <summary>
+        /// The address to connect to: the first IPv4 address that DNS returns for the host, else
+        /// the first address.
+        /// </summary>
+        protected IPEndPoint HostEndPoint()
+        {
+            IPAddress[] addrs = Dns.GetHostEntry(RequestUri.Host).AddressList;
+            return new IPEndPoint(Array.Find(addrs, a => a.AddressFamily == AddressFamily.InterNetwork) ?? addrs[0], RequestUri.Port);
+        }
+        /// <summary>
         /// Applies TimeOut, in milliseconds, to the current socket. The socket must already exist.
         /// </summary>
         protected void SetTimeout()

@@ -118,8 +118,7 @@ namespace CYVEREX.HttpSocket
         }
         protected void Connect()
         {
-            IPAddress[] addrs = Dns.GetHostEntry(RequestUri.Host).AddressList;
-            IPEndPoint ep = new IPEndPoint(Array.Find(addrs, a => a.AddressFamily == AddressFamily.InterNetwork) ?? addrs[0], RequestUri.Port);
+            IPEndPoint ep = HostEndPoint();
             socket = new Socket(ep.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
             socket.BeginConnect(ep, new AsyncCallback(ConnectCallback), socket);
             // Connect already waits for the connection here, so the second wait in Get returns at

@@ -90,11 +90,7 @@ namespace CYVEREX.HttpSocket
                         Close();
                     socket = null;
                 }
-                int m_port = RequestUri.Port;
-                // Connects to the first IPv4 address that DNS returns for the host, else the first address.
-                IPAddress[] addrs = Dns.GetHostEntry(RequestUri.Host).AddressList;
-                IPAddress addr = Array.Find(addrs, a => a.AddressFamily == AddressFamily.InterNetwork) ?? addrs[0];
-                IPEndPoint ep = new IPEndPoint(addr, m_port);
+                IPEndPoint ep = HostEndPoint();
                 socket = new Socket(ep.AddressFamily,
                                                 SocketType.Stream, ProtocolType.Tcp);
                 socket.Connect(ep);
