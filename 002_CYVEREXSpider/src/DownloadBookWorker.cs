@@ -215,11 +215,7 @@ namespace CYVEREX.Spider
             {
                 if (this._stopBook != null && book.BookId == this._stopBook.BookId)
                 {
-                    lock (this._downloadBooks)
-                    {
-                        int index = this._downloadBooks.FindIndex(b => b.BookId == book.BookId);
-                        if (index >= 0) this._downloadBooks.RemoveAt(index);
-                    }
+                    this.RemoveBook(book);
                     if (!this.IsBookThreadAlive(book)) this._stopBook = null;
                 }
                 else
