@@ -122,11 +122,7 @@ namespace CYVEREX.Book.WebSpider
             }
            
         }
-        public static void LoadLibraryTopUrl(Web web, HtmlDocument doc)
-        {
-            LoadLibraryTopUrl(web, doc, web.LibraryUrl);
-        }
-        private static void LoadLibraryTopUrl(Web web, HtmlDocument doc, string baseUrl)
+        public static void LoadLibraryTopUrl(Web web, HtmlDocument doc, string baseUrl)
         {
             HtmlNodeCollection nodes = HtmlNodeUtils.SelectNodes(doc.DocumentNode, HtmlElementType.Href);
             if (nodes == null)
@@ -325,7 +321,7 @@ namespace CYVEREX.Book.WebSpider
                     }
                     else
                     {
-                        LoadLibraryTopUrl(web, doc);
+                        LoadLibraryTopUrl(web, doc, url);
                         LoadBindColumnTopType(web, doc);
                        
 
