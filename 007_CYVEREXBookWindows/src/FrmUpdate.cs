@@ -18,13 +18,17 @@ namespace CYVEREX.Book.Windows
         //检查更新
         bool _check = false;
 
-        /// <summary>
-        /// Subscribes the four download events; a failed download builds a fresh UpdateWorker
-        /// and subscribes the same handlers to it, so its progress and results reach this form.
-        /// </summary>
         public FrmUpdate()
         {
             InitializeComponent();
+            NewUpdateWorker();
+        }
+        /// <summary>
+        /// Makes the UpdateWorker and subscribes the four download events. A failed download
+        /// makes a fresh one the same way, so its progress and results reach this form too.
+        /// </summary>
+        private void NewUpdateWorker()
+        {
             _updateWork = new UpdateWorker(this, ObjUpdate);
             _updateWork.DownloadFiles += new UpdateWorker.DownloadFilesEvent(_updateWork_DownloadFiles);
             _updateWork.DownloadSuccess += new UpdateWorker.DownloadSuccessEvent(_updateWork_DownloadSuccess);
@@ -94,11 +98,7 @@ namespace CYVEREX.Book.Windows
             lblMessage.Text = "下载更新文件错误";
             proDownload.Value = 0;
             _updateWork.Cancel();
-            _updateWork = new UpdateWorker(this, ObjUpdate);
-            _updateWork.DownloadFiles += new UpdateWorker.DownloadFilesEvent(_updateWork_DownloadFiles);
-            _updateWork.DownloadSuccess += new UpdateWorker.DownloadSuccessEvent(_updateWork_DownloadSuccess);
-            _updateWork.DownloadError += new UpdateWorker.DownloadErrorEvent(_updateWork_DownloadError);
-            _updateWork.DownloadFileProcess += new UpdateWorker.DownloadFilesProcessEvent(_updateWork_DownloadFileProcess);
+            NewUpdateWorker();
             btnUpdate.Enabled = true;
             btnExit.Enabled = true;
         }
