@@ -291,6 +291,25 @@ namespace YFBook.Tests
 		}
 
 		[Fact]
+		public void YFBookFileThatCannotBeUnpackedIsReported()
+		{
+			String package = Path.Combine(Path.GetTempPath(), "yfbook" + Guid.NewGuid().ToString("N") + ".yfb");
+			File.WriteAllText(package, "不是电子书");
+			try {
+				using (ProgramDomain program = new ProgramDomain())
+					Assert.Equal(new[] { "导入书籍失败！" }, program.Run(args => {
+						typeof(FrmMain).Assembly.GetType("CYVEREX.Book.Windows.Program").GetField("Arguments").SetValue(null, new[] { (String)args[1] });
+						FrmMain main = null;
+						String[] messages = Ui.Answering(() => main = Ui.StartMain((int)args[0]), DialogResult.OK).ToArray();
+						main.Dispose();
+						return messages;
+					}, _site.Port, package));
+			} finally {
+				File.Delete(package);
+			}
+		}
+
+		[Fact]
 		public void BookReadFromASearchResultOpensOnceItsChapterIsThereAndAnImageChapterShowsAsAPicture()
 		{
 			using (ProgramDomain program = new ProgramDomain()) {

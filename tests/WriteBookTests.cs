@@ -155,6 +155,11 @@ namespace YFBook.Tests
 			// A file whose chapter is already there is left out.
 			Import(write, outside + "第二章.txt");
 			Assert.Equal(new[] { "第一章", "第二章" }, Chapters("旧事"));
+
+			// A cancelled dialog imports nothing, whatever was picked before.
+			NewWork(write, "新作", _works);
+			Ui.Answering(() => Press(write, "buttonItem11"), DialogResult.Cancel);
+			Assert.Empty(Chapters("新作"));
 		}
 
 		[Fact]

@@ -22,12 +22,11 @@ namespace CYVEREX.HttpSocket
     public class SocketAsynRequest : BaseSocket
     {
         /// <summary>
-        /// These events are static and shared by all instances. Get resets all three before each
-        /// request.
+        /// Each request object has its own events. Get resets all three before each request.
         /// </summary>
-        public static ManualResetEvent connectDone = new ManualResetEvent(false);
-        public static ManualResetEvent sendDone = new ManualResetEvent(false);
-        public static ManualResetEvent receiveDone = new ManualResetEvent(false);
+        public ManualResetEvent connectDone = new ManualResetEvent(false);
+        public ManualResetEvent sendDone = new ManualResetEvent(false);
+        public ManualResetEvent receiveDone = new ManualResetEvent(false);
         public SocketAsynRequest()
         {
         }
@@ -146,7 +145,7 @@ namespace CYVEREX.HttpSocket
                 connectDone.Set();
             }
         }
-        private static void SendCallback(IAsyncResult ar)
+        private void SendCallback(IAsyncResult ar)
         {
             try
             {

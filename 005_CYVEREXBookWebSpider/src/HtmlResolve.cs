@@ -89,8 +89,7 @@ namespace CYVEREX.Book.WebSpider
 
                 File.WriteAllText(ChapterListFilename, Html);
             }
-            // Returns true even when the template file could not be written.
-            return true;
+            return status;
         }
 
         /// <summary>

@@ -27,6 +27,7 @@ namespace CYVEREX.Book.WebSpider
             string content = res.Get(book.ChaptersUrl);
             if (content.Contains("YFSocketRedirect"))
             {
+                url = UrlParser.GetAbsoluteUrl(content.Replace("YFSocketRedirect=", ""), url);
                 content = res.Get(url);
             }
             doc.LoadHtml(content);

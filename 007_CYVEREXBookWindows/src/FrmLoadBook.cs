@@ -117,6 +117,7 @@ namespace CYVEREX.Book.Windows
             }
             catch (Exception)
             {
+                DevComponents.DotNetBar.MessageBoxEx.Show("导入书籍失败！");
                 this.Close();
             }
         }

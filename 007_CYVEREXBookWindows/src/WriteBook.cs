@@ -402,7 +402,7 @@ namespace CYVEREX.Book.Windows
             }
             else
             {
-                openText.ShowDialog();
+                if (openText.ShowDialog() != DialogResult.OK) return;
                 
                 for (int i = 0; i < openText.SafeFileNames.Count(); i++)
                 {
